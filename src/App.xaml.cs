@@ -1,0 +1,13 @@
+using Zaltenix.Data;
+using Zaltenix.Framework.Message;
+using System.Windows;
+
+namespace WpfApp5
+{
+    /// <summary>
+    /// Interaction logic for App.xaml
+    /// </summary>
+    public partial class App : Application
+    {
+    }
+}

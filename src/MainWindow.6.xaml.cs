@@ -1,0 +1,815 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Media;
+using WpfApp5.Idiomas;
+using Xceed.Wpf.Toolkit;
+using ZaltenixClasses;
+using System.IO.Ports;
+using WpfApp5.Extraer_Archivo;
+
+namespace WpfApp5
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        #region [Métodos_de_Lectura]
+        void lecturaConsultasVariasDirecto(int opc)
+        {
+            // Element 0 of validarPuertoEstado is converted with Convert.ToBoolean, and the device
+            // is only queried when it is true.
+            bool estadoPuerto = Convert.ToBoolean(validarPuertoEstado()[0]);
+            if (estadoPuerto)
+            {
+                canvasProcesando.Visibility = System.Windows.Visibility.Visible;
+                this.Cursor = Cursors.Wait;
+                // The log is cleared when the read starts, not when it completes. The completed
+                // handler only appends.
+                tbLog.Document.Blocks.Clear();
+
+                try
+                {
+                    tZaltenixEstado tZaltenixMode = new tZaltenixEstado();
+                    tZaltenixInfo tZaltenixData = new tZaltenixInfo();
+                    List<string> datAdicional = new List<string>();
+
+                    List<Object> modificarTs = new List<Object>();
+
+                    // The opc values differ from the worker codes. opc 0 sends code 1 (state), 1
+                    // sends 4 (hardware diagnosis), 2 sends 3 (error log), 3 sends 2
+                    // (configuration), 4 sends 5 (clock) and 5 sends 7 (upload hours). 2000 and
+                    // 7000 pass through unchanged, and any other opc starts no worker.
+                    switch (opc)
+                    {
+                        case 0:
+                            //EN EL CASO DE LA LECTURA DEL ESTADO CODIGO 1
+                            BackgroundWorker bkgWorkerEstado = new BackgroundWorker();
+                            // Each request gets its own BackgroundWorker, so a new read never
+                            // calls RunWorkerAsync on a worker that is still busy. Two reads can
+                            // therefore overlap: the second clears tbLog, and both handlers append
+                            // to it.
+                            bkgWorkerEstado.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bkgWorkerEstado.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+
+                            modificarTs.Clear();
+                            // The list layout is shared with both handlers: index 0 is the
+                            // payload, index 1 is the request code as an int, and extra values
+                            // start at index 2.
+                            modificarTs.Add(tZaltenixMode);
+                            modificarTs.Add(1);
+                            bkgWorkerEstado.RunWorkerAsync(modificarTs);
+                            break;
+                        case 3:
+                            //EN EL CASO DE LA LECTURA DE LOS DATOS DE CONFIGURACION DEL FW CODIGO 2
+
+                            List<string> diagHard = new List<string>();
+
+                            BackgroundWorker bkgWorkerDatosConfiguracion = new BackgroundWorker();
+                            bkgWorkerDatosConfiguracion.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bkgWorkerDatosConfiguracion.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+                            modificarTs.Clear();
+                            modificarTs.Add(tZaltenixData);
+                            modificarTs.Add(2);
+                            modificarTs.Add(diagHard);
+                            bkgWorkerDatosConfiguracion.RunWorkerAsync(modificarTs);
+                            break;
+                        case 2:
+                            //EN EL CASO DE LA LECTURA DE LOS DATOS FINALES CODIGO 3
+                            BackgroundWorker bkgWorkerDatosAdicionales = new BackgroundWorker();
+                            bkgWorkerDatosAdicionales.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bkgWorkerDatosAdicionales.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+
+                            modificarTs.Clear();
+                            modificarTs.Add(datAdicional);
+                            modificarTs.Add(3);
+                            bkgWorkerDatosAdicionales.RunWorkerAsync(modificarTs);
+                            break;
+                        case 1:
+                            //EN EL CASO DE LA LECTURA DEL DIAGNOSTICO CODIGO 4
+
+                            string[] devolver = new string[20];
+                            BackgroundWorker bkgWorkerDatosDiagnostico = new BackgroundWorker();
+                            bkgWorkerDatosDiagnostico.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bkgWorkerDatosDiagnostico.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+                            modificarTs.Clear();
+                            // The completed handler reads indices 1 to 5 of devolver, so the array
+                            // must keep at least six slots.
+                            modificarTs.Add(devolver);
+                            modificarTs.Add(4);
+                            bkgWorkerDatosDiagnostico.RunWorkerAsync(modificarTs);
+                            break;
+                        case 4:
+                            //EN EL CASO DE LA LECTURA DE LA FECHA
+                            string fecha = "";
+                            string hora = "";
+                            BackgroundWorker bkgWorkerFechaHora = new BackgroundWorker();
+                            bkgWorkerFechaHora.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bkgWorkerFechaHora.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+                            modificarTs.Clear();
+                            // Strings are immutable, so get_fecha's ref results never reach these
+                            // locals; the new values come back only through the worker's result
+                            // list. The order fecha, code, hora fixes indices 0, 1 and 2 for both
+                            // handlers.
+                            modificarTs.Add(fecha);
+                            modificarTs.Add(5);
+                            modificarTs.Add(hora);
+                            bkgWorkerFechaHora.RunWorkerAsync(modificarTs);
+                            break;
+                        case 5:
+                            //EN EL CASO DE LA LECTURA DE CONFIG DE EXTRACCIONES ULTIMO CASO AGREGADO
+                            string hora_inicio = "";
+                            string hora_fin = "";
+                            BackgroundWorker hora_upload = new BackgroundWorker();
+                            hora_upload.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            hora_upload.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+                            modificarTs.Clear();
+                            modificarTs.Add(hora_inicio);
+                            modificarTs.Add(7);
+                            modificarTs.Add(hora_fin);
+                            hora_upload.RunWorkerAsync(modificarTs);
+                            break;
+                        case 2000:
+                            List<string> infoWIFI = new List<string>();
+                            string usr_pag = "";
+                            string pass_pag = "";
+                            List<string> bufinfoMAC = new List<string>();
+                            List<string> bufinfoIP = new List<string>();
+
+                            BackgroundWorker bkgWorkerInfoRed = new BackgroundWorker();
+                            bkgWorkerInfoRed.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bkgWorkerInfoRed.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+                            modificarTs.Clear();
+                            modificarTs.Add(infoWIFI);
+                            modificarTs.Add(2000);
+                            modificarTs.Add(usr_pag);
+                            modificarTs.Add(pass_pag);
+                            modificarTs.Add(bufinfoMAC);
+                            modificarTs.Add(bufinfoIP);
+                            bkgWorkerInfoRed.RunWorkerAsync(modificarTs);
+                            break;
+                        case 7000:
+                            //EN EL CASO DE LA LECTURA DE SOLO WIFI CODIGO /7000
+                            List<string> infoWIFISola = new List<string>();
+                            BackgroundWorker bkgWorkerInfoWIFISola = new BackgroundWorker();
+
+                            bkgWorkerInfoWIFISola.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bkgWorkerInfoWIFISola.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+                            modificarTs.Clear();
+                            modificarTs.Add(infoWIFISola);
+                            modificarTs.Add(7000);
+                            bkgWorkerInfoWIFISola.RunWorkerAsync(modificarTs);
+                            break;
+
+                        default:
+                            break;
+                    }
+                }
+                catch (Exception)
+                {
+                    // This only catches failures while setting up and starting the worker. An
+                    // exception inside DoWork is captured by BackgroundWorker and reaches
+                    // RunWorkerCompleted through e.Error, not this block.
+                    oscurecer();
+                    MsgBoxYesNo mostrar = new MsgBoxYesNo("Error. No ha sido posible completar su solicitud.Intente nuevamente.", true, false, false, Idioma.mensajeAceptar, 2, 0);
+                    if (mostrar.ShowDialog().Value == true)
+                    {
+                        aclarar();
+
+                    }
+                    else
+                    {
+                        aclarar();
+                    }
+
+                    aclarar();
+                }
+            }
+            else
+            {
+                oscurecer();
+                // The resource text stores line breaks as a backslash followed by n. Replace turns
+                // them into real newlines before display.
+                MsgBoxYesNo mostrar = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, true, false, "Si", 2, 0);
+                // Every path below ends in botonDesconectar_Click, except a failed abrirPuerto
+                // followed by a non-true answer to the second dialog.
+                if (mostrar.ShowDialog().Value == true)
+                {
+                    if (abrirPuerto())
+                    {
+                        aclarar();
+                        botonDesconectar_Click(this, null);
+                    }
+                    else
+                    {
+                        MsgBoxYesNo mostrarIngreso = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
+                        if (mostrarIngreso.ShowDialog().Value == true)
+                        {
+                            aclarar();
+                            botonDesconectar_Click(this, null);
+                        }
+                    }
+                }
+                else
+                {
+                    MsgBoxYesNo mostrarIngreso = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
+                    if (mostrarIngreso.ShowDialog().Value == true)
+                    {
+                        aclarar();
+                        botonDesconectar_Click(this, null);
+                    }
+                    else
+                    {
+                        aclarar();
+                        botonDesconectar_Click(this, null);
+                    }
+                }
+                this.Cursor = Cursors.Arrow;
+            }
+        }
+
+        /// <summary>
+        /// This runs on a thread-pool thread. It may call the device routines and read tSV and
+        /// modeloDP, but must not touch tbLog or any other control. Every case returns a new list
+        /// whose index 0 is the payload and whose index 1 echoes the request code, so the completed
+        /// handler can dispatch on it.
+        /// </summary>
+        private void bgWorkerlecturaEstado_DoWork(object sender, DoWorkEventArgs e)
+        {
+
+            var dynamicPassedObject = e.Argument as List<Object>;
+            List<Object> retorno = new List<object>();
+            // Both arrays start as five null entries. When the firmware is not VersionTORMENEX,
+            // diagnostico goes back as that null array, and Convert.ToBoolean on a null string
+            // gives false.
+            string[] estadoConex = new string[5];
+            string[] diagnostico = new string[5];
+            // Index 1 must be a boxed int, because the cast unboxes it; a boxed short or long
+            // there throws InvalidCastException. Codes not listed leave e.Result null. The caller
+            // only sends the codes handled here.
+            switch ((int)dynamicPassedObject[1])
+            {
+                case 1:
+                    //PARA LA LECTURA DEL ESTADO DEL DISPOSITIVO BLUETOOTH
+                    tZaltenixEstado tZaltenixMode = (tZaltenixEstado)dynamicPassedObject[0];
+                    tZaltenix.obtener_estado(ref tZaltenixMode, modeloDP);
+                    retorno.Add(tZaltenixMode);
+                    retorno.Add(dynamicPassedObject[1]);
+                    e.Result = retorno;
+                    break;
+                case 2:
+                    //PARA LA LECTURA DE LOS DATOS DE CONFIGURACION Y ESTADO FINAL DE FW.
+
+                    tZaltenixInfo tZaltenixData = (tZaltenixInfo)dynamicPassedObject[0];
+                    // diagHard is passed through unchanged; nothing in this case fills it.
+                    List<string> diagHard = (List<string>)dynamicPassedObject[2];
+
+                    tZaltenix.obtener_configuracion(ref tZaltenixData);
+                    //Lee los datos de conf. para acceso a internet por Proxy Ethernet
+                    if(tSV.VersionFw == VersionTORMENEX)
+                    {
+                        // The proxy read only happens on VersionTORMENEX firmware. The completed
+                        // handler repeats the same check before showing index 3.
+                        diagnostico = tZaltenix.obtener_configuracion_proxy_eth();
+                    }                    
+                    estadoConex = tZaltenix.obtener_configuracion_ip_red_eth();
+
+                    retorno.Add(tZaltenixData);
+                    retorno.Add(dynamicPassedObject[1]);
+                    retorno.Add(diagHard);
+                    // Index 3 carries the proxy data and index 4 the Ethernet IP data, whatever
+                    // the local names say. The completed handler reads them as estadoConexion and
+                    // echoData in exactly this order, so these two Adds must not be swapped.
+                    retorno.Add(diagnostico);
+                    retorno.Add(estadoConex);
+                    e.Result = retorno;
+                    break;
+                case 3:
+                    //PARA LA LECTURA DE LOS DATOS FINALES
+
+                    List<string> datAdicional = (List<string>)dynamicPassedObject[0];
+                    tZaltenix.obtener_errores(ref datAdicional);
+                    retorno.Add(datAdicional);
+                    retorno.Add(dynamicPassedObject[1]);
+                    e.Result = retorno;
+                    break;
+                case 4:
+                    //PARA LA LECTURA DEL DIAGNOSTICO DE HARDWARE
+                    string[] devolver = (string[])dynamicPassedObject[0];
+                    tZaltenix.obtener_diagnostico(ref devolver);
+                    retorno.Add(devolver);
+                    retorno.Add(dynamicPassedObject[1]);
+                    e.Result = retorno;
+                    break;
+                case 5:
+                    //PARA LA LECTURA DEL RELOJ
+                    string fecha = (string)dynamicPassedObject[0];
+                    string hora = (string)dynamicPassedObject[2];
+                    tZaltenix.get_fecha(ref fecha, ref hora);
+                    retorno.Add(fecha);
+                    retorno.Add(dynamicPassedObject[1]);
+                    retorno.Add(hora);
+                    e.Result = retorno;
+                    break;
+                case 7:
+                    //PARA LA LECTURA DE CONFIG EXTRACCIONES ULTIMO CASO AGREGADO
+                    string hora_inicio = (string)dynamicPassedObject[0];
+                    string hora_fin = (string)dynamicPassedObject[2];
+                    tZaltenix.get_hora_upload(ref hora_inicio, ref hora_fin);
+                    retorno.Add(hora_inicio);
+                    retorno.Add(dynamicPassedObject[1]);
+                    retorno.Add(hora_fin);
+                    e.Result = retorno;
+                    break;
+                case 2000:
+                    List<string> infoWIFI = (List<string>)dynamicPassedObject[0];
+                    List<string> bufinfoMAC = (List<string>)dynamicPassedObject[4];
+                    List<string> bufinfoIP = (List<string>)dynamicPassedObject[5];
+                    string usr_pag = (string)dynamicPassedObject[2];
+                    string pass_pag = (string)dynamicPassedObject[3];
+
+                    tZaltenix.obtener_info_wifi_sola(ref infoWIFI);
+                    tZaltenix.obtener_info_mac_sola(ref bufinfoMAC);
+                    tZaltenix.obtener_info_ip_sola(ref bufinfoIP);
+                    // The web page user and password travel back at indices 2 and 3, the MAC list
+                    // at 4 and the IP list at 5, matching the positions the caller used.
+                    tZaltenix.leer_user_pag_WIFI(ref usr_pag, ref pass_pag);
+
+                    retorno.Add(infoWIFI);
+                    retorno.Add(dynamicPassedObject[1]);
+                    retorno.Add(usr_pag);
+                    retorno.Add(pass_pag);
+                    retorno.Add(bufinfoMAC);
+                    retorno.Add(bufinfoIP);
+
+                    e.Result = retorno;
+                    break;
+                case 7000:
+                    //PARA LA LECTURA DE LA INFORMACION DE WIFI SOLA
+                    List<string> infoWIFISola = (List<string>)dynamicPassedObject[0];
+                    tZaltenix.obtener_info_wifi_sola(ref infoWIFISola);
+
+                    retorno.Add(infoWIFISola);
+                    retorno.Add(dynamicPassedObject[1]);
+
+                    e.Result = retorno;
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// This runs on the thread that called RunWorkerAsync, here the UI thread, which is why it
+        /// may write to tbLog directly. It expects the list layout built by
+        /// bgWorkerlecturaEstado_DoWork, with the code at index 1.
+        /// </summary>
+        private void bgWorkerlecturaEstado_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            var dynamicRunWorkerResult = e.Result as List<Object>;
+            switch ((int)dynamicRunWorkerResult[1])
+            {
+                case 1:
+                    //PARA LA LECTURA DEL ESTADO DEL EQUIPO BLUETOOTH
+                    tZaltenixEstado tZaltenixMode = (tZaltenixEstado)dynamicRunWorkerResult[0];
+                    Run foo = new Run("\r\n *** INFORMACION DEL ESTADO ACTUAL DEL DISP. DE TRANSMISIÓN ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
+                    Paragraph foo1 = new Paragraph(foo);
+                    tbLog.Document.Blocks.Add(foo1);
+                    tbLog.AppendText(" _____________________________________________________________________ ");
+                    tbLog.AppendText("\r\n Modo del Disp. de Transmisión: " + tZaltenixMode.ModoZaltenix);
+                    tbLog.AppendText("\r\n Fecha del Disp. de Transmisión: " + tZaltenixMode.FechaZaltenix);
+                    tbLog.AppendText("\r\n Hora del Disp. de Transmisión: " + tZaltenixMode.HoraZaltenix);
+                    tbLog.AppendText("\r\n Ultimo Z Enviado: " + tZaltenixMode.UltimoZEnv);
+                    tbLog.AppendText("\r\n Ultima Conexión SCFEL: " + tZaltenixMode.UltimaConSiTax);
+                    tbLog.AppendText("\r\n Ultima Conexión Fabrica: " + tZaltenixMode.UltimaConSFab);
+                    tbLog.AppendText("\r\n Actualización Pendiente: " + (tZaltenixMode.PendingUpdate ? "Si" : "No"));
+                    tbLog.AppendText("\r\n Número de Int. Tecnicas: " + tZaltenixMode.NumIntTec);
+                    if (!String.IsNullOrEmpty(tZaltenixMode.EstadoZaltenix)) {
+                        // Only an exact "AP" means access point. Any other non-empty value is
+                        // shown as station/client, and a null or empty state prints no mode line.
+                        if (tZaltenixMode.EstadoZaltenix == "AP")
+                        {
+                            tbLog.AppendText("\r\n Modo: Punto de Acceso");
+                        }
+                        else
+                        {
+                            tbLog.AppendText("\r\n Modo: Estación / Cliente");
+                        }                           
+                    }                        
+                    foo.Foreground = new SolidColorBrush(Colors.DarkRed); foo.FontWeight = FontWeights.Bold;
+                    break;
+                case 2:
+                    //PARA LA LECTURA DE LOS DATOS DE CONFIGURACION DEL FW
+
+                    tZaltenixInfo tZaltenixData = (tZaltenixInfo)dynamicRunWorkerResult[0];
+                    List<string> diagHard = (List<string>)dynamicRunWorkerResult[2];
+                    string[] estadoConexion = (string[])dynamicRunWorkerResult[3];
+                    string[] echoData = (string[])dynamicRunWorkerResult[4];
+
+                    Run foo2 = new Run("\r\n *** DATOS DE CONFIGURACION DEL DISP. DE TRANSMISIÓN ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
+                    Paragraph foo11 = new Paragraph(foo2);
+                    tbLog.Document.Blocks.Add(foo11);
+                    tbLog.AppendText(" _____________________________________________________________ ");
+                    tbLog.AppendText("\r\n Serial Del Disp. de Transmisión: " + tZaltenixData.SerialZaltenix);
+                    tbLog.AppendText("\r\n MAC: " + tZaltenixData.MAC);
+                    tbLog.AppendText("\r\n Serial Máquina Fiscal Asociada: " + tZaltenixData.SerialImpresora);
+                    tbLog.AppendText("\r\n ID Fiscal: " + tZaltenixData.ID_Fiscal);
+                    tbLog.AppendText("\r\n Host SCFEL: " + tZaltenixData.HostItax);
+                    tbLog.AppendText("\r\n Servicio SCFEL: " + tZaltenixData.ServicioItax);
+                    tbLog.AppendText("\r\n Host BRANEVIO: " + tZaltenixData.HostFabrica);
+                    tbLog.AppendText("\r\n Servicio BRANEVIO: " + tZaltenixData.ServicioFwUp);
+                    tbLog.AppendText("\r\n Version FW: " + tZaltenixData.Version);
+                    //Muestra los datos del Proxy
+                    if (tSV.VersionFw == VersionTORMENEX)
+                    {
+                        tbLog.AppendText("\r\n Configuración del Proxy");
+                        tbLog.AppendText("\n_____________________________________________________________ ");
+                        // Convert.ToBoolean accepts "True" or "False" in any case and returns
+                        // false for null; any other text throws FormatException. The user, IP and
+                        // port sit at indices 1, 3 and 4, and index 2 is not displayed.
+                        if (Convert.ToBoolean(estadoConexion[0]))
+                        {
+                            tbLog.AppendText("\r\n Usuario: " + estadoConexion[1]);
+                            tbLog.AppendText("\r\n IP: " + estadoConexion[3]);
+                            tbLog.AppendText("\r\n Puerto: " + estadoConexion[4]);
+                            tbLog.AppendText("\r\n Habilitado: SI");
+                        }
+                        else
+                        {
+                            tbLog.AppendText("\r\n Habilitado: NO");
+                        }
+                    }                    
+                    //Muestra los datos del estado de la Ethernet
+                    if (Convert.ToBoolean(echoData[0]))
+                    {
+                        // echoData[0] follows the same Convert.ToBoolean rule. The address, mask
+                        // and gateway follow at indices 1 to 3.
+                        tbLog.AppendText("\r\n------------------------------------------------ ");
+                        tbLog.AppendText("\r\n Configuración de los Parámetros de la Red:");
+                        tbLog.AppendText("\r\n Dirección IP: " + echoData[1]);
+                        tbLog.AppendText("\r\n Máscara de Sub-Red: " + echoData[2]);
+                        tbLog.AppendText("\r\n IP de la Puerta de Enlace: " + echoData[3]);
+                    }                    
+                    foo2.Foreground = new SolidColorBrush(Colors.DarkRed); foo2.FontWeight = FontWeights.Bold;
+
+                    break;
+                case 3:
+                    //PARA LA LECTURA DE LOS DATOS FINALES
+
+                    List<string> datAdicional = (List<string>)dynamicRunWorkerResult[0];
+
+                    Run foo3 = new Run("\r\n *** ULTIMOS ERRORES ***\r\n");
+                    foo3.Foreground = new SolidColorBrush(Colors.DarkBlue); foo3.FontWeight = FontWeights.Normal;
+                    Paragraph foo12 = new Paragraph(foo3);
+                    tbLog.Document.Blocks.Add(foo12);
+
+                    tbLog.AppendText(" ___________________________________ ");
+                    // Element 0 is the error count as text and the remaining elements are the
+                    // error entries. Element 0 is read before the Count check below, so the list
+                    // must hold at least one element, and that element must be a number in the
+                    // Int16 range.
+                    tbLog.AppendText("\r\n Número de Errores: " + Convert.ToInt16(datAdicional[0]).ToString());
+
+                    if (datAdicional.Count > 0)
+                    {
+                        string[] ultimoErrores = new string[datAdicional.Count];
+
+                        // The loop starts at 1 because element 0 is the count, so ultimoErrores[0]
+                        // stays null. Entries shorter than four characters still go through
+                        // erroresZaltenix but are not printed.
+                        for (int i = 1; i < datAdicional.Count; i++)
+                        {
+                            ultimoErrores[i] = erroresZaltenix(datAdicional[i]);
+                            if (datAdicional[i].Length >= 4)
+                                tbLog.AppendText("\r\n Error: " + ultimoErrores[i]);
+                        }
+                    }
+
+                    foo3.Foreground = new SolidColorBrush(Colors.DarkRed); foo3.FontWeight = FontWeights.Bold;
+                    break;
+                case 4:
+                    //PARA LA LECTURA DE LOS DATOS DEL DIAGNOSTICO DEL HARDWARE
+                    string[] devolver = (string[])dynamicRunWorkerResult[0];
+
+                    Run foo4 = new Run("\r\n *** DIAGNOSTICO DEL HARDWARE ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
+                    Paragraph foo13 = new Paragraph(foo4);
+                    tbLog.Document.Blocks.Add(foo13);
+
+                    tbLog.AppendText(" ____________________________________________ ");
+                    // Only indices 1 to 5 are shown. Element 0 and the remaining slots of the
+                    // array are not displayed.
+                    tbLog.AppendText("\r\nEstado de la Memoria de Backup: " + devolver[1]);
+                    tbLog.AppendText("\r\nEspacio Disponible en la M.Backup: " + devolver[2]);
+                    tbLog.AppendText("\r\nEstado de la Memoria de Trabajo: " + devolver[3]);
+                    tbLog.AppendText("\r\nModelo de Hardware: " + devolver[4]);
+                    tbLog.AppendText("\r\nEstado de la Interfaz: " + devolver[5]);
+
+                    foo4.Foreground = new SolidColorBrush(Colors.DarkRed); foo4.FontWeight = FontWeights.Bold;
+                    break;
+                case 5:
+                    //PARA LA LECTURA DE LA FECHA Y HORA GUARDADA EN EL DISPOSITIVO
+                    string fecha = (string)dynamicRunWorkerResult[0];
+                    string hora = (string)dynamicRunWorkerResult[2];
+                    Run foo7 = new Run("\r\n *** FECHA Y HORA DEL DISP. DE TRANSMISIÓN ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
+                    Paragraph foo16 = new Paragraph(foo7);
+                    tbLog.Document.Blocks.Add(foo16);
+                    tbLog.AppendText(" _______________________________________________________ ");
+                    // The first value from get_fecha is shown as the time and the second as the
+                    // date, so "/" goes into hora and ":" into fecha. Each pair of inserts splits
+                    // six characters into three groups, e.g. "150324" becomes "15/03/24". Insert
+                    // throws ArgumentOutOfRangeException when the string has fewer than 4
+                    // characters.
+                    hora = hora.Insert(2, "/");
+                    hora = hora.Insert(5, "/");
+                    fecha = fecha.Insert(2, ":");
+                    fecha = fecha.Insert(5, ":");
+                    tbLog.AppendText("\r\n");
+                    tbLog.AppendText("\r\nFecha: " + hora);
+                    tbLog.AppendText("\r\n");
+                    tbLog.AppendText("\r\nHora: " + fecha);
+
+                    foo7.Foreground = new SolidColorBrush(Colors.DarkRed); foo7.FontWeight = FontWeights.Bold;
+                    break;
+                case 7:
+                    //PARA LA LECTURA DE LA FECHA Y HORA DEL ENVIO AUTOMATICO
+                    string hora_inicio = (string)dynamicRunWorkerResult[0];
+                    string hora_fin = (string)dynamicRunWorkerResult[2];
+                    Run foo8 = new Run("\r\n *** CONFIGURACIÓN DE EXTRACCIONES ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
+                    Paragraph foo18 = new Paragraph(foo8);
+                    tbLog.Document.Blocks.Add(foo18);
+                    tbLog.AppendText(" _______________________________________________ ");
+                    // This uses the same grouping as the clock, e.g. "080000" becomes "08:00:00".
+                    // A string shorter than 4 characters makes Insert throw.
+                    hora_inicio = hora_inicio.Insert(2, ":");
+                    hora_inicio = hora_inicio.Insert(5, ":");
+                    hora_fin = hora_fin.Insert(2, ":");
+                    hora_fin = hora_fin.Insert(5, ":");
+                    tbLog.AppendText("\r\n");
+                    tbLog.AppendText("\r\nHora de Inicio: " + hora_inicio);
+                    tbLog.AppendText("\r\n");
+                    tbLog.AppendText("\r\nHora Fin: " + hora_fin);
+
+                    foo8.Foreground = new SolidColorBrush(Colors.DarkRed); foo8.FontWeight = FontWeights.Bold;
+                    break;
+                case 2000:
+                    List<string> infoWIFI = (List<string>)dynamicRunWorkerResult[0];                    
+                    List<string> bufinfoMAC = (List<string>)dynamicRunWorkerResult[4];
+                    List<string> bufinfoIP = (List<string>)dynamicRunWorkerResult[5];
+                    //Escribe en pantalla la info de wifi,mac e ip
+                    Run foo14 = new Run("\r\n    *** INFORMACIÓN DE CONFIGURACIÓN DE LA RED *** \r\n");
+                    foo14.Foreground = new SolidColorBrush(Colors.DarkBlue); foo14.FontWeight = FontWeights.Normal;
+                    Paragraph foo21 = new Paragraph(foo14);
+                    tbLog.Document.Blocks.Add(foo21);
+
+                    string leerperfil;
+                    string leerssid;
+                    string leerseguridad;
+                    string leerests;
+                    string leersignal;
+
+                    tbLog.AppendText("_______________________________________________________ ");
+                    tbLog.AppendText("\r\n *** Información de la Red WIFI ***");
+
+                    if (infoWIFI.Count() > 0)
+                    {
+                        // i only takes 0 and 1, so the "No Definido" default below never runs.
+                        for (int i = 0; i < 2; i++)
+                        {
+                            switch (i)
+                            {
+                                case 0:
+                                    leerperfil = " PRINCIPAL";
+                                    break;
+                                case 1:
+                                    leerperfil = " RESPALDO";
+                                    break;
+                                default:
+                                    leerperfil = "No Definido";
+                                    break;
+                            }
+                            tbLog.AppendText("\r\n Perfil:" + leerperfil);
+
+                            // infoWIFI holds four entries per profile: SSID, security code,
+                            // connection status and signal value. Profile 0 (main) is at indices 0
+                            // to 3 and profile 1 (backup) at 4 to 7. The Count check only rejects
+                            // an empty list, so a non-empty reply must carry all eight entries.
+                            switch (infoWIFI[4 * i])
+                            {
+                                // An empty SSID and "ND" are both shown as not defined.
+                                case "":
+                                    leerssid = " No Definido";
+                                    break;
+                                case "ND":
+                                    leerssid = " No Definido";
+                                    break;
+                                default:
+                                    leerssid = infoWIFI[4 * i].ToString();
+                                    break;
+                            }
+                            tbLog.AppendText("\r\n SSID: " + leerssid);
+
+                            switch (infoWIFI[4 * i + 1])
+                            {
+                                // The security type arrives as a single digit from "0" to "6".
+                                // Anything else, including null, is shown as "No Definida".
+                                case "0":
+                                    leerseguridad = "ABIERTA";
+                                    break;
+                                case "1":
+                                    leerseguridad = "WEP";
+                                    break;
+                                case "2":
+                                    leerseguridad = "WEP SHARED";
+                                    break;
+                                case "3":
+                                    leerseguridad = "WAP/WAP2";
+                                    break;
+                                case "4":
+                                    leerseguridad = "WPS PBC";
+                                    break;
+                                case "5":
+                                    leerseguridad = "WPS PIN";
+                                    break;
+                                case "6":
+                                    leerseguridad = "WPA ENTERPRISE";
+                                    break;
+                                default:
+                                    leerseguridad = "No Definida";
+                                    break;
+                            }
+                            tbLog.AppendText("\r\n Tipo de Seguridad: " + leerseguridad);
+
+                            switch (infoWIFI[4 * i + 2])
+                            {
+                                case "C":
+                                    leerests = "CONECTADO CON INTERNET";
+                                    break;
+                                case "D":
+                                    leerests = "DESCONECTADO";
+                                    break;
+                                case "c":
+                                    leerests = "CONECTADO";
+                                    break;
+                                default:
+                                    leerests = "No Definido";
+                                    break;
+                            }
+                            tbLog.AppendText("\r\n Estado de Conexión: " + leerests);
+
+                            // The signal value is only interpreted when the status is "C"
+                            // (connected with internet) or "c" (connected). The comparison is
+                            // case-sensitive, so other letters give "Sin señal" without calling
+                            // SignalLvl.
+                            if (infoWIFI[4 * i + 2] == "C" || infoWIFI[4 * i + 2] == "c")
+                            {
+                                leersignal = SignalLvl(infoWIFI[4 * i + 3]);
+                            }
+                            else
+                            {
+                                leersignal = "Sin señal";
+                            }
+                            tbLog.AppendText("\r\n Nivel de la Señal de la Red: " + leersignal);
+                        }
+                    }
+                    else
+                    {
+                        tbLog.AppendText("\r\n Se ha producido un error al realizar la Lectura.\r\n Por favor, asegurese de haber completado el proceso de configuración de su red WIFI a través de la sección de Configuración.\r\n Una vez realizada la configuración indicada, intente nuevamente.");
+                    }
+
+                    tbLog.AppendText("\r\n\r\n *** Información de la MAC del Dispositivo ***");
+                    //Información de MAC
+                    if (bufinfoMAC.Count() > 0)
+                    {
+                        // Only the first MAC entry is shown, and an empty list prints no MAC line
+                        // at all.
+                        tbLog.AppendText("\r\n Número de MAC: " + bufinfoMAC[0]);
+                    }
+                    tbLog.AppendText("\r\n\r\n *** Información de Configuración de la Red ***");
+                    //Información de la IP
+                    if (bufinfoIP.Count() > 0)
+                    {
+                        // A non-empty IP list must hold five entries: type, address, mask, gateway
+                        // and DNS server at indices 0 to 4.
+                        tbLog.AppendText("\r\n Tipo de IP: " + bufinfoIP[0]);
+                        tbLog.AppendText("\r\n Dirección IP: " + bufinfoIP[1]);
+                        tbLog.AppendText("\r\n Máscara de la Sub-Red: " + bufinfoIP[2]);
+                        tbLog.AppendText("\r\n IP de la Puerta de Enlace: " + bufinfoIP[3]);
+                        tbLog.AppendText("\r\n IP del Servidor DNS: " + bufinfoIP[4]);
+                    }
+                    else
+                    {
+                        tbLog.AppendText("\r\n Sin Resultados...");
+                    }
+                    tbLog.AppendText("\r\n\r\n *** Información de Usuario y Contraseña de la Página Web ***");
+                    if (dynamicRunWorkerResult[2] != null && dynamicRunWorkerResult[2] != null)
+                    {
+                        tbLog.AppendText("\r\n Usuario: " + dynamicRunWorkerResult[2]);
+                        tbLog.AppendText("\r\n Contraseña: " + dynamicRunWorkerResult[3] + "\r\n");
+                    }
+                    else
+                    {
+                        tbLog.AppendText("\r\n Sin Resultados...");
+                    }
+                    foo14.Foreground = new SolidColorBrush(Colors.DarkRed); foo14.FontWeight = FontWeights.Bold;
+                    break;
+                case 7000:
+                    //MENSAJE OBTENIDO CUANDO LLAMAMOS LA CF DE CONFIG. PRINCIPAL DEL COM.ANDROID V002
+                    List<string> infoWIFISola = (List<string>)dynamicRunWorkerResult[0];
+                    // A non-empty list is treated as a successful Wi-Fi configuration, and an
+                    // empty list shows the failure message.
+                    if (infoWIFISola.Count() > 0)
+                    {
+                        oscurecer();
+                        this.MsgBoxYesNo(Idioma.MensajeConfiguracionRedExitosa.ToString().Replace("\\n", "\n"), true, false, false, "Aceptar...", 3, 0);
+                        if (respuestaVentanaInfo)
+                        {
+                            aclarar();
+                        }
+                        else
+                        {
+                            aclarar();
+                        }
+                    }
+                    else
+                    {
+                        this.MsgBoxYesNo(Idioma.errorConfWifiNoCompletada.ToString().Replace("\\n", "\n") + "Por favor, intente nuevamente.", true, false, false, "Aceptar...", 2, 0);
+                        if (respuestaVentanaInfo)
+                        {
+                            aclarar();
+                        }
+                        else
+                        {
+                            aclarar();
+                        }
+                    }
+                    break;
+                default:
+                    break;
+            }
+            // aclarar runs after every case, including codes that fall to default.
+            aclarar();
+        }
+
+        private string SignalLvl(string dato)
+        {
+            try
+            {
+                // int.Parse accepts a signed value, and Math.Abs maps -55 and 55 alike to 55. A
+                // non-numeric string, or int.MinValue whose absolute value overflows, ends in the
+                // catch and yields "Sin señal".
+                int resultado = int.Parse(dato);
+                resultado = Math.Abs(resultado);
+                // The ranges apply to the absolute value. 0 gives "Sin señal", 1 to 50
+                // "Excelente", 51 to 60 "Buena", 61 to 70 "Baja" and above 70 "Muy débil". Smaller
+                // magnitudes rank better, e.g. -45 is "Excelente" and -65 is "Baja".
+                if (resultado == 0)
+                {
+                    return "Sin señal";
+                }
+                else
+                {
+                    if (resultado > 0 && resultado <= 50)
+                    {
+                        return "Excelente";
+                    }
+                    else
+                    {
+                        if (resultado > 50 && resultado <= 60)
+                        {
+                            return "Buena";
+                        }
+                        else
+                        {
+                            if (resultado > 60 && resultado <= 70)
+                            {
+                                return "Baja";
+                            }
+                            else
+                            {
+                                if (resultado > 70)
+                                {
+                                    return "Muy débil";
+                                }
+                                else
+                                {
+                                    return "Sin señal";
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch
+            {
+                return "Sin señal";
+            }
+        }
+        #endregion
+    }
+}
