@@ -1,5 +1,3 @@
-using Zaltenix.Data;
-using Zaltenix.Framework.Message;
 using System.Windows;
 
 namespace WpfApp5

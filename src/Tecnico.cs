@@ -5,6 +5,10 @@ namespace WpfApp5
     class Tecnico
     {
         string Rif, Usuario, Clave;
+        public Tecnico() : this("", "", "")
+        {
+        }
+
         public Tecnico(String rif, String usuario, String clave)
         {
             this.Rif = rif;

@@ -3,7 +3,6 @@ using System.Net.Mail;
 using System.Windows;
 using System.Windows.Controls;
 using System.ServiceModel;
-using ZaltenixClasses;// clases para los procedimientos being ussed
 using System.Net.Sockets;
 using System.ServiceModel.Channels;
 using System.Threading;
