@@ -29,18 +29,6 @@ namespace WpfApp5
     public partial class MainWindow : Window
     {
 
-        /* nº de versión de la aplicación */
-
-        String version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-
-        /* Array que almacena en tipo de interfaz Zaltenix y tipo de hw zaltenix */
-
-        String[,] sTipoZaltenix = new String[,]
-        {
-            {"VE02", "VE03", "VE04"},
-            {"ETH" , "GPRS", "WIFI"}
-        };
-
         /* Array que almacena el estado de los flags activos en la respuesta del SV */
 
         String[] valoresFlagsActivos = new String[10];
@@ -123,10 +111,6 @@ namespace WpfApp5
         /* Array que contiene la respuesta del método asociacion */
 
         String[] respV = new String[4];
-
-        // Indica si se desea usar la antena Wifi del Pc
-        // Atributo wifi
-        bool bScanWifiPc = true;
 
         // Datos de la nueva versión disponible
         String LinkDescarga = "";
@@ -331,27 +315,6 @@ namespace WpfApp5
             botonConectar.IsEnabled = true;
         }
 
-        private void tabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
-        {
-            // Switching tabs clears every visual log, the Z-number field and the extraction tree,
-            // so results from one tab never appear on another.
-            cerrarAvisosValidaciones();
-
-            //limpiar logs visuales
-            tbLog.Document.Blocks.Clear();
-            tbLog2.Text = "";
-            tbLog3.Text = "";
-            tbZNumero.Text = "";
-            contraerBordeVNumeroZ();
-
-            // Limpiar DatePicker del tab de lectura Ventas
-            cbFechaIni.DisplayDateEnd = DateTime.Today;
-
-            // limpiar arbol de extracciones seleccionadas
-            xmlTree.ClearValue(TreeView.ItemsSourceProperty);
-
-        }
-
         // Evento ejecutado cuando se modifica el tamaño de la ventana principal
 
         private void GridPrincipal_SizeChanged(object sender, SizeChangedEventArgs e)
@@ -402,12 +365,6 @@ namespace WpfApp5
 
         }
 
-        // maximizar ventana
-        private void MaximizarVentana(System.Object sender, System.Windows.RoutedEventArgs e)
-        {
-            WindowState = System.Windows.WindowState.Maximized;
-        }
-
         private void botonMinimizar_Click(object sender, RoutedEventArgs e)
         {
             WindowState = System.Windows.WindowState.Minimized;
@@ -434,25 +391,6 @@ namespace WpfApp5
                     WindowState = System.Windows.WindowState.Maximized;
             }
             else if (e.ClickCount == 1) DragMove();
-        }
-
-        // Limpiar campos de red
-
-        private void botonlimpiatbRedAso_Click(object sender, RoutedEventArgs e)
-        {
-
-            // Both clear buttons share this handler. The sender is matched to botonlimpiatbRedAso1
-            // by hash code, and any other sender clears tbRedAso.
-            if (sender.GetHashCode() == botonlimpiatbRedAso1.GetHashCode())
-            {
-                tbRedAso1.Text = "";
-                tbRedAso1.Focus();
-            }
-            else
-            {
-                tbRedAso.Text = "";
-                tbRedAso.Focus();
-            }
         }
 
         private void botonlimpiatbRedPassAso_Click(object sender, RoutedEventArgs e)
@@ -724,313 +662,9 @@ namespace WpfApp5
 
         }
 
-        private void botonCerrarBordeMensajeError_Click(object sender, RoutedEventArgs e)
-        {
-            contraerAvisoErrorActualizacionDatosCliente(1);
-        }
-
         private void botonCerrarBordeMensajeError2_Click(object sender, RoutedEventArgs e)
         {
             contraerAvisoErrorActualizacionDatosCliente(0);
-        }
-
-        //Boton de acceso rapido para salir
-        private void botonSalir_Click(object sender, RoutedEventArgs e)
-        {
-            System.Windows.Application.Current.Shutdown();
-        }
-
-        // Botón para realizar la conexion con el dispositivo
-        private void botonConectar_Click(object sender, RoutedEventArgs e)
-        {
-            // Each connection attempt first discards the Wi-Fi data, the association flags and the
-            // model code, so these never carry over from a previously connected device.
-            Cursor = System.Windows.Input.Cursors.Arrow;
-
-            // Limpiar las listas del wifi del pc y cargado del modem
-            datosConfWifi.Clear();
-
-            // Limpieza de estado de asociacion real
-            AsociacionRegistrada = false;
-            AsociacionConfirmada = false;
-
-            //borrar dato Modelo del hw provisional
-            modeloDP = "";
-
-            //contraer panel de ayuda si es que está visible
-            if (bordeAyuda.ActualHeight > 2)
-            {
-                moverPanelAyuda();
-            }
-
-            try
-            {
-                // Each failure path shows its own message. abrirPuerto false gives mensaje2,
-                // status_sv false gives mensaje16, a country other than "VE" gives
-                // mensajePaisNoValido, and an exception while reading gives mensaje1. Every path
-                // ends with aclarar and the arrow cursor.
-                if (abrirPuerto())
-                {
-                    lblPuerto.Content = tZaltenix.Puerto.PortName;
-
-                    // comienzo del ciclo de obtener el status del puerto
-
-                    Cursor = System.Windows.Input.Cursors.Wait;
-
-                    //Chequear el Puerto
-                    try
-                    {
-
-                        //traigo el estado del sv levantado por el puerto solicitado
-                        if (tZaltenix.status_sv(ref tSV))
-                        {
-
-                            /*** Validación de Codigo PAIS ***/
-                            if (tSV.Pais == "VE")
-                            {
-                                abrirBordeTapa();
-                                // The arrow cursor comes back here, before obtener_estado, so the
-                                // rest of the device read runs without the wait cursor.
-                                Cursor = System.Windows.Input.Cursors.Arrow;
-
-                                /* obtener estado del aplicativo */
-
-                                tZaltenixEstado estado = new tZaltenixEstado();
-                                // Takes the two characters at positions 2 and 3 of the hardware
-                                // model and passes them to obtener_estado; "ABCDEF" gives "CD". A
-                                // model shorter than four characters makes Substring throw
-                                // ArgumentOutOfRangeException, which the catch below turns into
-                                // mensaje1.
-                                modeloDP = tSV.ModeloHw.Substring(2, 2);
-                                tZaltenix.obtener_estado(ref estado, modeloDP);
-
-                                string modoActual = estado.ModoZaltenix;
-                                lblModoActualDispositivo.Content = modoActual;
-                                // Row 1 of sTipoZaltenix holds the interface name, so ModeloIndex
-                                // must be 0, 1 or 2; index 1 gives "GPRS". Any other index throws
-                                // IndexOutOfRangeException, which is handled by the same catch as
-                                // a failed read.
-                                lblInterfaz.Content = sTipoZaltenix[1, tSV.ModeloIndex];
-
-                                // Habilitar botones según el modo del dispositivo
-                                if (modoActual != "REGISTRO" && modoActual != "CONFIGURACION")
-                                {
-                                    btnBordeAsociacion.IsEnabled = false;
-                                    btnBordeConfiguracion.IsEnabled = false;
-                                    btnBordeAsociacion.Template = (ControlTemplate)FindResource("GlassButton3");
-                                    btnBordeConfiguracion.Template = (ControlTemplate)FindResource("GlassButton3");
-                                }
-                                else if (modoActual == "REGISTRO")
-                                {
-                                    btnBordeAsociacion.IsEnabled = true;
-                                    btnBordeAsociacion.Template = (ControlTemplate)FindResource("GlassButton");
-                                    btnBordeConfiguracion.IsEnabled = true;
-                                }
-                                else
-                                {
-                                    btnBordeAsociacion.IsEnabled = false;
-                                    btnBordeAsociacion.Template = (ControlTemplate)FindResource("GlassButton3");
-                                    btnBordeConfiguracion.IsEnabled = true;
-                                }
-
-                                // Tipo de interfaz del dispositivo
-                                switch (sTipoZaltenix[1, tSV.ModeloIndex])
-                                {
-                                    case "ETH":
-                                        tHwZaltenix = HW_Zaltenix.ETHERNET;
-                                        lblTipoIC.Content = "ETHERNET";
-                                        imgConectorEth.Visibility = Visibility.Visible;
-                                        imgConectorGprs.Visibility = Visibility.Hidden;
-                                        imgConectorWifi.Visibility = Visibility.Hidden;
-                                        btnEnvLect_Wifi.Visibility = Visibility.Hidden;
-                                        break;
-                                    case "GPRS":
-                                        tHwZaltenix = HW_Zaltenix.GPRS;
-                                        lblTipoIC.Content = "GPRS";
-                                        imgConectorEth.Visibility = Visibility.Hidden;
-                                        imgConectorGprs.Visibility = Visibility.Visible;
-                                        imgConectorWifi.Visibility = Visibility.Hidden;
-                                        btnEnvLect_Wifi.Visibility = Visibility.Hidden;
-                                        break;
-                                    case "WIFI":
-                                        tHwZaltenix = HW_Zaltenix.WIFI;
-                                        lblTipoIC.Content = "WIFI";
-                                        imgConectorEth.Visibility = Visibility.Hidden;
-                                        imgConectorGprs.Visibility = Visibility.Hidden;
-                                        imgConectorWifi.Visibility = Visibility.Visible;
-                                        btnEnvLect_Wifi.Visibility = Visibility.Visible;
-                                        break;
-                                    case "default":
-                                        lblTipoIC.Content = "NO IDENTIFICADO";
-                                        imgConectorEth.Visibility = Visibility.Hidden;
-                                        imgConectorGprs.Visibility = Visibility.Hidden;
-                                        imgConectorWifi.Visibility = Visibility.Hidden;
-                                        btnEnvLect_Wifi.Visibility = Visibility.Hidden;
-                                        break;
-                                }
-
-                                // Mostrar los paneles de configuración según el hw
-                                switch (tHwZaltenix)
-                                {
-                                    case HW_Zaltenix.ETHERNET:
-                                        lblConfiguracionTituloAsociacion.Visibility = Visibility.Hidden;
-                                        gridConfigGPRS.Visibility = Visibility.Hidden;
-                                        bordeConfiguracionRedWifi.Visibility = Visibility.Hidden;
-                                        gridConfigGPRSConfiguracion.Visibility = Visibility.Hidden;
-                                        gridConfigIpProxy.Visibility = Visibility.Hidden;
-
-                                        // For Ethernet units the IP and proxy grid is shown when
-                                        // the proxy setting is "1" or when the firmware reports
-                                        // exactly VersionKFC. This is an exact string match, so a
-                                        // version written with other padding or separators does
-                                        // not enable it. usaConfProxyEth is set only in this
-                                        // branch.
-                                        if (UtilizarConfProxy == "1" || tSV.VersionFw == VersionKFC)
-                                        {
-                                            usaConfProxyEth = true;
-                                            gridConfigIpProxy.Visibility = Visibility.Visible;
-                                        }
-                                        else
-                                        {
-                                            usaConfProxyEth = false;
-                                            gridConfigIpProxy.Visibility = Visibility.Hidden;
-                                        }
-                                        break;
-                                    case HW_Zaltenix.GPRS:
-                                        lblConfiguracionTituloAsociacion.Visibility = Visibility.Visible;
-                                        gridConfigGPRS.Visibility = Visibility.Visible;
-                                        gridConfigGPRSConfiguracion.Visibility = Visibility.Visible;
-                                        bordeConfiguracionRedWifi.Visibility = Visibility.Hidden;
-                                        gridConfigIpProxy.Visibility = Visibility.Hidden;
-                                        break;
-                                    case HW_Zaltenix.WIFI:
-                                        lblConfiguracionTituloAsociacion.Visibility = Visibility.Visible;
-                                        gridConfigGPRS.Visibility = Visibility.Hidden;
-                                        bordeConfiguracionRedWifi.Visibility = Visibility.Visible;
-                                        gridConfigGPRSConfiguracion.Visibility = Visibility.Hidden;
-                                        gridConfigIpProxy.Visibility = Visibility.Hidden;
-                                        break;
-                                    default:
-                                        lblConfiguracionTituloAsociacion.Visibility = Visibility.Hidden;
-                                        gridConfigGPRS.Visibility = Visibility.Hidden;
-                                        gridConfWifi.Visibility = Visibility.Hidden;
-                                        gridConfigGPRSConfiguracion.Visibility = Visibility.Hidden;
-                                        bordeConfiguracionRedWifi.Visibility = Visibility.Hidden;
-                                        gridConfigIpProxy.Visibility = Visibility.Hidden;
-                                        break;
-                                }
-
-                                // These labels are filled only for devices that pass the country
-                                // check.
-                                lblModeloHw.Content = tSV.ModeloHw;
-                                lblVersionFw.Content = tSV.VersionFw;
-                                lblPais.Content = tSV.Pais;
-                            }
-                            else
-                            {
-                                oscurecer();
-
-                                MsgBoxYesNo frm = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensajePaisNoValido.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 2);
-                                // Both answers run the same code, so the dialog result only serves
-                                // to close it.
-                                if (frm.ShowDialog().Value)//si
-                                {
-
-                                    aclarar();
-                                    Cursor = System.Windows.Input.Cursors.Arrow;
-
-                                }
-                                else
-                                {
-                                    aclarar();
-                                    Cursor = System.Windows.Input.Cursors.Arrow;
-                                }
-                            }
-
-                        }
-                        else
-                        {
-
-                            oscurecer();
-
-                            MsgBoxYesNo frm = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 2);
-                            if (frm.ShowDialog().Value)//si
-                            {
-
-                                aclarar();
-                                Cursor = System.Windows.Input.Cursors.Arrow;
-
-                            }
-                            else
-                            {
-                                aclarar();
-                                Cursor = System.Windows.Input.Cursors.Arrow;
-                            }
-                        }
-
-                    }
-                    catch
-                    {
-
-                        oscurecer();
-
-                        MsgBoxYesNo frm = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje1.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 1);
-                        if (frm.ShowDialog().Value)//si
-                        {
-
-                            aclarar();
-                            Cursor = System.Windows.Input.Cursors.Arrow;
-
-                        }
-                        else
-                        {
-                            aclarar();
-                            Cursor = System.Windows.Input.Cursors.Arrow;
-                        }
-
-                    }
-
-                }
-                else
-                {
-
-                    oscurecer();
-
-                    MsgBoxYesNo frm = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje2.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 1);
-                    if (frm.ShowDialog().Value)//si
-                    {
-
-                        aclarar();
-                        Cursor = System.Windows.Input.Cursors.Arrow;
-
-                    }
-                    else
-                    {
-                        aclarar();
-                        Cursor = System.Windows.Input.Cursors.Arrow;
-                    }
-
-                }
-
-            }
-            catch (UnauthorizedAccessException a)
-            {
-
-                oscurecer();
-                System.Windows.MessageBox.Show(a.ToString() + "Error. Acceso Denegado", "Alerta", MessageBoxButton.OK, MessageBoxImage.Hand);
-                aclarar();
-                Cursor = System.Windows.Input.Cursors.Arrow;
-            }
-            catch (Exception a)
-
-            {
-
-                oscurecer();
-                System.Windows.MessageBox.Show(a.ToString() + "Error. Acceso Denegado", "Alerta", MessageBoxButton.OK, MessageBoxImage.Hand);
-                aclarar();
-                Cursor = System.Windows.Input.Cursors.Arrow;
-            }
-
         }
 
     }

@@ -800,13 +800,6 @@ namespace WpfApp5
         }
 
 
-        //Eventos del panel de Actualizar URL 
-
-        private void btnLimpiar1_Click(object sender, RoutedEventArgs e)
-        {
-            tbServidor.Text = "";
-        }
-
         private void btnLimpiar2_Click(object sender, RoutedEventArgs e)
         {
             tbWebService.Text = "";
@@ -820,12 +813,6 @@ namespace WpfApp5
         private void btnLimpiar4_Click(object sender, RoutedEventArgs e)
         {
             tbServFrw.Text = "";
-        }
-
-        //Este evento se ejecuta cuando se da click en botón limpiar campos del panel asociación
-        private void botonLimpiarCamposAsociacionTodos_Click(object sender, RoutedEventArgs e)
-        {
-            limpiarCamposTextoAsociacion(0);
         }
 
         //Este evento se ejecuta cuando se da click en botón limpiar campos de Asociación de Técnico del panel asociación
@@ -852,42 +839,6 @@ namespace WpfApp5
             limpiarCamposTextoAsociacion(4); 
         }
 
-        //Botón cerrar Ayuda
-        private void btnCerrarAyuda_Click(object sender, RoutedEventArgs e)
-        {
-            this.moverPanelAyuda();
-        }
-
-        private void btnValidarRifCliente_Click(object sender, RoutedEventArgs e)
-        {
-            
-            // Empty input gets the same red border without running the regex.
-            if (tbRIF.Text.Length > 0)
-            {
-                // The RIF is one of J, G, V, E or P, then a hyphen, then exactly nine digits.
-                // "J-123456789" passes, while "J123456789" and "J-12345678" fail. The class "[-]"
-                // matches only the hyphen.
-                if ((System.Text.RegularExpressions.Regex.IsMatch(tbRIF.Text, "^[JGVEP]["+"-"+"][0-9]{9}$")))
-                {
-                    // A valid value restores the thin standard border.
-                    tbRIF.BorderBrush = (Brush)(new BrushConverter()).ConvertFrom("#FFABADB3");
-                    tbRIF.BorderThickness = (new Thickness(1));
-                }
-                else
-                {                    
-                    tbRIF.BorderBrush = (Brushes.DarkRed);
-                    tbRIF.BorderThickness = (new Thickness(2));
-                    tbRIF.Focus();
-                } 
-            }else
-            {
-                tbRIF.BorderBrush = (Brushes.DarkRed);
-                tbRIF.BorderThickness = (new Thickness(2));
-                tbRIF.Focus();
-            }
-
-        }
-
 
         //Borde Actualizacion de Datos del Cliente
         private void btnCerrarActaulizacionDatosCliente_Click(object sender, RoutedEventArgs e)
@@ -899,81 +850,6 @@ namespace WpfApp5
             lblMensajeVCodigoSeguridadError.Background = System.Windows.Media.Brushes.Transparent;
             tb_razon_social.Text = "";
             gestionCampos(false); //Inhabilitar los campos para que no puedan ser modificados
-        }
-
-        private void btnValidarRIF_Click(object sender, RoutedEventArgs e)
-        {
-            lblMensajeVCodigoSeguridadError.Content = "";
-            lblMensajeVCodigoSeguridadError.Background = System.Windows.Media.Brushes.Transparent;
-
-            if (this.validaRifAct() == true)
-            {
-                // An empty security code shows mensaje19 without contacting the service.
-                if (tbxCodigoCaptcha.Text.Length != 0)
-                {
-                    contraerBordeVCodigoSeguridadAct();
-                    try
-                    {
-                        Unblock();
-                        // The button stays disabled while the code is validated, so the request
-                        // cannot be sent twice.
-                        btnValidarRIF.IsEnabled = false;
-                        if (Valid_Cod_seg())
-                        {
-                            //Se deshabilita los campos de Rif y la Razón Social
-                            block(); 
-                            tb_razon_social.Clear();
-                        }
-                        else
-                        {
-                            analysis_Pag();
-                        }
-
-
-                    }
-                    catch (WebException ex)
-                    {
-                        // The response cast is reached only for protocol errors, which carry an
-                        // HTTP response. Status 452 gets mensaje17, and any other web failure gets
-                        // mensaje18.
-                        if (ex.Status == WebExceptionStatus.ProtocolError && ((HttpWebResponse)ex.Response).StatusCode == (HttpStatusCode)452)
-                        {
-                            this.expandirBordeVCodigoSeguridadAct(WpfApp5.Idiomas.Idioma.mensaje17.ToString().Replace("\\n", "\n"));
-                            block();
-                                
-                        }
-                        else
-                        {
-                            this.expandirBordeVCodigoSeguridadAct(WpfApp5.Idiomas.Idioma.mensaje18.ToString().Replace("\\n", "\n"));
-                            block();
-                        }
-                    }
-                    finally
-                    {
-                        // This runs after success, after a web failure, and after any other
-                        // exception. The button is re-enabled and a new captcha is loaded for
-                        // every attempt. Only WebException is caught, so other exceptions still
-                        // propagate after this block.
-                        btnValidarRIF.IsEnabled = true;
-                        tbxCodigoCaptcha.Text = String.Empty;
-                        this.initCaptchaProcess();
-                        tbxCodigoCaptcha.Clear();
-                    }
-                }
-                else
-                {
-                    this.expandirBordeVCodigoSeguridadAct(WpfApp5.Idiomas.Idioma.mensaje19.ToString().Replace("\\n", "\n"));
-                }
-            }
-        }
-
-        private void btnCaptchaRefresh_Click(object sender, RoutedEventArgs e)
-        {
-            lblMensajeVCodigoSeguridadError.Content = "";
-            lblMensajeVCodigoSeguridadError.Background = System.Windows.Media.Brushes.Transparent;
-
-            this.contraerBordeVCodigoSeguridadAct();
-            this.initCaptchaProcess();
         }
 
         private void btn_Atc_Click(object sender, RoutedEventArgs e)
