@@ -53,190 +53,9 @@ namespace WpfApp5
                 storyboard.Begin();
             }
         }
-        /// <summary>
-        /// Clears the message at once, then slides the bar from 22 to 0. Any other height,
-        /// including a bar still moving, leaves the bar as it is.
-        /// </summary>
-        private void contraerBordeVTelefonosAct()
-        {
-            lblMensajeVTelefonosAct.Content = "";
-            if (bordeVTelefonosAct.Height == 22)
-            {
-                Storyboard storyboard = new()
-                {
-                    FillBehavior = FillBehavior.Stop
-                };
-                DoubleAnimation doubleAnimation = new()
-                {
-                    From = 22,
-                    To = 0,
-                    Duration = TimeSpan.FromSeconds(0.4),
-                    FillBehavior = FillBehavior.HoldEnd
-                };
-                Storyboard.SetTarget(doubleAnimation, bordeVTelefonosAct);
-                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(HeightProperty));
-                storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += (ss, ee) =>
-                {
-                    // Keeps the bar closed once the storyboard releases Height, and lets the
-                    // expand method's check for 0 pass next time.
-                    bordeVTelefonosAct.Height = 0;
-                };
-                storyboard.Begin();
-            }
-        }
 
-        /// <summary>
-        /// Works like the phone-update bar, for the tax authority host message. The 0 and 22 values
-        /// must stay in step with the collapse method.
-        /// </summary>
-        private void expandirBordeVHostEnteConf(string mensaje)
-        {
-            lblMensajeVHostEnteConf.Content = mensaje;
-            if (bordeVHostEnteConf.Height == 0)
-            {
-                Storyboard storyboard = new()
-                {
-                    FillBehavior = FillBehavior.Stop
-                };
-                DoubleAnimation doubleAnimation = new()
-                {
-                    From = 0,
-                    To = 22,
-                    Duration = TimeSpan.FromSeconds(0.4),
-                    FillBehavior = FillBehavior.HoldEnd
-                };
-                Storyboard.SetTarget(doubleAnimation, bordeVHostEnteConf);
-                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(HeightProperty));
-                storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += (ss, ee) =>
-                {
-                    bordeVHostEnteConf.Height = 22;
-                };
-                storyboard.Begin();
-            }
-        }
-        /// <summary>
-        /// Counterpart of expandirBordeVHostEnteConf. It animates only when the bar is exactly 22
-        /// high.
-        /// </summary>
-        private void contraerBordeVHostEnteConf()
-        {
-            lblMensajeVHostEnteConf.Content = "";
-            if (bordeVHostEnteConf.Height == 22)
-            {
-                Storyboard storyboard = new()
-                {
-                    FillBehavior = FillBehavior.Stop
-                };
-                DoubleAnimation doubleAnimation = new()
-                {
-                    From = 22,
-                    To = 0,
-                    Duration = TimeSpan.FromSeconds(0.4),
-                    FillBehavior = FillBehavior.HoldEnd
-                };
-                Storyboard.SetTarget(doubleAnimation, bordeVHostEnteConf);
-                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(HeightProperty));
-                storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += (ss, ee) =>
-                {
-                    bordeVHostEnteConf.Height = 0;
-                };
-                storyboard.Begin();
-            }
-        }
 
-        /// <summary>
-        /// Works like the phone-update bar, for the tax authority service message. A bar that is
-        /// open or still moving only changes its text.
-        /// </summary>
-        private void expandirBordeVServicioEnteConf(string mensaje)
-        {
-            lblMensajeVServicioEnteConf.Content = mensaje;
-            if (bordeVServicioEnteConf.Height == 0)
-            {
-                Storyboard storyboard = new()
-                {
-                    FillBehavior = FillBehavior.Stop
-                };
-                DoubleAnimation doubleAnimation = new()
-                {
-                    From = 0,
-                    To = 22,
-                    Duration = TimeSpan.FromSeconds(0.4),
-                    FillBehavior = FillBehavior.HoldEnd
-                };
-                Storyboard.SetTarget(doubleAnimation, bordeVServicioEnteConf);
-                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(HeightProperty));
-                storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += (ss, ee) =>
-                {
-                    bordeVServicioEnteConf.Height = 22;
-                };
-                storyboard.Begin();
-            }
-        }
-        /// <summary>
-        /// Counterpart of expandirBordeVServicioEnteConf. It animates only when the bar is exactly
-        /// 22 high.
-        /// </summary>
-        private void contraerBordeVServicioEnteConf()
-        {
-            lblMensajeVServicioEnteConf.Content = "";
-            if (bordeVServicioEnteConf.Height == 22)
-            {
-                Storyboard storyboard = new()
-                {
-                    FillBehavior = FillBehavior.Stop
-                };
-                DoubleAnimation doubleAnimation = new()
-                {
-                    From = 22,
-                    To = 0,
-                    Duration = TimeSpan.FromSeconds(0.4),
-                    FillBehavior = FillBehavior.HoldEnd
-                };
-                Storyboard.SetTarget(doubleAnimation, bordeVServicioEnteConf);
-                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(HeightProperty));
-                storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += (ss, ee) =>
-                {
-                    bordeVServicioEnteConf.Height = 0;
-                };
-                storyboard.Begin();
-            }
-        }
 
-        /// <summary>
-        /// Works like the phone-update bar, for the firmware update host message.
-        /// </summary>
-        private void expandirBordeVHostActualizacionConf(string mensaje)
-        {
-            lblMensajeVHostActualizacionConf.Content = mensaje;
-            if (bordeVHostActualizacionConf.Height == 0)
-            {
-                Storyboard storyboard = new()
-                {
-                    FillBehavior = FillBehavior.Stop
-                };
-                DoubleAnimation doubleAnimation = new()
-                {
-                    From = 0,
-                    To = 22,
-                    Duration = TimeSpan.FromSeconds(0.4),
-                    FillBehavior = FillBehavior.HoldEnd
-                };
-                Storyboard.SetTarget(doubleAnimation, bordeVHostActualizacionConf);
-                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(HeightProperty));
-                storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += (ss, ee) =>
-                {
-                    bordeVHostActualizacionConf.Height = 22;
-                };
-                storyboard.Begin();
-            }
-        }
         /// <summary>
         /// Counterpart of expandirBordeVHostActualizacionConf. It animates only when the bar is
         /// exactly 22 high.
@@ -269,35 +88,6 @@ namespace WpfApp5
         }
 
         /// <summary>
-        /// Works like the phone-update bar, for the firmware update service message.
-        /// </summary>
-        private void expandirBordeVServicioActualizacionConf(string mensaje)
-        {
-            lblMensajeVServicioActualizacionConf.Content = mensaje;
-            if (bordeVServicioActualizacionConf.Height == 0)
-            {
-                Storyboard storyboard = new()
-                {
-                    FillBehavior = FillBehavior.Stop
-                };
-                DoubleAnimation doubleAnimation = new()
-                {
-                    From = 0,
-                    To = 22,
-                    Duration = TimeSpan.FromSeconds(0.4),
-                    FillBehavior = FillBehavior.HoldEnd
-                };
-                Storyboard.SetTarget(doubleAnimation, bordeVServicioActualizacionConf);
-                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(HeightProperty));
-                storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += (ss, ee) =>
-                {
-                    bordeVServicioActualizacionConf.Height = 22;
-                };
-                storyboard.Begin();
-            }
-        }
-        /// <summary>
         /// Counterpart of expandirBordeVServicioActualizacionConf. It animates only when the bar is
         /// exactly 22 high.
         /// </summary>
@@ -329,22 +119,6 @@ namespace WpfApp5
         }
 
         /// <summary>
-        /// Re-reads text whose UTF-8 bytes were decoded as one character per byte. Each character
-        /// goes back to its ISO-8859-15 byte, and the bytes are then read as UTF-8. Example: "Ã±"
-        /// gives bytes C3 B1, which read as "ñ". ASCII text passes through unchanged.
-        /// </summary>
-        private string Deco_Utf8(string cadena)
-        {
-            string codificacion = "iso-8859-15";
-            Encoding iso = Encoding.GetEncoding(codificacion);
-            Encoding utf8 = Encoding.UTF8;
-            // Characters with no ISO-8859-15 byte become '?'. Byte runs that are not valid UTF-8
-            // come out as U+FFFD, so text that was already correct loses its accents: "ñ" becomes
-            // the single byte F1, which decodes to U+FFFD.
-            byte[] isoBytes = iso.GetBytes(cadena);
-            return utf8.GetString(isoBytes);
-        }
-        /// <summary>
         /// Resets the inputs of the readings tab. Run this only after the combo boxes are filled,
         /// because index 0 of an empty list selects nothing.
         /// </summary>
@@ -355,18 +129,6 @@ namespace WpfApp5
             cbLecturaFecha.SelectedIndex = 0;
             cbOpcionesLectura.SelectedIndex = 0;
             cbFechaIni.SelectedDate = DateTime.Today;
-        }
-        /// <summary>
-        /// Any exception is discarded, so this call never throws. If it fails, the button keeps its
-        /// state.
-        /// </summary>
-        private void block()
-        {
-            try
-            {
-                btn_Atc.IsEnabled = false;
-            }
-            catch (Exception) { }
         }
         /// <summary>
         /// Sets the arrow cursor on every call, whatever cursor was set before. Exceptions are
@@ -380,109 +142,6 @@ namespace WpfApp5
                 btn_Atc.IsEnabled = true;
             }
             catch (Exception) { }
-        }
-        /// <summary>
-        /// Clears the association fields chosen by accion. 0, and any value without a case, such as
-        /// 9 or anything above 23, clears the full set.
-        /// </summary>
-        private void limpiarCamposTextoAsociacion(int accion = 0)
-        {
-            switch (accion)
-            {
-                // The full set does not include tbServidor, tbWebService, tbHostFrw and tbServFrw.
-                // Only 14 to 17 clear those.
-                default:
-                    txtRifTecnico.Text = "";
-                    txtUsuarioTecnico.Text = "";
-                    txtPasswordTecnico.Password = "";
-                    tbRIF.Text = "";
-                    tbSerialPrinter.Text = "";
-                    tbServidorItax.Text = "";
-                    tbWebServiceItax.Text = "";
-                    tbHostFw.Text = "";
-                    tbServFw.Text = "";
-                    tbApnAso2.Text = "";
-                    tbApnUserAso2.Text = "";
-                    tbApnPassAso2.Password = "";
-                    tbApnAso.Text = "";
-                    tbApnUserAso.Text = "";
-                    tbApnPassAso.Password = "";
-                    break;
-                // 1 clears all three technician fields, while 5, 6 and 7 each clear one of them.
-                case 1:
-                    txtRifTecnico.Text = "";
-                    txtUsuarioTecnico.Text = "";
-                    txtPasswordTecnico.Password = "";
-                    break;
-                // 2 and 8 both clear only the printer serial.
-                case 2:
-                    tbSerialPrinter.Text = "";
-                    break;
-                // 3 clears the four server fields, while 10 to 13 clear them one at a time.
-                case 3:
-                    tbServidorItax.Text = "";
-                    tbWebServiceItax.Text = "";
-                    tbHostFw.Text = "";
-                    tbServFw.Text = "";
-                    break;
-                case 4:
-                    tbRIF.Text = "";
-                    break;
-                case 5:
-                    txtRifTecnico.Text = "";
-                    break;
-                case 6:
-                    txtUsuarioTecnico.Text = "";
-                    break;
-                case 7:
-                    txtPasswordTecnico.Password = "";
-                    break;
-                case 8:
-                    tbSerialPrinter.Text = "";
-                    break;
-                case 10:
-                    tbServidorItax.Text = "";
-                    break;
-                case 11:
-                    tbWebServiceItax.Text = "";
-                    break;
-                case 12:
-                    tbHostFw.Text = "";
-                    break;
-                case 13:
-                    tbServFw.Text = "";
-                    break;
-                case 14:
-                    tbServidor.Text = "";
-                    break;
-                case 15:
-                    tbWebService.Text = "";
-                    break;
-                case 16:
-                    tbHostFrw.Text = "";
-                    break;
-                case 17:
-                    tbServFrw.Text = "";
-                    break;
-                case 18:
-                    tbApnAso2.Text = "";
-                    break;
-                case 19:
-                    tbApnUserAso2.Text = "";
-                    break;
-                case 20:
-                    tbApnPassAso2.Password = "";
-                    break;
-                case 21:
-                    tbApnAso.Text = "";
-                    break;
-                case 22:
-                    tbApnUserAso.Text = "";
-                    break;
-                case 23:
-                    tbApnPassAso.Password = "";
-                    break;
-            }
         }
         /// <summary>
         /// Always empties the seven client fields, then enables them when cond is true and disables

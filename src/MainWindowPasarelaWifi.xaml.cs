@@ -69,95 +69,6 @@ namespace WpfApp5
         }
 
 
-        private void botonConfigurarUsuarioPaginaWeb_Click(object sender, RoutedEventArgs e)
-        {
-            Cursor = System.Windows.Input.Cursors.Wait;
-            try
-            {
-                if (validaCamposConfiguracionUsuarioPaginaWebWifi())
-                {
-                    if (tZaltenix.conf_user_pag_WIFI(tbUsuarioPag.Text, tbPassPag.Password))
-                    {
-                        oscurecer();
-                        MsgBoxYesNo(Idioma.mensaje15.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3, 0);
-                        if (respuestaVentanaInfo)
-                        {
-                            aclarar();
-                            return;
-                        }
-                        aclarar();
-                    }
-                    else
-                    {
-                        oscurecer();
-                        MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
-                        if (respuestaVentanaInfo)
-                        {
-                            aclarar();
-                            return;
-                        }
-                        aclarar();
-                    }
-                }
-            }
-            catch (Exception)
-            {
-                oscurecer();
-                MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
-                if (respuestaVentanaInfo)
-                {
-                    aclarar();
-                    return;
-                }
-                aclarar();
-            }
-        }
-
-        private void botonConfigurarMacWifi_Click(object sender, RoutedEventArgs e)
-        {
-            Cursor = Cursors.Wait;
-            bool respConf_ip = false;
-            try
-            {
-                if (validaCamposConfiguracionMacWifi())
-                {
-                    if (respConf_ip)
-                    {
-                        oscurecer();
-                        MsgBoxYesNo(Idioma.mensaje15.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3, 0);
-                        if (respuestaVentanaInfo)
-                        {
-                            aclarar();
-                            return;
-                        }
-                        aclarar();
-                    }
-                    else
-                    {
-                        oscurecer();
-                        MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
-                        if (respuestaVentanaInfo)
-                        {
-                            aclarar();
-                            return;
-                        }
-                        aclarar();
-                    }
-                }
-            }
-            catch (Exception)
-            {
-                oscurecer();
-                MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
-                if (respuestaVentanaInfo)
-                {
-                    aclarar();
-                    return;
-                }
-                aclarar();
-            }
-        }
-
 
         /// <summary>
         /// Toggles a named Border between height 0 and the full height of gridPrincipal. The name
@@ -202,36 +113,6 @@ namespace WpfApp5
         }
 
 
-        private void SetCampoPassWifi()
-        {
-            // Index 0 needs no password, so the box loses any error mark and is disabled. For any
-            // other index, an empty password is marked in red and its validation message is shown.
-            if (cbTipoSegAso.SelectedIndex != 0)
-            {
-                tbRedPassAso.IsEnabled = true;
-                if (tbRedPassAso.Password.Length > 0)
-                {
-                    tbRedPassAso.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
-                    tbRedPassAso.BorderThickness = new Thickness(1.0);
-                    contraerBordeVSerialMaquina("bordeVClaveRed");
-                }
-                else
-                {
-                    tbRedPassAso.BorderBrush = Brushes.DarkRed;
-                    tbRedPassAso.BorderThickness = new Thickness(2.0);
-                    expandirBordeValidacion("bordeVClaveRed");
-                    tbRedPassAso.IsEnabled = false;
-                }
-            }
-            else
-            {
-                tbRedPassAso.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
-                tbRedPassAso.BorderThickness = new Thickness(1.0);
-                contraerBordeVSerialMaquina("bordeVClaveRed");
-                tbRedPassAso.IsEnabled = false;
-            }
-        }
-
 
         private void botonlimpiaUsuarioPag_Click(object sender, RoutedEventArgs e)
         {
@@ -270,54 +151,7 @@ namespace WpfApp5
         }
 
 
-        /// <summary>
-        /// Static addressing starts from empty, editable fields.
-        /// </summary>
-        private void radioIpEstatica_Checked(object sender, RoutedEventArgs e)
-        {
-            tbDireccionConfRedEth.Text = string.Empty;
-            tbMascaraSrConfRedEth.Text = string.Empty;
-            tbIPPuertaEnlaceConfRedEth.Text = string.Empty;
-            tbIPServidorDNS.Text = string.Empty;
-            tbDireccionConfRedEth.IsEnabled = true;
-            tbMascaraSrConfRedEth.IsEnabled = true;
-            tbIPPuertaEnlaceConfRedEth.IsEnabled = true;
-            tbIPServidorDNS.IsEnabled = true;
-        }
 
-        private void radioDHCP_Checked(object sender, RoutedEventArgs e)
-        {
-            // DHCP collapses all six validation messages and clears and disables the static
-            // fields, so no address typed earlier remains.
-            contraerBordeVIPConfProxyEth();
-            contraerBordeVIPPuertaEnlaceConfProxyEth();
-            contraerBordeVIPRedConfProxyEth();
-            contraerBordeVIPServidorDNS();
-            contraerBordeVMascaraSubRedConfProxyEth();
-            contraerBordeVPuertoConfProxyEth();
-
-            tbDireccionConfRedEth.Text = string.Empty;
-            tbMascaraSrConfRedEth.Text = string.Empty;
-            tbIPPuertaEnlaceConfRedEth.Text = string.Empty;
-            tbIPServidorDNS.Text = string.Empty;
-            tbDireccionConfRedEth.IsEnabled = false;
-            tbMascaraSrConfRedEth.IsEnabled = false;
-            tbIPPuertaEnlaceConfRedEth.IsEnabled = false;
-            tbIPServidorDNS.IsEnabled = false;
-        }
-
-
-
-        private void botonLimpiarCamposAsociacion_Click(object sender, RoutedEventArgs e)
-        {
-            // This relies on naming: a button named botonLimpiaX clears the TextBox named tbX.
-            // Replace rewrites every occurrence of botonLimpia in the name. A button with no
-            // matching TextBox makes FindName return null, and the assignment then throws.
-            string tbname = ((Button)sender).Name.Replace("botonLimpia", "tb");
-            TextBox campo = (System.Windows.Controls.TextBox)FindName(tbname);
-            campo.Text = "";
-            campo.Focus();
-        }
 
         private void botonLimpiarCamposAsociacionClaves_Click(object sender, RoutedEventArgs e)
         {
@@ -392,103 +226,6 @@ namespace WpfApp5
 
 
 
-        //Detalles Ventana Código de Validación
-        public void CodigoValidacion(string SerialRec, string MACRec, string SerialMaquinaFRec)
-        {
-            // Any validation message from an earlier attempt is collapsed before the window is
-            // filled.
-            contraerBordeVCodigoAso();
-
-            string SerialP = SerialRec;
-            string MACP = MACRec;
-            string SerialMaquinaFP = SerialMaquinaFRec;
-
-            // Labels are chosen by exact culture name, and any other culture keeps the XAML text.
-            // The fr-FR branch leaves the two serial labels and the MAC label with their previous
-            // text.
-            if (Thread.CurrentThread.CurrentUICulture.ToString() == "es-VE")
-            {
-                lblTituloVentanaCodigoValidacion.Content = "ASOCIAR";
-                btnContinuar.Content = "Asociar";
-                btnCancelar.Content = "Cancelar";
-                lblCodigoVerificacion.Content = "Código de Verificación:";
-                lblCodigoAsociacion.Content = "Código de Asociación:";
-
-                lblMensajeVCodigoAso.Content = "Código de Asociación Requerido";
-                lblMensajeValidacionCodigo.Content = "PARA CONTINUAR INCLUYA EL CÓDIGO DE ASOCIACIÓN";
-                btnCopiarCVerifPortapapeles.Content = "Copiar";
-
-                lblSerialDisp.Content = "Serial del Disp. de Transmisión:";
-                lblMacDisp.Content = "M.A.C. del Disp. de Transmisión:";
-                lblSerialMaquinaFiscal.Content = "Serial de la Máquina Fiscal:";
-            }
-            if (Thread.CurrentThread.CurrentUICulture.ToString() == "en-US")
-            {
-                lblTituloVentanaCodigoValidacion.Content = "ASSOCIATE";
-                btnContinuar.Content = "Associate";
-                btnCancelar.Content = "Cancel";
-                lblCodigoVerificacion.Content = "Verification code:";
-                lblCodigoAsociacion.Content = "Association Code:";
-
-                lblMensajeVCodigoAso.Content = "Association Code Required";
-                lblMensajeValidacionCodigo.Content = "TO CONTINUE INCLUDE THE ASSOCIATION CODE";
-                btnCopiarCVerifPortapapeles.Content = "Copy";
-
-                lblSerialDisp.Content = "Serial of the Dev. of Transmission:";
-                lblMacDisp.Content = "M.A.C. of the Dev. of Transmission:";
-                lblSerialMaquinaFiscal.Content = "Fiscal Machine Serial:";
-            }
-            if (Thread.CurrentThread.CurrentUICulture.ToString() == "fr-FR")
-            {
-                lblTituloVentanaCodigoValidacion.Content = "ASSOCIÉ";
-                btnContinuar.Content = "Associé";
-                btnCancelar.Content = "Annuler";
-                lblCodigoVerificacion.Content = "Code de vérification:";
-                lblCodigoAsociacion.Content = "Code d'association:";
-
-                lblMensajeVCodigoAso.Content = "Code d'association requis";
-                lblMensajeValidacionCodigo.Content = "POUR CONTINUER À INCLURE LE CODE DE L'ASSOCIATION";
-                btnCopiarCVerifPortapapeles.Content = "Copier";
-            }
-
-            EncryptionKey calcularCodigos = new EncryptionKey();
-            string CodigoVerificacion = calcularCodigos.GenerarCodigoVerificacion("", MACP, SerialMaquinaFP);
-
-            RandomKey random = new RandomKey();
-            string randomRecibido = random.calc_random_hash();
-
-            // The computed association code is kept in tbCodigoAsociacionPropio and later compared
-            // with the code typed by the user. Each call replaces it along with the shown
-            // verification code, so only the code matching the last shown verification code is
-            // accepted.
-            string CodigoAsociacion = calcularCodigos.GenerarCodigoAsociacion(randomRecibido, CodigoVerificacion);
-
-            char[] codigoVeriChar = CodigoVerificacion.ToCharArray();
-            char[] randomRecibidoChar = randomRecibido.ToCharArray();
-            string codigoVeriMasRandom = string.Empty;
-
-            // This loop interleaves the two codes one character at a time, for as many characters
-            // as the random part has. The verification code must be at least that long, or the
-            // indexer throws. Example: verification "ABCDEFGH" and random "12345" give
-            // "A1B2C3D4E5", and the suffix step below then appends "FGH".
-            for (int i = 0; i < randomRecibidoChar.Length; i++)
-            {
-                codigoVeriMasRandom += codigoVeriChar[i].ToString();
-                codigoVeriMasRandom += randomRecibidoChar[i].ToString();
-            }
-            // The suffix always starts at index 5. The shown text contains each verification
-            // character exactly once only when the random part is five characters long. A
-            // verification code shorter than five characters makes Substring throw.
-            codigoVeriMasRandom += CodigoVerificacion.Substring(5);
-
-            tbCodigoVerificacion.Text = codigoVeriMasRandom;
-            tbVerificacionSerialDispositivo.Text = SerialP;
-            tbVerificacionMACDispositivo.Text = MACP;
-            tbVerificacionSerialMaquinaFiscal.Text = SerialMaquinaFP;
-
-            tbCodigoAsociacionPropio.Text = CodigoAsociacion;
-        }
-
         private bool validaCodigoAso()
         {
             if (tbCodigoAso.Text.Length > 0)//Valida largo de Input
@@ -517,31 +254,6 @@ namespace WpfApp5
 
 
 
-
-        private void contraerBordeVCodigoAso()
-        {
-            lblMensajeVCodigoAso.Content = "";
-            // The animation only starts from the exact expanded height of 22. A call while the
-            // border is mid-animation clears the message but leaves the height alone.
-            if (bordeVCodigoAso.Height == 22)
-            {
-                var storyboard = new Storyboard();
-                storyboard.FillBehavior = FillBehavior.Stop;
-                var da = new DoubleAnimation();
-                da.From = 22;
-                da.To = 0;
-                da.Duration = TimeSpan.FromSeconds(0.4);
-                da.FillBehavior = FillBehavior.HoldEnd;
-                Storyboard.SetTarget(da, bordeVCodigoAso);
-                Storyboard.SetTargetProperty(da, new PropertyPath(Panel.HeightProperty));
-                storyboard.Children.Add(da);
-                storyboard.Completed += (ss, ee) =>
-                {
-                    bordeVCodigoAso.Height = 0;
-                };
-                storyboard.Begin();
-            }
-        }
 
         private void expandirBordeVCodigoAso(string mensaje)
         {
@@ -650,34 +362,6 @@ namespace WpfApp5
             W1.Clipboard.SetText(tbVerificacionSerialMaquinaFiscal.Text);
         }
 
-
-        //Detalles Ventana Exito
-        public void Exito()
-        {
-            // The panel is made visible before toogleBorde2 so the expansion can be seen. The
-            // toggle opens it only if its height is exactly 0.
-            borderBordeExito.Visibility = System.Windows.Visibility.Visible;
-            toogleBorde2("borderBordeExito");
-            if (Thread.CurrentThread.CurrentUICulture.ToString() == "es-VE")
-            {
-                lblTituloVentanaExito.Content = "CONFIRMACIÓN";
-                btnContinuar.Content = "Continuar";
-                lblMensajeExito1.Content = "El Proceso de Asociación se ha completado Exitosamente !!!";
-                lblMensajeExito2.Content = "La Conexión sera cerrada para continuar con las operaciones";
-                lblMensajeExito3.Content = "Si desea realizar una operación adicional, establezca la conexión nuevamente en modo 'Configuración'";
-                btnContinuarExito.Content = "Continuar";
-            }
-
-            if (Thread.CurrentThread.CurrentUICulture.ToString() == "en-US")
-            {
-                lblTituloVentanaExito.Content = "CONFIRMATION";
-                btnContinuar.Content = "Continue";
-                lblMensajeExito1.Content = "The Association Process has been successfully completed !!!";
-                lblMensajeExito2.Content = "The Connection will be closed to continue operations";
-                lblMensajeExito3.Content = "If you wish to perform an additional operation, establish the connection again in 'Configuration' mode";
-                btnContinuarExito.Content = "Continue";
-            }
-        }
 
         //Detalle ventana éxito
         private void btnContinuarExito_Click(object sender, RoutedEventArgs e)
@@ -836,79 +520,6 @@ namespace WpfApp5
 
 
 
-
-        private void btnEnviarConfProxyETH_Click(object sender, RoutedEventArgs e)
-        {
-            // All four validators run, with no short-circuit, so one click shows every field's own
-            // validation message. Sending happens only when all four pass.
-            int camposCorrectos = 0;
-
-            if (validaUsuarioConfProxyEth() == true)
-            {
-                camposCorrectos += 1;
-            }
-            if (validaClaveConfProxyEth() == true)
-            {
-                camposCorrectos += 1;
-            }
-            if (validaIPConfProxyEth() == true)
-            {
-                camposCorrectos += 1;
-            }
-            if (validaPuertoConfProxyEth() == true)
-            {
-                camposCorrectos += 1;
-            }
-
-            if (camposCorrectos == 4)
-            {
-                if (Convert.ToBoolean(validarPuertoEstado()[0]) == true)
-                {
-                    configurar_proxy();
-                }
-                else
-                {
-                    MsgBoxYesNo(Idioma.mensajeErrorConPuertoSerial, true, false, false, Idioma.mensajeAceptar, 2, 0);
-                    if (respuestaVentanaInfo)
-                    {
-                        aclarar();
-                        cerrarBordeConfiguracion();
-                    }
-                }
-            }
-        }
-
-        private void configurar_proxy()
-        {
-            canvasProcesando.Visibility = Visibility.Visible;
-            List<object> argumentos = new List<object>();
-            string usuario = tbusuarioConfProxy.Text;
-            string password = tbpasswordConfProxy.Password;
-            string ip = tbIPConfProxy.Text;
-            string puerto = tbPuertoConfProxy.Text;
-            string estado = string.Empty;
-
-            // IsChecked is nullable. Only true sends "H"; unchecked and indeterminate both send
-            // "D".
-            if (checkHabilitarProxy.IsChecked == true)
-            {
-                estado = "H";
-            }
-            else
-            {
-                estado = "D";
-            }
-
-            // bgWorkerConfigurarProxy receives this list by position: user, password, IP, port,
-            // state.
-            argumentos.Add(usuario);
-            argumentos.Add(password);
-            argumentos.Add(ip);
-            argumentos.Add(puerto);
-            argumentos.Add(estado);
-
-            bgWorkerConfigurarProxy.RunWorkerAsync(argumentos);
-        }
 
 
 
