@@ -35,6 +35,27 @@ namespace WpfApp5
         /// </summary>
         enum EDO_ASOC { NO_ASOCIADO, EN_ASOCIACION, ESPERA};
 
+        /// <summary>
+        /// Interfaz de comunicacion del dispositivo, segun su modelo de hardware.
+        /// </summary>
+        enum HW_Zaltenix { ETHERNET, GPRS, WIFI, LTE };
+
+        /// <summary>
+        /// Par texto / valor de los reportes Z de cbLecturaFechaXmlResultados, que los muestra por
+        /// _Key y devuelve _Value.
+        /// </summary>
+        public class ComboBoxPairs
+        {
+            public string _Key { get; set; }
+            public string _Value { get; set; }
+
+            public ComboBoxPairs(string key, string value)
+            {
+                _Key = key;
+                _Value = value;
+            }
+        }
+
         void botonConfiguracionOn_Click(object sender, RoutedEventArgs e)
         {
             // Reset to the first tab so that the configuration panel always opens on it.
