@@ -1,5 +1,3 @@
-using Zaltenix.Classes.Commands;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.Data;
 using System.IO.Ports;
@@ -12,16 +10,7 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media.Animation;
-using WpfApp5.Consultas;
-using WpfApp5.customUserControl;
-using WpfApp5.ejecutarComandosWix;
 using WpfApp5.Idiomas;
-using WpfApp5.Manejadores.interfaces;
-using WpfApp5.ManejadoresDB;
-using WpfApp5.ManejadoresDB.interfaces;
-using WpfApp5.Send_Request;
-using WpfApp5.Temas;
-using WpfApp5.Users;
 using static System.Net.Mime.MediaTypeNames;
 
 namespace WpfApp5

@@ -8,9 +8,7 @@ using System.Windows;
 using System.Media;
 using System.Windows.Documents;
 using System.Windows.Input;
-using WpfApp5.DatosAdquirente;
 using ZaltenixClasses;
-using WpfApp5.FacturasCliente;
 
 namespace WpfApp5
 {

@@ -10,7 +10,6 @@ using Microsoft.Win32;
 using WpfApp5.Idiomas;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using WpfApp5.workService;
 using System.Text.RegularExpressions;
 using System.Web.Services;
 using NativeWifi;

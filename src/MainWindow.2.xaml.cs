@@ -17,7 +17,6 @@ using WpfApp5.Idiomas;
 using System.ComponentModel;
 using System.Reflection;
 using System.IO.Ports;
-using WpfApp5.Reportes;
 using WpfApp5;
 using System.Globalization;
 

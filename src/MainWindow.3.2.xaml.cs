@@ -17,7 +17,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 using System.Net;
 using System.ServiceModel.Security; 
-using WpfApp5.WebReference;
 using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.ServiceModel;
 using System.ComponentModel;

@@ -13,7 +13,6 @@ using System.Windows.Markup;
 using System.Windows.Media.Animation;
 using System.Collections.Generic;
 using System.ServiceModel;
-using Negocio;
 
 namespace WpfApp5
 {

@@ -8,7 +8,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Markup;
 using System.Windows.Ink;
 using ZaltenixClasses;
-using ZaltenixClasses.Zaltenix.ErrorHandling;
 using System.ServiceModel;
 using System.Security.Principal;
 using System.Security.AccessControl;

@@ -8,7 +8,6 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using System.Windows.Media.Animation;
 using ZaltenixClasses;
-using WpfApp5.Properties;
 using WpfApp5.Idiomas;
 using System.Windows.Documents;
 using System.Windows.Interop;

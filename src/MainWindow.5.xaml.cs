@@ -5,10 +5,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Data;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using System.Windows.Xps;
-using System.Windows.Xps.Packaging;
 using System.Windows.Forms.VisualStyles;
-using System.Printing;
 using System.Windows.Threading;
 using System.Xml;
 using WpfApp5.Idiomas;
@@ -16,7 +13,6 @@ using ZaltenixClasses;
 
 
 #region Referencia a Servicio Web de Itax
-using WpfApp5.Servicios.ServicioMODZALTENIX2018.TORMENEXService;
 #endregion
 
 namespace WpfApp5

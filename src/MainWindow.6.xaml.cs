@@ -11,7 +11,6 @@ using WpfApp5.Idiomas;
 using Xceed.Wpf.Toolkit;
 using ZaltenixClasses;
 using System.IO.Ports;
-using WpfApp5.Extraer_Archivo;
 
 namespace WpfApp5
 {

@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using ZaltenixClasses.Tools;
 namespace WpfApp5
 {
     /// <summary>

@@ -7,9 +7,6 @@ using System.Windows.Threading;
 
 using System.Windows.Media.Animation;
 using System.ServiceModel;
-using XMLInterface_RPT202.LocalClient.REQServices;
-using ZaltenixManager.Utils;
-using ZaltenixManager.DataModel;
 using System.IO.Ports;
 
 //Utilizado para reconocer si el puerto usb se agrega o quita

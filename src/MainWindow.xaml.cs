@@ -7,7 +7,6 @@ using System.Web;
 using System.Net;
 using WpfApp5.ServiceReferenceClienteFinalVenezuelaTest;
 using System.Security.Cryptography;
-using WpfApp5.Utilities;
 
 namespace WpfApp5 {
     /// <summary>

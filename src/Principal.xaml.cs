@@ -14,7 +14,6 @@ using System.Windows.Threading;
 using System.ComponentModel.Design;
 
 using System.ServiceModel;
-using WpfApp5.itax.integration.ws;
 using System.IO.Compression;
 using System.Security.Cryptography;
 
