@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using System.Windows.Forms;
 using ZaltenixClasses;
 
 namespace WpfApp5

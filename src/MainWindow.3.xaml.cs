@@ -8,7 +8,6 @@ using System.Windows.Media;
 using System.Windows.Input;
 using System.Windows.Media.Effects;
 using System.Windows.Controls;
-using System.Windows.Forms;
 using System.Windows.Markup;
 using System.Windows.Media.Animation;
 using System.Collections.Generic;

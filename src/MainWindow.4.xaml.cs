@@ -12,7 +12,6 @@ using System.ServiceModel;
 using System.Security.Principal;
 using System.Security.AccessControl;
 using System.Windows.Controls.Primitives;
-using System.Windows.Forms;
 
 using WpfApp5;
 

@@ -5,7 +5,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Data;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using System.Windows.Forms.VisualStyles;
 using System.Windows.Threading;
 using System.Xml;
 using WpfApp5.Idiomas;
