@@ -326,6 +326,9 @@ namespace WpfApp5
                 case 8://SERIAL EQUIPO FISCAL
                     tbSerialPrinter.Text = "";
                     break;
+                case 9://SERIAL DISP. DE TRANSMISION
+                    tbSerialZaltenix.Text = "";
+                    break;
                 case 10://HOST SERVICIO ENTE NORMAL
                     tbServidorItax.Text = "";
                     break;
@@ -368,7 +371,7 @@ namespace WpfApp5
                 case 23://APN PASSWORD
                     tbApnPassAso.Password = "";
                     break;
-                // Reached with 0, 9 or any unlisted value. It clears every client, technician,
+                // Reached with 0 or any unlisted value. It clears every client, technician,
                 // serial, normal host and APN field, but leaves the DEPURADOR host fields of cases
                 // 14 to 17 untouched.
                 default:

@@ -139,7 +139,7 @@ namespace WpfApp5
 
                         {
                             // A confirmation is shown only when the device accepts the window. A
-                            // false result shows nothing.
+                            // false result shows nothing, but the overlay still ends.
                             if (tZaltenix.conf_hora_upload(hora_inicio, hora_fin))
                             {
                                 oscurecer();
@@ -154,6 +154,10 @@ namespace WpfApp5
                                     aclarar();
                                 }
                             }
+                            else
+                            {
+                                aclarar();
+                            }
                         }
 
 
@@ -165,9 +169,14 @@ namespace WpfApp5
                     }
 
                 }
+                else
+                {
+                    aclarar();
+                }
             }
             catch (Exception)
             {
+                aclarar();
             }
         }
 

@@ -597,12 +597,12 @@ namespace WpfApp5
                             }
                             else
                             {
-                                tb_razon_social.Text = name;
-
                                 lblMensajeVCodigoSeguridadError.Content = "";
                                 lblMensajeVCodigoSeguridadError.Background = Brushes.Transparent;
                                 Unblock();
                                 gestionCampos(true);
+                                tbRIF1.Text = rif;
+                                tb_razon_social.Text = name;
                             }
 
                             sr.Close();
@@ -630,12 +630,12 @@ namespace WpfApp5
                             }
                             else
                             {
-                                tb_razon_social.Text = name;
-
                                 lblMensajeVCodigoSeguridadError.Content = "";
                                 lblMensajeVCodigoSeguridadError.Background = Brushes.Transparent;
                                 Unblock();
                                 gestionCampos(true);
+                                tbRIF1.Text = rif;
+                                tb_razon_social.Text = name;
                             }
                             sr.Close();
                             dataResStream.Close();
@@ -717,8 +717,7 @@ namespace WpfApp5
                     gestionCampos(true);
                 }
 
-                // When the parenthesised name is kept, gestionCampos(true) is not called on this
-                // path. Only Unblock() below runs.
+                // Whichever name was kept, the fields end enabled with the verified RIF and name.
                 if (name.Contains("No existe"))
                 {
                     tb_razon_social.Text = name;
@@ -728,12 +727,13 @@ namespace WpfApp5
                 }
                 else
                 {
-                    tb_razon_social.Text = name;
-
                     lblMensajeVCodigoSeguridadError.Content = "";
                     lblMensajeVCodigoSeguridadError.Background = Brushes.Transparent;
 
                     Unblock();
+                    gestionCampos(true);
+                    tbRIF1.Text = rif;
+                    tb_razon_social.Text = name;
                 }
             }
         }
