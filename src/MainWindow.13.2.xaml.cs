@@ -342,11 +342,6 @@ namespace WpfApp5
 
             bgWorkerConfigurarProxy.RunWorkerAsync(arguments);
         }
-        #region Eventos deshabilitar y limpiar Campos de Conf IP
-
-       
-
-        #endregion
 
         #endregion
     }

@@ -17,9 +17,6 @@ namespace WpfApp5
     {
         #region OTROS METODOS
 
-        #region MODELOS
-
-        #endregion
 
         #endregion
 

@@ -29,15 +29,8 @@ namespace WpfApp5
      */
     public partial class MainWindow
     {
-        #region PANEL DE CONTROL
 
 
-        #endregion PANEL DE CONTROL
-
-
-        #region PANEL LECTURA DE REPORTE Z
-
-        #endregion PANEL LECTURA DE REPORTE Z
 
 
         #region PANEL DE CONFIGURACION

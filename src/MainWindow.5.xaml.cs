@@ -11,8 +11,6 @@ using WpfApp5.Idiomas;
 using ZaltenixClasses;
 
 
-#region Referencia a Servicio Web de Itax
-#endregion
 
 namespace WpfApp5
 {
