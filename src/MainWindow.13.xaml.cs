@@ -615,7 +615,7 @@ namespace WpfApp5
                 }
                 else
                 {
-                    expandirBordeVIPPuertaEnlaceConfProxyEth("Máscara no válida");
+                    expandirBordeVIPPuertaEnlaceConfProxyEth("IP de la P. de Enlace no válida");
                     return false;
                 }
             }

@@ -527,7 +527,7 @@ namespace WpfApp5
                         tbLog2.Visibility = System.Windows.Visibility.Hidden; //muestra controles de la consulta por fecha
                         // The previous results and labels are reset before the query, so a failed
                         // lecturaZFecha does not leave old reports on screen.
-                        xmlTree.ClearValue(ItemsControl.ItemsSourceProperty);
+                        xmlTree2.ClearValue(ItemsControl.ItemsSourceProperty);
                         lblConsultaReporteZErroresFecha_Copy.Content = "Lista de Reportes Z generados para la fecha seleccionada: 0";
                         lblFechaReporteZErroresFechaAviso.Content = "";
                         if (lecturaZFecha() == false)

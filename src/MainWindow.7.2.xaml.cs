@@ -301,9 +301,9 @@ namespace WpfApp5
                 if (Regex.IsMatch(tbSerialPrinter.Text, @"^[Zz][A-Za-z0-9]{9}$") ||
                     Regex.IsMatch(tbSerialPrinter.Text, @"^[Dd][A-Za-z0-9]{9}$"))            //PARA ZALTENIX CLÁSSIC     -SALIENDO DE VALIDACIÓN Z8A
                 {
-                    // tbSerialZaltenix must already hold at least three characters, or Substring
-                    // throws. Run validaSerialZaltenix first so the prefix is Z8A or DMA.
-                    string prefijoIC = tbSerialZaltenix.Text.Substring(0, 3);
+                    // A tbSerialZaltenix shorter than three characters gives an empty prefix, which
+                    // is neither Z8A nor DMA; validaSerialZaltenix shows that field's own warning.
+                    string prefijoIC = tbSerialZaltenix.Text.Length < 3 ? "" : tbSerialZaltenix.Text.Substring(0, 3);
                     string prefijoMaquina = tbSerialPrinter.Text.Substring(0, 3);
                     #region ValidaciónParaPrefijosZ8A
                     // The comparison is case-sensitive. This matches validaSerialZaltenix, which

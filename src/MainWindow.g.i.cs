@@ -138,6 +138,7 @@ namespace WpfApp5 {
                             desbloquearAppVersion();
                         }
                         else {
+                            linkDescarga.NavigateUri = new Uri(IMLinkDeDescarga);
                             bloquearAppVersion();
                             IMCaducado = true;
                         }

@@ -202,7 +202,7 @@ namespace WpfApp5
                                         {
                                             case HW_Zaltenix.ETHERNET:  //Habilitacion tab configuracion de red
                                                 tabConfWifi.Visibility = Visibility.Hidden;
-                                                tabConfigRed.Visibility = Visibility.Hidden;
+                                                tabConfigRed.Visibility = Visibility.Visible;
                                                 break;
 
                                             case HW_Zaltenix.GPRS:

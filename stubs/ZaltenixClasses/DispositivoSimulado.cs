@@ -32,6 +32,8 @@ namespace ZaltenixClasses
 
         internal string Modo = "REGISTRO";
         internal bool AsociacionPendiente;
+        // Confirmada sigue en REGISTRO durante la conexion; pasa a CONFIGURACION al reabrir el puerto
+        internal bool AsociacionConfirmada;
         internal int IntervencionesTecnicas;
         internal string HoraUploadInicio = "000000";
         internal string HoraUploadFin = "000000";

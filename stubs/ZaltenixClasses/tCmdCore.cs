@@ -1,6 +1,7 @@
 // Sustituto (stand-in) de la biblioteca ZaltenixClasses del dispositivo Zaltenix: el puerto.
 // No hay trafico serial: abrir un puerto conecta con el dispositivo simulado de ese nombre, que
 // vive mientras dura el proceso, de modo que al reabrir el puerto se ve el mismo dispositivo.
+// Una asociacion confirmada surte efecto al abrir de nuevo el puerto: desde entonces responde CONFIGURACION.
 using System.Collections.Generic;
 using System.IO.Ports;
 
@@ -34,6 +35,8 @@ namespace ZaltenixClasses
                     dispositivo = new DispositivoSimulado();
                     dispositivos.Add(puerto, dispositivo);
                 }
+                if (dispositivo.AsociacionConfirmada)
+                    dispositivo.Modo = "CONFIGURACION";
                 Dispositivo = dispositivo;
             }
             abierto = true;

@@ -124,7 +124,7 @@ namespace ZaltenixClasses
                 if (!d.AsociacionPendiente)
                     return d.Error("0112");
                 d.AsociacionPendiente = false;
-                d.Modo = "CONFIGURACION";
+                d.AsociacionConfirmada = true;
                 d.IntervencionesTecnicas++;
                 return true;
             });
