@@ -44,7 +44,6 @@ namespace WpfApp5
                     tbRedPassAso.BorderBrush = Brushes.DarkRed;
                     tbRedPassAso.BorderThickness = new Thickness(2);
                     expandirBordeValidacion("bordeVClaveRed");
-                    tbRedPassAso.IsEnabled = false;
                 }
             }
             else

@@ -174,18 +174,23 @@ namespace WpfApp5
             }
             catch (Exception ex)
             {
-                oscurecer();
-                WpfApp5.MsgBoxYesNo msgBox = new WpfApp5.MsgBoxYesNo(ex.Message.ToString(), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
-                if (msgBox.ShowDialog().Value == true)
+                // This runs on the worker thread, so the dialog and the panel are handled on the
+                // window's own thread.
+                Dispatcher.Invoke(() =>
                 {
-                    aclarar();
-                    botonAsociacionOn_Click(this, null);
-                }
-                else
-                {
-                    aclarar();
-                    botonAsociacionOn_Click(this, null);
-                }
+                    oscurecer();
+                    WpfApp5.MsgBoxYesNo msgBox = new WpfApp5.MsgBoxYesNo(ex.Message.ToString(), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
+                    if (msgBox.ShowDialog().Value == true)
+                    {
+                        aclarar();
+                        botonAsociacionOn_Click(this, null);
+                    }
+                    else
+                    {
+                        aclarar();
+                        botonAsociacionOn_Click(this, null);
+                    }
+                });
             }
         }
 

@@ -180,12 +180,14 @@ namespace WpfApp5
                                     btnBordeAsociacion.IsEnabled = true;
                                     btnBordeAsociacion.Template = (System.Windows.Controls.ControlTemplate)this.FindResource("GlassButton");
                                     btnBordeConfiguracion.IsEnabled = true;
+                                    btnBordeConfiguracion.Template = (System.Windows.Controls.ControlTemplate)this.FindResource("GlassButton");
                                 }
                                 else
                                 {
                                     btnBordeAsociacion.IsEnabled = false;
                                     btnBordeAsociacion.Template = (System.Windows.Controls.ControlTemplate)this.FindResource("GlassButton3");
                                     btnBordeConfiguracion.IsEnabled = true;
+                                    btnBordeConfiguracion.Template = (System.Windows.Controls.ControlTemplate)this.FindResource("GlassButton");
                                 }
 
                                 // The interface name from row 1 of sTipoZaltenix decides

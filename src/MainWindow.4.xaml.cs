@@ -275,8 +275,9 @@ namespace WpfApp5
                     }
                     catch (Exception ex)
                     {
+                        // A failed read of the state or configuration shows the device's error.
                         oscurecer();
-                        MsgBoxYesNo msgBox_13 = new MsgBoxYesNo("El Equipo debe estar en modo Registro para habilitar esta opción.", true, false, false, Idiomas.Idioma.mensajeAceptar, 1);
+                        MsgBoxYesNo msgBox_13 = new MsgBoxYesNo(ex.Message, true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
                         if (msgBox_13.ShowDialog().Value)
                         {
                             aclarar();
@@ -548,6 +549,10 @@ namespace WpfApp5
                                     botonDesconectar_Click(this, null);
                                 }
                             }
+                        }
+                        else
+                        {
+                            aclarar();
                         }
                     }
                 }

@@ -424,6 +424,8 @@ namespace WpfApp5
                 {
                     cacthaBytesDownloadTotal += bytesCaptcha;
                 }
+                // Closing the stream releases the response's connection.
+                dataStreamCatpcha.Close();
                 BitmapImage bitmapimage = new BitmapImage();
                 bitmapimage.BeginInit();
                 // The stream is limited to the bytes actually received, so the unused tail of the
@@ -533,6 +535,9 @@ namespace WpfApp5
             StreamReader sr = new StreamReader(dataResStream, enc);
 
             string dataResString = sr.ReadToEnd();
+            // The whole answer is read, so the response is released here on every path.
+            sr.Close();
+            dataRes.Close();
 
             if (dataResString.Contains("<HTML>"))
             {
@@ -570,10 +575,7 @@ namespace WpfApp5
                             }
                             else if (respuestaLinea.Contains("&nbsp;") && respuestaLinea.Contains("</b>"))
                             {
-                                indexInicial = respuestaLinea.IndexOf("&nbsp;") + 5;
-                                indexFinal = respuestaLinea.IndexOf("(");
-                                name = respuestaLinea.Substring(indexInicial + 1, indexFinal - indexInicial - 1);
-
+                                // A real commercial name in the parentheses is kept.
                                 Unblock();
 
                                 gestionCampos(true);

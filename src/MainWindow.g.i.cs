@@ -246,7 +246,11 @@ namespace WpfApp5 {
             canvasProcesando.Visibility = Visibility.Hidden;
             string cadenaRespuesta = e.Result.ToString().Replace("||", "|");
             string[] split1 = cadenaRespuesta.Split(new Char[] { '|' });
-            if (split1[0] == "1") {
+            // A failed lookup leaves an empty result, which gives a single empty field.
+            if (split1.Length < 3) {
+                expandirAvisoErrorActualizacionDatosCliente("Se ha producido un error. Intente nuevamente.", 0);
+            }
+            else if (split1[0] == "1") {
                 string[] split2 = split1[2].Replace(";;", "|").Split(new Char[] { '|' });
                 if (tbRIF.Text.Equals(split2[0])) {
                     tbRIF1.Text = split2[0];

@@ -79,6 +79,10 @@ namespace WpfApp5
                         tZaltenixInfo cfgInfo = new tZaltenixInfo();
 
                         tZaltenix.obtener_estado(ref tInfo, modeloDP);
+                        // The configuration is read first so that the host check below sees what
+                        // the device holds, not the empty defaults.
+                        if (tInfo.ModoZaltenix == "CONFIGURACION")
+                            tZaltenix.obtener_configuracion(ref cfgInfo);
 
                         bool entrarMenuCfg = tInfo.ModoZaltenix == "CONFIGURACION" && cfgInfo.HostItax != "???????";
 
@@ -473,7 +477,8 @@ namespace WpfApp5
                     bool ok = true;
 
                     // The state moves to EN_ASOCIACION before the form is processed. The
-                    // unsupported-hardware path and both catch clauses put it back to ESPERA.
+                    // unsupported-hardware path, a rejected association and both catch clauses
+                    // put it back to ESPERA.
                     tEstadoAsoc = EDO_ASOC.EN_ASOCIACION;
 
                     char[] tRifUsuarioFiscal = tbRIF.Text.ToCharArray();
@@ -677,6 +682,7 @@ namespace WpfApp5
                         // switch.
                         if (ok == false)
                         {
+                            tEstadoAsoc = EDO_ASOC.ESPERA;
                             oscurecer();
                             MsgBoxYesNo tHttpWsError = new MsgBoxYesNo(Idioma.mensaje27.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                             if (tHttpWsError.ShowDialog() == true)
