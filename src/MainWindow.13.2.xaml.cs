@@ -302,11 +302,18 @@ namespace WpfApp5
                 }
                 else
                 {
-                    MsgBoxYesNo(Idioma.mensajeErrorConPuertoSerial, true, false, false, Idioma.mensajeAceptar,2);
-                    if (respuestaVentanaInfo == true)
+                    // A modal dialog, as in btnEnviarConfigTiemposExtraccion_Click, so that the
+                    // answer is read after the user gives it.
+                    oscurecer();
+                    MsgBoxYesNo mensajeErrorPuerto = new MsgBoxYesNo(Idioma.mensajeErrorConPuertoSerial, true, false, false, Idioma.mensajeAceptar, 2);
+                    if (mensajeErrorPuerto.ShowDialog() == true)
                     {
                         aclarar();
                         cerrarBordeConfiguracion();
+                    }
+                    else
+                    {
+                        aclarar();
                     }
                 }
             }

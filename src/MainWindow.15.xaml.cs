@@ -174,8 +174,12 @@ namespace WpfApp5
                     aclarar();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // A failed send reaches here, also as the exception rethrown above, and is shown.
+                oscurecer();
+                MsgBoxYesNo MBerror = new MsgBoxYesNo(ex.Message, true, false, false, Idioma.mensajeAceptar, 2);
+                MBerror.ShowDialog();
                 aclarar();
             }
         }
@@ -361,9 +365,9 @@ namespace WpfApp5
             {
                 if(sender.GetHashCode() == listaRedesWifi1.GetHashCode())
                 {
-                    // Items.Clear raises SelectionChanged with nothing in the list. The count
-                    // check skips that case.
-                    if (listaRedesWifi1.Items.Count > 0)
+                    // Items.Clear and a click that deselects raise SelectionChanged with no
+                    // selected item. This check skips both cases.
+                    if (listaRedesWifi1.SelectedItem != null)
                     {
                         // Strips the " (label)" suffix that the PC scan appends, so only the SSID
                         // is left. For example, "Casa (WPA2-PSK)" becomes "Casa". These strings
@@ -391,7 +395,7 @@ namespace WpfApp5
                 }
                 else
                 {
-                    if (listaRedesWifi.Items.Count > 0)
+                    if (listaRedesWifi.SelectedItem != null)
                     {
                         tbRedAso.Text = listaRedesWifi.SelectedItem.ToString().Replace(" (Abierta)", "").Replace(" (WEP Shared)", "").Replace(" (WPA2)", "").Replace(" (WPA2-PSK)", "").Replace(" (WPA)", "").Replace(" (Protegida)", "");
                         if (listaRedesWifi.SelectedItem.ToString().Contains("Abierta"))
@@ -415,7 +419,7 @@ namespace WpfApp5
             {
                 if (sender.GetHashCode() == listaRedesWifi1.GetHashCode())
                 {
-                    if (listaRedesWifi1.Items.Count > 0)
+                    if (listaRedesWifi1.SelectedItem != null)
                     {
                         // Device-scan items carry "SSID: " and signal-level labels, which are
                         // removed here. The security type is not derived from these items.
@@ -425,7 +429,7 @@ namespace WpfApp5
                 }
                 else
                 {
-                    if (listaRedesWifi.Items.Count > 0)
+                    if (listaRedesWifi.SelectedItem != null)
                     {
                         tbRedAso.Text = listaRedesWifi.SelectedItem.ToString().Replace("SSID: ", "").Replace(", nivel de señal: ", "");
                     }

@@ -113,7 +113,9 @@ namespace WpfApp5
         }
         private void bgWorkerConfigurarProxy_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if ((bool)e.Result)
+            // As in bgWorkerConfigurarIP_RunWorkerCompleted, e.Error is tested before e.Result is
+            // read, and a Result left unset by a closed port leads to the error message.
+            if (e.Error == null && e.Result is bool && (bool)e.Result)
             {
                 oscurecer();
                 // The resource text holds literal "\n" sequences, which become real line breaks

@@ -481,13 +481,14 @@ namespace WpfApp5
                     // SelectedDate.Value throws when no date is picked, and the outer catch then
                     // shows mensaje12.
                     DateTime fechaConsulta = cbFechaIni.SelectedDate.Value.Date;
-                    // The split relies on the current culture's short date pattern using '/' as
-                    // its separator. The parts are taken as year, month and day in that order.
-                    string[] fechaCons = fechaConsulta.ToShortDateString().Split('/');
+                    // The date is written as day/month/year whatever the machine's culture, so
+                    // "ano" takes the day, "mes" the month and "dia" the last two digits of the
+                    // year.
+                    string[] fechaCons = fechaConsulta.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).Split('/');
                     ano = fechaCons[0];
                     mes = fechaCons[1];
                     dia = fechaCons[2].Substring(2, 2);
-                    // obtener_errores receives the parts in day, month, year order.
+                    // obtener_errores therefore receives year, month and day, two digits each.
                     fecha = new string[] { dia, mes, ano };
            
                     // cabeceras is filled through ref. A true result with an empty list means the

@@ -54,17 +54,17 @@ namespace WpfApp5
                 string[] z_fecha;
 
                 //Preparando los datos de fecha
-                string[] z_fechaSeparada = cbFechaIni.SelectedDate.Value.Date.ToShortDateString().Split('/');
+                string[] z_fechaSeparada = cbFechaIni.SelectedDate.Value.Date.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture).Split('/');
 
-                // This assumes ToShortDateString yields month/day/year separated by '/'. For
-                // example, "3/7/2021" gives z_mes "03", z_dia "07" and z_año "21".
+                // The date is written as month/day/year whatever the machine's culture. For
+                // example, 7 March 2021 gives z_mes "03", z_dia "07" and z_año "21".
                 z_mes = z_fechaSeparada[0].ToString().PadLeft(2, cerosCompletar);
                 z_dia = z_fechaSeparada[1].ToString().PadLeft(2, cerosCompletar);
                 z_año = z_fechaSeparada[2].Substring(2, 2);
 
-                // The request is built as year, day, month in two digits each, so the example
-                // above is sent as "210703".
-                z_fecha = new string[] { z_año + z_dia + z_mes };//(Preparando los datos de fecha)
+                // The device takes the date as year, month, day in two digits each, so the
+                // example above is sent as "210307".
+                z_fecha = new string[] { z_año + z_mes + z_dia };//(Preparando los datos de fecha)
 
                 respuesta = tZaltenix.leer_Z_fecha(ref respuestaXmlFecha, z_fecha);
 
@@ -191,6 +191,7 @@ namespace WpfApp5
                 xmlTree2.ClearValue(ItemsControl.ItemsSourceProperty);
 
                 aclarar();
+                Mouse.OverrideCursor = Cursors.Arrow;
 
                 return respuesta;
             }
@@ -285,6 +286,7 @@ namespace WpfApp5
                     }
                     else
                     {
+                        Mouse.OverrideCursor = Cursors.Arrow;
                         oscurecer();
 
                         MsgBoxYesNo errorMsg = new MsgBoxYesNo(Idioma.mensaje13.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
@@ -322,6 +324,7 @@ namespace WpfApp5
             }
             catch (UnauthorizedAccessException)
             {
+                Mouse.OverrideCursor = Cursors.Arrow;
                 oscurecer();
 
                 MsgBoxYesNo validarPermisosMsg = new MsgBoxYesNo("La consulta fue exitosa, pero para mostar el archivo XML resultante se requieren permisos de escritura sobre la carpeta de instalación de este sistema.\nPor favor, configure permisos de escritura sobre dicho directorio y vuelva a ejecutar la lectura para mostrar los resultados en la ventana inferior.", true, false, false, Idioma.mensajeAceptar, 1);
@@ -336,6 +339,7 @@ namespace WpfApp5
             }
             catch (Exception)
             {
+                Mouse.OverrideCursor = Cursors.Arrow;
                 oscurecer();
 
                 MsgBoxYesNo errorMsg = new MsgBoxYesNo("Error. No ha sido posible procesar su solicitud.", true, false, false, Idioma.mensajeAceptar, 2);
@@ -1186,12 +1190,12 @@ namespace WpfApp5
         }
 
         /// <summary>
-        /// Only the digit keys on the main row and on the numeric keypad get through. Every other
-        /// key, including Backspace, Delete, Tab and the arrows, is swallowed.
+        /// Only the digit keys on the main row and on the numeric keypad, Backspace and Delete get
+        /// through. Every other key, including Tab and the arrows, is swallowed.
         /// </summary>
         private void validaNumeros_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((e.Key >= Key.D0 && e.Key <= Key.D9) || (e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9))
+            if ((e.Key >= Key.D0 && e.Key <= Key.D9) || (e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9) || e.Key == Key.Back || e.Key == Key.Delete)
             {
                 e.Handled = false;
             }

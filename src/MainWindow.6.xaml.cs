@@ -159,6 +159,14 @@ namespace WpfApp5
         /// </summary>
         private void bgWorkerlecturaEstado_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A device failure in DoWork arrives as e.Error, and reading e.Result would throw it
+            // again.
+            if (e.Error != null)
+            {
+                this.MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, "Aceptar...", 2, 0);
+                aclarar();
+                return;
+            }
             var dynamicRunWorkerResult = e.Result as List<Object>;
             switch ((int)dynamicRunWorkerResult[1])
             {
@@ -258,10 +266,9 @@ namespace WpfApp5
 
                     tbLog.AppendText(" ___________________________________ ");
                     // Element 0 is the error count as text and the remaining elements are the
-                    // error entries. Element 0 is read before the Count check below, so the list
-                    // must hold at least one element, and that element must be a number in the
-                    // Int16 range.
-                    tbLog.AppendText("\r\n Número de Errores: " + Convert.ToInt16(datAdicional[0]).ToString());
+                    // error entries. An empty list is shown as 0 errors, and a present element 0
+                    // must be a number in the Int16 range.
+                    tbLog.AppendText("\r\n Número de Errores: " + (datAdicional.Count > 0 ? Convert.ToInt16(datAdicional[0]).ToString() : "0"));
 
                     if (datAdicional.Count > 0)
                     {
@@ -494,7 +501,7 @@ namespace WpfApp5
                         tbLog.AppendText("\r\n Sin Resultados...");
                     }
                     tbLog.AppendText("\r\n\r\n *** Información de Usuario y Contraseña de la Página Web ***");
-                    if (dynamicRunWorkerResult[2] != null && dynamicRunWorkerResult[2] != null)
+                    if (dynamicRunWorkerResult[2] != null && dynamicRunWorkerResult[3] != null)
                     {
                         tbLog.AppendText("\r\n Usuario: " + dynamicRunWorkerResult[2]);
                         tbLog.AppendText("\r\n Contraseña: " + dynamicRunWorkerResult[3] + "\r\n");

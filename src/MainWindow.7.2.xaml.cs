@@ -182,10 +182,10 @@ namespace WpfApp5
         {
             if (tbZNumero.Text.Length > 0)
             {
-                // Convert.ToInt16 throws for text that is not a whole number from -32768 to 32767,
-                // e.g. "12a" or "40000", so this test depends on the field holding only digits.
-                // Any value up to 4000 passes, including 0.
-                if (Convert.ToInt16(tbZNumero.Text) < 4001)
+                // Text that is not a whole number from -32768 to 32767, e.g. "12a" or "40000",
+                // gets the same message as a number above 4000. Any value up to 4000 passes,
+                // including 0.
+                if (Int16.TryParse(tbZNumero.Text, out short numeroZ) && numeroZ < 4001)
                 {
                     contraerBordeVNumeroZ();
                     return true;
