@@ -79,10 +79,9 @@ namespace WpfApp5
                         tZaltenixInfo cfgInfo = new tZaltenixInfo();
 
                         tZaltenix.obtener_estado(ref tInfo, modeloDP);
-                        // The configuration is read first so that the host check below sees what
-                        // the device holds, not the empty defaults.
-                        if (tInfo.ModoZaltenix == "CONFIGURACION")
-                            tZaltenix.obtener_configuracion(ref cfgInfo);
+                        // The configuration is read once, before the host check, so that the check
+                        // sees what the device holds and not the empty defaults.
+                        bool configLeida = tInfo.ModoZaltenix == "CONFIGURACION" && tZaltenix.obtener_configuracion(ref cfgInfo);
 
                         bool entrarMenuCfg = tInfo.ModoZaltenix == "CONFIGURACION" && cfgInfo.HostItax != "???????";
 
@@ -90,7 +89,7 @@ namespace WpfApp5
                         {
                             if (tZaltenix.isPortOpen)
                             {
-                                if (tZaltenix.obtener_configuracion(ref cfgInfo))
+                                if (configLeida)
                                 {
                                     //Cargue de Parametros Generales
                                     tbServidor.Text = (cfgInfo.HostItax != "") ? cfgInfo.HostItax : "";
