@@ -13,7 +13,7 @@ using System.Windows.Threading;
 namespace WpfApp5
 {
     /// <summary>
-    /// Interaktionslogik für window1.xaml
+    /// Interaction logic for MsgBoxYesNo.xaml
     /// </summary>
     public partial class MsgBoxYesNo : Window
     {
