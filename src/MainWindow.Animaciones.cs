@@ -45,18 +45,18 @@ namespace WpfApp5
                 // final value or the border snaps back to its old size. The same pattern is used
                 // by every animation in this region.
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
-                doubleanimation2.From = 0;
-                doubleanimation2.To = 22;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
+                doubleAnimation.From = 0;
+                doubleAnimation.To = 22;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-                Storyboard.SetTarget(doubleanimation2, bordeVApnUserAso);
+                Storyboard.SetTarget(doubleAnimation, bordeVApnUserAso);
                 // Canvas.HeightProperty is the inherited FrameworkElement.HeightProperty, so it
                 // targets the Height of any element, not only a Canvas.
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
 
-                storyboard.Children.Add(doubleanimation2);
+                storyboard.Children.Add(doubleAnimation);
 
                 // Without this assignment the notice would open for 0.4 s and then collapse again.
                 // The value must match the animation's To (22).
@@ -83,14 +83,14 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
-                doubleanimation2.From = 22;
-                doubleanimation2.To = 0;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
-                Storyboard.SetTarget(doubleanimation2, bordeVApnUserAso);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
-                storyboard.Children.Add(doubleanimation2);
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
+                doubleAnimation.From = 22;
+                doubleAnimation.To = 0;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
+                Storyboard.SetTarget(doubleAnimation, bordeVApnUserAso);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
+                storyboard.Children.Add(doubleAnimation);
                 storyboard.Completed += (ss, ee) =>
                 {
                     bordeVApnUserAso.Height = 0;
@@ -112,16 +112,16 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
-                doubleanimation2.From = 0;
-                doubleanimation2.To = 22;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
+                doubleAnimation.From = 0;
+                doubleAnimation.To = 22;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-                Storyboard.SetTarget(doubleanimation2, bordeVApnPassAso);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
+                Storyboard.SetTarget(doubleAnimation, bordeVApnPassAso);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
 
-                storyboard.Children.Add(doubleanimation2);
+                storyboard.Children.Add(doubleAnimation);
 
                 storyboard.Completed += (ss, ee) =>
                 {
@@ -144,14 +144,14 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
-                doubleanimation2.From = 22;
-                doubleanimation2.To = 0;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
-                Storyboard.SetTarget(doubleanimation2, bordeVApnPassAso);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
-                storyboard.Children.Add(doubleanimation2);
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
+                doubleAnimation.From = 22;
+                doubleAnimation.To = 0;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
+                Storyboard.SetTarget(doubleAnimation, bordeVApnPassAso);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
+                storyboard.Children.Add(doubleAnimation);
                 storyboard.Completed += (ss, ee) =>
                 {
                     bordeVApnPassAso.Height = 0;
@@ -185,18 +185,18 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
-                doubleanimation2.From = 0;
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
+                doubleAnimation.From = 0;
                 // The open width is taken from bordeActualizacionDatosCliente at call time, so the
                 // notice lines up with that panel's width.
-                doubleanimation2.To = bordeActualizacionDatosCliente.Width;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+                doubleAnimation.To = bordeActualizacionDatosCliente.Width;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-                Storyboard.SetTarget(doubleanimation2, bordeMensajeErrorActualizacion);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.WidthProperty));
+                Storyboard.SetTarget(doubleAnimation, bordeMensajeErrorActualizacion);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.WidthProperty));
 
-                storyboard.Children.Add(doubleanimation2);
+                storyboard.Children.Add(doubleAnimation);
 
                 storyboard.Completed += (ss, ee) =>
                 {
@@ -222,16 +222,16 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
                 // The start value is the panel's rendered ActualWidth, while the check above
                 // compares against its Width property.
-                doubleanimation2.From = bordeActualizacionDatosCliente.ActualWidth;
-                doubleanimation2.To = 0;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
-                Storyboard.SetTarget(doubleanimation2, bordeMensajeErrorActualizacion);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.WidthProperty));
-                storyboard.Children.Add(doubleanimation2);
+                doubleAnimation.From = bordeActualizacionDatosCliente.ActualWidth;
+                doubleAnimation.To = 0;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
+                Storyboard.SetTarget(doubleAnimation, bordeMensajeErrorActualizacion);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.WidthProperty));
+                storyboard.Children.Add(doubleAnimation);
                 storyboard.Completed += (ss, ee) =>
                 {
                     bordeMensajeErrorActualizacion.Width = 0;
@@ -258,16 +258,16 @@ namespace WpfApp5
             // calling it when already at 0 makes the grid jump to 267 first.
             Storyboard storyboard = new Storyboard();
             storyboard.FillBehavior = FillBehavior.Stop;
-            DoubleAnimation doubleanimation2 = new DoubleAnimation();
-            doubleanimation2.From = 267;
-            doubleanimation2.To = 0;
-            doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-            doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+            DoubleAnimation doubleAnimation = new DoubleAnimation();
+            doubleAnimation.From = 267;
+            doubleAnimation.To = 0;
+            doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+            doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-            Storyboard.SetTarget(doubleanimation2, gridParametrosConexion);
-            Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.WidthProperty));
+            Storyboard.SetTarget(doubleAnimation, gridParametrosConexion);
+            Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.WidthProperty));
 
-            storyboard.Children.Add(doubleanimation2);
+            storyboard.Children.Add(doubleAnimation);
 
             storyboard.Completed += (ss, ee) =>
             {
@@ -287,14 +287,14 @@ namespace WpfApp5
             // and in the Completed handler must match the From used there.
             Storyboard storyboard = new Storyboard();
             storyboard.FillBehavior = FillBehavior.Stop;
-            DoubleAnimation doubleanimation2 = new DoubleAnimation();
-            doubleanimation2.From = 0;
-            doubleanimation2.To = 267;
-            doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-            doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
-            Storyboard.SetTarget(doubleanimation2, gridParametrosConexion);
-            Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.WidthProperty));
-            storyboard.Children.Add(doubleanimation2);
+            DoubleAnimation doubleAnimation = new DoubleAnimation();
+            doubleAnimation.From = 0;
+            doubleAnimation.To = 267;
+            doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+            doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
+            Storyboard.SetTarget(doubleAnimation, gridParametrosConexion);
+            Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.WidthProperty));
+            storyboard.Children.Add(doubleAnimation);
             storyboard.Completed += (ss, ee) =>
             {
                 gridParametrosConexion.Width = 267;
@@ -313,18 +313,18 @@ namespace WpfApp5
             Storyboard storyboard = new Storyboard();
 
             storyboard.FillBehavior = FillBehavior.Stop;
-            DoubleAnimation doubleanimation2 = new DoubleAnimation();
+            DoubleAnimation doubleAnimation = new DoubleAnimation();
             // ActualWidth is the rendered width, so this needs the layout pass to have run. Before
             // that it reads 0 and nothing visible happens.
-            doubleanimation2.From = gridPrincipal.ActualWidth;
-            doubleanimation2.To = 0;
-            doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-            doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+            doubleAnimation.From = gridPrincipal.ActualWidth;
+            doubleAnimation.To = 0;
+            doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+            doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-            Storyboard.SetTarget(doubleanimation2, bordeTapa);
-            Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.WidthProperty));
+            Storyboard.SetTarget(doubleAnimation, bordeTapa);
+            Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.WidthProperty));
 
-            storyboard.Children.Add(doubleanimation2);
+            storyboard.Children.Add(doubleAnimation);
 
             storyboard.Completed += (ss, ee) =>
             {
@@ -366,16 +366,16 @@ namespace WpfApp5
             Storyboard storyboard = new Storyboard();
 
             storyboard.FillBehavior = FillBehavior.Stop;
-            DoubleAnimation doubleanimation2 = new DoubleAnimation();
-            doubleanimation2.From = 0;
-            doubleanimation2.To = gridPrincipal.ActualWidth;
-            doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-            doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+            DoubleAnimation doubleAnimation = new DoubleAnimation();
+            doubleAnimation.From = 0;
+            doubleAnimation.To = gridPrincipal.ActualWidth;
+            doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+            doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-            Storyboard.SetTarget(doubleanimation2, bordeTapa);
-            Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.WidthProperty));
+            Storyboard.SetTarget(doubleAnimation, bordeTapa);
+            Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.WidthProperty));
 
-            storyboard.Children.Add(doubleanimation2);
+            storyboard.Children.Add(doubleAnimation);
 
             storyboard.Completed += (ss, ee) =>
             {
@@ -416,19 +416,19 @@ namespace WpfApp5
             Storyboard storyboard = new Storyboard();
 
             storyboard.FillBehavior = FillBehavior.Stop;
-            DoubleAnimation doubleanimation2 = new DoubleAnimation();
+            DoubleAnimation doubleAnimation = new DoubleAnimation();
             // From is fixed at 0.4, so calling this while the window is already at 1 makes it dim
             // suddenly and then fade back in.
-            doubleanimation2.From = 0.4;
-            doubleanimation2.To = 1;
-            doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-            doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+            doubleAnimation.From = 0.4;
+            doubleAnimation.To = 1;
+            doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+            doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
             // Opacity is animated on the whole window, so every child fades with it.
-            Storyboard.SetTarget(doubleanimation2, MainWindow1);
-            Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.OpacityProperty));
+            Storyboard.SetTarget(doubleAnimation, MainWindow1);
+            Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.OpacityProperty));
 
-            storyboard.Children.Add(doubleanimation2);
+            storyboard.Children.Add(doubleAnimation);
 
             storyboard.Completed += (ss, ee) =>
             {
@@ -454,18 +454,18 @@ namespace WpfApp5
             Storyboard storyboard = new Storyboard();
 
             storyboard.FillBehavior = FillBehavior.Stop;
-            DoubleAnimation doubleanimation2 = new DoubleAnimation();
+            DoubleAnimation doubleAnimation = new DoubleAnimation();
             // From is fixed at 1, so a second call while dimmed flashes the window back to full
             // opacity first.
-            doubleanimation2.From = 1;
-            doubleanimation2.To = 0.4;
-            doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-            doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+            doubleAnimation.From = 1;
+            doubleAnimation.To = 0.4;
+            doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+            doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-            Storyboard.SetTarget(doubleanimation2, MainWindow1);
-            Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.OpacityProperty));
+            Storyboard.SetTarget(doubleAnimation, MainWindow1);
+            Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.OpacityProperty));
 
-            storyboard.Children.Add(doubleanimation2);
+            storyboard.Children.Add(doubleAnimation);
 
             storyboard.Completed += (ss, ee) =>
             {
@@ -498,19 +498,19 @@ namespace WpfApp5
 
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
-                doubleanimation2.From = 0;
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
+                doubleAnimation.From = 0;
                 // The target height is read at call time, and the Completed handler reads it
                 // again. If the window is resized in between, the final height follows the new
                 // size.
-                doubleanimation2.To = gridPrincipal.ActualHeight;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+                doubleAnimation.To = gridPrincipal.ActualHeight;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-                Storyboard.SetTarget(doubleanimation2, bordeAyuda);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
+                Storyboard.SetTarget(doubleAnimation, bordeAyuda);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
 
-                storyboard.Children.Add(doubleanimation2);
+                storyboard.Children.Add(doubleAnimation);
 
                 storyboard.Completed += (ss, ee) =>
                 {
@@ -523,18 +523,18 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
                 // Closing always starts from the full grid height, even if the panel was
                 // mid-animation.
-                doubleanimation2.From = gridPrincipal.ActualHeight;
-                doubleanimation2.To = 0;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+                doubleAnimation.From = gridPrincipal.ActualHeight;
+                doubleAnimation.To = 0;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-                Storyboard.SetTarget(doubleanimation2, bordeAyuda);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
+                Storyboard.SetTarget(doubleAnimation, bordeAyuda);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
 
-                storyboard.Children.Add(doubleanimation2);
+                storyboard.Children.Add(doubleAnimation);
 
                 storyboard.Completed += (ss, ee) =>
                 {
@@ -557,16 +557,16 @@ namespace WpfApp5
             Storyboard storyboard = new Storyboard();
 
             storyboard.FillBehavior = FillBehavior.Stop;
-            DoubleAnimation doubleanimation2 = new DoubleAnimation();
-            doubleanimation2.From = 30;
-            doubleanimation2.To = 0;
-            doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-            doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+            DoubleAnimation doubleAnimation = new DoubleAnimation();
+            doubleAnimation.From = 30;
+            doubleAnimation.To = 0;
+            doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+            doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-            Storyboard.SetTarget(doubleanimation2, bordePie);
-            Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
+            Storyboard.SetTarget(doubleAnimation, bordePie);
+            Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
 
-            storyboard.Children.Add(doubleanimation2);
+            storyboard.Children.Add(doubleAnimation);
 
             storyboard.Completed += (ss, ee) =>
             {
@@ -587,16 +587,16 @@ namespace WpfApp5
             Storyboard storyboard = new Storyboard();
 
             storyboard.FillBehavior = FillBehavior.Stop;
-            DoubleAnimation doubleanimation2 = new DoubleAnimation();
-            doubleanimation2.From = 0;
-            doubleanimation2.To = 30;
-            doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-            doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+            DoubleAnimation doubleAnimation = new DoubleAnimation();
+            doubleAnimation.From = 0;
+            doubleAnimation.To = 30;
+            doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+            doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-            Storyboard.SetTarget(doubleanimation2, bordePie);
-            Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
+            Storyboard.SetTarget(doubleAnimation, bordePie);
+            Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
 
-            storyboard.Children.Add(doubleanimation2);
+            storyboard.Children.Add(doubleAnimation);
 
             storyboard.Completed += (ss, ee) =>
             {
@@ -621,16 +621,16 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
-                doubleanimation2.From = 0;
-                doubleanimation2.To = 22;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
+                doubleAnimation.From = 0;
+                doubleAnimation.To = 22;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-                Storyboard.SetTarget(doubleanimation2, bordeVRifCliente);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
+                Storyboard.SetTarget(doubleAnimation, bordeVRifCliente);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
 
-                storyboard.Children.Add(doubleanimation2);
+                storyboard.Children.Add(doubleAnimation);
 
                 storyboard.Completed += (ss, ee) =>
                 {
@@ -652,14 +652,14 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
-                doubleanimation2.From = 22;
-                doubleanimation2.To = 0;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
-                Storyboard.SetTarget(doubleanimation2, bordeVRifCliente);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
-                storyboard.Children.Add(doubleanimation2);
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
+                doubleAnimation.From = 22;
+                doubleAnimation.To = 0;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
+                Storyboard.SetTarget(doubleAnimation, bordeVRifCliente);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
+                storyboard.Children.Add(doubleAnimation);
                 storyboard.Completed += (ss, ee) =>
                 {
                     bordeVRifCliente.Height = 0;
@@ -683,16 +683,16 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
-                doubleanimation2.From = 0;
-                doubleanimation2.To = 22;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
+                doubleAnimation.From = 0;
+                doubleAnimation.To = 22;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-                Storyboard.SetTarget(doubleanimation2, bordeVSerialMaquina);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
+                Storyboard.SetTarget(doubleAnimation, bordeVSerialMaquina);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
 
-                storyboard.Children.Add(doubleanimation2);
+                storyboard.Children.Add(doubleAnimation);
 
                 storyboard.Completed += (ss, ee) =>
                 {
@@ -714,14 +714,14 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
-                doubleanimation2.From = 22;
-                doubleanimation2.To = 0;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
-                Storyboard.SetTarget(doubleanimation2, bordeVSerialMaquina);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
-                storyboard.Children.Add(doubleanimation2);
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
+                doubleAnimation.From = 22;
+                doubleAnimation.To = 0;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
+                Storyboard.SetTarget(doubleAnimation, bordeVSerialMaquina);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
+                storyboard.Children.Add(doubleAnimation);
                 storyboard.Completed += (ss, ee) =>
                 {
                     bordeVSerialMaquina.Height = 0;
@@ -744,16 +744,16 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
-                doubleanimation2.From = 0;
-                doubleanimation2.To = 22;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
+                doubleAnimation.From = 0;
+                doubleAnimation.To = 22;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
 
-                Storyboard.SetTarget(doubleanimation2, bordeVSerialZaltenix);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
+                Storyboard.SetTarget(doubleAnimation, bordeVSerialZaltenix);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
 
-                storyboard.Children.Add(doubleanimation2);
+                storyboard.Children.Add(doubleAnimation);
 
                 storyboard.Completed += (ss, ee) =>
                 {
@@ -775,14 +775,14 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation doubleanimation2 = new DoubleAnimation();
-                doubleanimation2.From = 22;
-                doubleanimation2.To = 0;
-                doubleanimation2.Duration = TimeSpan.FromSeconds(0.4);
-                doubleanimation2.FillBehavior = FillBehavior.HoldEnd;
-                Storyboard.SetTarget(doubleanimation2, bordeVSerialZaltenix);
-                Storyboard.SetTargetProperty(doubleanimation2, new PropertyPath(Canvas.HeightProperty));
-                storyboard.Children.Add(doubleanimation2);
+                DoubleAnimation doubleAnimation = new DoubleAnimation();
+                doubleAnimation.From = 22;
+                doubleAnimation.To = 0;
+                doubleAnimation.Duration = TimeSpan.FromSeconds(0.4);
+                doubleAnimation.FillBehavior = FillBehavior.HoldEnd;
+                Storyboard.SetTarget(doubleAnimation, bordeVSerialZaltenix);
+                Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath(Canvas.HeightProperty));
+                storyboard.Children.Add(doubleAnimation);
                 storyboard.Completed += (ss, ee) =>
                 {
                     bordeVSerialZaltenix.Height = 0;

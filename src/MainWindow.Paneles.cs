@@ -1,12 +1,7 @@
-#pragma warning disable 1591
-
 namespace WpfApp5 {
     
     
-    /// <summary>
-    /// MainWindow
-    /// </summary>
-    public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector {
+    public partial class MainWindow : System.Windows.Window {
         
         /// <summary>
         /// Collapses the VNumeroZ message bar from 22 to 0 over 0.4 s and clears its message. It
@@ -29,8 +24,8 @@ namespace WpfApp5 {
                 // state.
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(22.0);
-                doubleAnimation.To = new System.Nullable<double>(0.0);
+                doubleAnimation.From = 22.0;
+                doubleAnimation.To = 0.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVNumeroZ);
@@ -38,7 +33,7 @@ namespace WpfApp5 {
                 storyboard.Children.Add(doubleAnimation);
                 // This stores 0 as the local Height once the storyboard releases the property.
                 // Without it, the bar would snap back to 22 after collapsing.
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVNumeroZ.Height = 0.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVNumeroZ.Height = 0.0; };
                 storyboard.Begin();
             }
         }
@@ -53,11 +48,11 @@ namespace WpfApp5 {
             System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
             storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
             System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-            doubleAnimation.From = new System.Nullable<double>(0.0);
+            doubleAnimation.From = 0.0;
             // ActualWidth is read once, when the animation is built. It stays 0 until
             // gridPrincipal has been laid out, so a call before the first layout pass animates
             // toward 0.
-            doubleAnimation.To = new System.Nullable<double>(this.gridPrincipal.ActualWidth);
+            doubleAnimation.To = this.gridPrincipal.ActualWidth;
             doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
             doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
             System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeAsociacion);
@@ -66,7 +61,7 @@ namespace WpfApp5 {
             // ActualWidth is read again when the animation ends. A resize during the 0.4 s
             // therefore still leaves the panel as wide as the grid. After that, Width is a fixed
             // number and does not follow later resizes.
-            storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeAsociacion.Width = this.gridPrincipal.ActualWidth; });
+            storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeAsociacion.Width = this.gridPrincipal.ActualWidth; };
             storyboard.Begin();
         }
         
@@ -79,8 +74,8 @@ namespace WpfApp5 {
             System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
             storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
             System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-            doubleAnimation.From = new System.Nullable<double>(this.gridPrincipal.ActualWidth);
-            doubleAnimation.To = new System.Nullable<double>(0.0);
+            doubleAnimation.From = this.gridPrincipal.ActualWidth;
+            doubleAnimation.To = 0.0;
             doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
             doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
             System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeAsociacion);
@@ -88,7 +83,7 @@ namespace WpfApp5 {
             storyboard.Children.Add(doubleAnimation);
             // Storing 0 as the local Width keeps the panel shut after the storyboard lets go of
             // the property.
-            storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeAsociacion.Width = 0; });
+            storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeAsociacion.Width = 0; };
             storyboard.Begin();
         }
         
@@ -101,8 +96,8 @@ namespace WpfApp5 {
             System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
             storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
             System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-            doubleAnimation.From = new System.Nullable<double>(0.0);
-            doubleAnimation.To = new System.Nullable<double>(this.gridPrincipal.ActualWidth);
+            doubleAnimation.From = 0.0;
+            doubleAnimation.To = this.gridPrincipal.ActualWidth;
             doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
             doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
             System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeLectura);
@@ -110,7 +105,7 @@ namespace WpfApp5 {
             storyboard.Children.Add(doubleAnimation);
             // Without this assignment the panel would drop back to its previous local Width when
             // the storyboard stops.
-            storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeLectura.Width = this.gridPrincipal.ActualWidth; });
+            storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeLectura.Width = this.gridPrincipal.ActualWidth; };
             storyboard.Begin();
         }
         
@@ -122,14 +117,14 @@ namespace WpfApp5 {
             System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
             storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
             System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-            doubleAnimation.From = new System.Nullable<double>(this.gridPrincipal.ActualWidth);
-            doubleAnimation.To = new System.Nullable<double>(0.0);
+            doubleAnimation.From = this.gridPrincipal.ActualWidth;
+            doubleAnimation.To = 0.0;
             doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
             doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
             System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeLectura);
             System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Width"));
             storyboard.Children.Add(doubleAnimation);
-            storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeLectura.Width = 0; });
+            storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeLectura.Width = 0; };
             storyboard.Begin();
         }
         
@@ -141,8 +136,8 @@ namespace WpfApp5 {
             System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
             storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
             System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-            doubleAnimation.From = new System.Nullable<double>(0.0);
-            doubleAnimation.To = new System.Nullable<double>(this.gridPrincipal.ActualWidth);
+            doubleAnimation.From = 0.0;
+            doubleAnimation.To = this.gridPrincipal.ActualWidth;
             doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
             doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
             System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeConfiguracion);
@@ -150,7 +145,7 @@ namespace WpfApp5 {
             storyboard.Children.Add(doubleAnimation);
             // ActualWidth is read again at completion, so the final width is the grid's size at
             // the end of the run, not at its start.
-            storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeConfiguracion.Width = this.gridPrincipal.ActualWidth; });
+            storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeConfiguracion.Width = this.gridPrincipal.ActualWidth; };
             storyboard.Begin();
         }
         
@@ -162,14 +157,14 @@ namespace WpfApp5 {
             System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
             storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
             System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-            doubleAnimation.From = new System.Nullable<double>(this.gridPrincipal.ActualWidth);
-            doubleAnimation.To = new System.Nullable<double>(0.0);
+            doubleAnimation.From = this.gridPrincipal.ActualWidth;
+            doubleAnimation.To = 0.0;
             doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
             doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
             System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeConfiguracion);
             System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Width"));
             storyboard.Children.Add(doubleAnimation);
-            storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeConfiguracion.Width = 0; });
+            storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeConfiguracion.Width = 0; };
             storyboard.Begin();
         }
         
@@ -182,8 +177,8 @@ namespace WpfApp5 {
             System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
             storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
             System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-            doubleAnimation.From = new System.Nullable<double>(0.0);
-            doubleAnimation.To = new System.Nullable<double>(this.gridPrincipal.ActualHeight);
+            doubleAnimation.From = 0.0;
+            doubleAnimation.To = this.gridPrincipal.ActualHeight;
             doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
             doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
             System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeActualizacionDatosCliente);
@@ -191,7 +186,7 @@ namespace WpfApp5 {
             storyboard.Children.Add(doubleAnimation);
             // Height is read again at completion, so a resize during the run still ends at the
             // grid's height. Later resizes are not followed, because Height is then a fixed value.
-            storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeActualizacionDatosCliente.Height = this.gridPrincipal.ActualHeight; });
+            storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeActualizacionDatosCliente.Height = this.gridPrincipal.ActualHeight; };
             storyboard.Begin();
         }
         
@@ -203,8 +198,8 @@ namespace WpfApp5 {
             System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
             storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
             System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-            doubleAnimation.From = new System.Nullable<double>(this.gridPrincipal.ActualHeight);
-            doubleAnimation.To = new System.Nullable<double>(0.0);
+            doubleAnimation.From = this.gridPrincipal.ActualHeight;
+            doubleAnimation.To = 0.0;
             doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
             doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
             System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeActualizacionDatosCliente);
@@ -212,7 +207,7 @@ namespace WpfApp5 {
             storyboard.Children.Add(doubleAnimation);
             // Without this assignment the form would reappear at its previous local Height once
             // the storyboard stops.
-            storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeActualizacionDatosCliente.Height = 0.0; });
+            storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeActualizacionDatosCliente.Height = 0.0; };
             storyboard.Begin();
         }
         
@@ -229,8 +224,8 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(0.0);
-                doubleAnimation.To = new System.Nullable<double>(22.0);
+                doubleAnimation.From = 0.0;
+                doubleAnimation.To = 22.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVCodigoSeguridadAct);
@@ -238,7 +233,7 @@ namespace WpfApp5 {
                 storyboard.Children.Add(doubleAnimation);
                 // Writing exactly 22 keeps the equality checks in both the expand and the collapse
                 // method matching. A rounded or animated value would leave the bar stuck.
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVCodigoSeguridadAct.Height = 22.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVCodigoSeguridadAct.Height = 22.0; };
                 storyboard.Begin();
             }
         }
@@ -253,14 +248,14 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(22.0);
-                doubleAnimation.To = new System.Nullable<double>(0.0);
+                doubleAnimation.From = 22.0;
+                doubleAnimation.To = 0.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVCodigoSeguridadAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVCodigoSeguridadAct.Height = 0.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVCodigoSeguridadAct.Height = 0.0; };
                 storyboard.Begin();
             }
         }
@@ -275,14 +270,14 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(0.0);
-                doubleAnimation.To = new System.Nullable<double>(22.0);
+                doubleAnimation.From = 0.0;
+                doubleAnimation.To = 22.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVRazonSocialAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVRazonSocialAct.Height = 22.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVRazonSocialAct.Height = 22.0; };
                 storyboard.Begin();
             }
         }
@@ -297,14 +292,14 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(22.0);
-                doubleAnimation.To = new System.Nullable<double>(0.0);
+                doubleAnimation.From = 22.0;
+                doubleAnimation.To = 0.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVRazonSocialAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVRazonSocialAct.Height = 0.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVRazonSocialAct.Height = 0.0; };
                 storyboard.Begin();
             }
         }
@@ -319,14 +314,14 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(0.0);
-                doubleAnimation.To = new System.Nullable<double>(22.0);
+                doubleAnimation.From = 0.0;
+                doubleAnimation.To = 22.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVDireccionAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVDireccionAct.Height = 22.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVDireccionAct.Height = 22.0; };
                 storyboard.Begin();
             }
         }
@@ -341,14 +336,14 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(22.0);
-                doubleAnimation.To = new System.Nullable<double>(0.0);
+                doubleAnimation.From = 22.0;
+                doubleAnimation.To = 0.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVDireccionAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVDireccionAct.Height = 0.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVDireccionAct.Height = 0.0; };
                 storyboard.Begin();
             }
         }
@@ -363,14 +358,14 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(0.0);
-                doubleAnimation.To = new System.Nullable<double>(22.0);
+                doubleAnimation.From = 0.0;
+                doubleAnimation.To = 22.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVEstadoVzlaAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVEstadoVzlaAct.Height = 22.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVEstadoVzlaAct.Height = 22.0; };
                 storyboard.Begin();
             }
         }
@@ -384,14 +379,14 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(22.0);
-                doubleAnimation.To = new System.Nullable<double>(0.0);
+                doubleAnimation.From = 22.0;
+                doubleAnimation.To = 0.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVEstadoVzlaAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVEstadoVzlaAct.Height = 0.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVEstadoVzlaAct.Height = 0.0; };
                 storyboard.Begin();
             }
         }
@@ -406,14 +401,14 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(0.0);
-                doubleAnimation.To = new System.Nullable<double>(22.0);
+                doubleAnimation.From = 0.0;
+                doubleAnimation.To = 22.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVNombresAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVNombresAct.Height = 22.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVNombresAct.Height = 22.0; };
                 storyboard.Begin();
             }
         }
@@ -428,14 +423,14 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(22.0);
-                doubleAnimation.To = new System.Nullable<double>(0.0);
+                doubleAnimation.From = 22.0;
+                doubleAnimation.To = 0.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVNombresAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVNombresAct.Height = 0.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVNombresAct.Height = 0.0; };
                 storyboard.Begin();
             }
         }
@@ -450,14 +445,14 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(0.0);
-                doubleAnimation.To = new System.Nullable<double>(22.0);
+                doubleAnimation.From = 0.0;
+                doubleAnimation.To = 22.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVApellidosAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVApellidosAct.Height = 22.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVApellidosAct.Height = 22.0; };
                 storyboard.Begin();
             }
         }
@@ -471,14 +466,14 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(22.0);
-                doubleAnimation.To = new System.Nullable<double>(0.0);
+                doubleAnimation.From = 22.0;
+                doubleAnimation.To = 0.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVApellidosAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVApellidosAct.Height = 0.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVApellidosAct.Height = 0.0; };
                 storyboard.Begin();
             }
         }
@@ -493,14 +488,14 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(0.0);
-                doubleAnimation.To = new System.Nullable<double>(22.0);
+                doubleAnimation.From = 0.0;
+                doubleAnimation.To = 22.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVCorreoAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVCorreoAct.Height = 22.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVCorreoAct.Height = 22.0; };
                 storyboard.Begin();
             }
         }
@@ -515,18 +510,16 @@ namespace WpfApp5 {
                 System.Windows.Media.Animation.Storyboard storyboard = new System.Windows.Media.Animation.Storyboard();
                 storyboard.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
                 System.Windows.Media.Animation.DoubleAnimation doubleAnimation = new System.Windows.Media.Animation.DoubleAnimation();
-                doubleAnimation.From = new System.Nullable<double>(22.0);
-                doubleAnimation.To = new System.Nullable<double>(0.0);
+                doubleAnimation.From = 22.0;
+                doubleAnimation.To = 0.0;
                 doubleAnimation.Duration = System.TimeSpan.FromSeconds(0.4);
                 doubleAnimation.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
                 System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimation, this.bordeVCorreoAct);
                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimation, new System.Windows.PropertyPath("Height"));
                 storyboard.Children.Add(doubleAnimation);
-                storyboard.Completed += new System.EventHandler(delegate(object ss, System.EventArgs ee) { this.bordeVCorreoAct.Height = 0.0; });
+                storyboard.Completed += delegate(object ss, System.EventArgs ee) { this.bordeVCorreoAct.Height = 0.0; };
                 storyboard.Begin();
             }
         }
     }
 }
-
-#pragma warning restore 1591

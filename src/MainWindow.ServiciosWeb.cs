@@ -1,5 +1,3 @@
-#pragma warning disable 1591
-
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -7,108 +5,8 @@ using System.Windows;
 namespace WpfApp5 {
     
     
-    /// <summary>
-    /// MainWindow
-    /// </summary>
-    public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector {
+    public partial class MainWindow : System.Windows.Window {
         
-        #line 3042 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3072 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3102 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3132 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3162 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3192 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3229 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3235 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3241 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3247 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3253 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3259 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3265 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3293 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3321 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 3397 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 5268 "..\..\..\MainWindow.xaml"
         public string WebService_Version() {
             oscurecer();
             string cadenaRespuesta = null;
@@ -168,57 +66,7 @@ namespace WpfApp5 {
             return cadenaRespuesta;
         }
         
-        #line default
-        #line hidden
         
-        #line 5621 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 5658 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 5689 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 5720 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 5751 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 5780 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 5826 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 5860 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        #line 5916 "..\..\..\MainWindow.xaml"
         private void buscarCliente_worker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) {
             System.Collections.Generic.List<object> args = e.Argument as System.Collections.Generic.List<object>;
             string base64PDF = (string)args[0];
@@ -238,24 +86,21 @@ namespace WpfApp5 {
             }
         }
         
-        #line default
-        #line hidden
         
-        #line 5931 "..\..\..\MainWindow.xaml"
         private void buscarCliente_worker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
             canvasProcesando.Visibility = Visibility.Hidden;
             string cadenaRespuesta = e.Result.ToString().Replace("||", "|");
-            string[] split1 = cadenaRespuesta.Split(new Char[] { '|' });
+            string[] camposRespuesta = cadenaRespuesta.Split(new Char[] { '|' });
             // A failed lookup leaves an empty result, which gives a single empty field.
-            if (split1.Length < 3) {
+            if (camposRespuesta.Length < 3) {
                 expandirAvisoErrorActualizacionDatosCliente("Se ha producido un error. Intente nuevamente.", 0);
             }
-            else if (split1[0] == "1") {
-                string[] split2 = split1[2].Replace(";;", "|").Split(new Char[] { '|' });
-                if (tbRIF.Text.Equals(split2[0])) {
-                    tbRIF1.Text = split2[0];
-                    tb_razon_social.Text = split2[1];
-                    tb_direccion_cliente.Text = split2[2];
+            else if (camposRespuesta[0] == "1") {
+                string[] datosFiscales = camposRespuesta[2].Replace(";;", "|").Split(new Char[] { '|' });
+                if (tbRIF.Text.Equals(datosFiscales[0])) {
+                    tbRIF1.Text = datosFiscales[0];
+                    tb_razon_social.Text = datosFiscales[1];
+                    tb_direccion_cliente.Text = datosFiscales[2];
                     tb_nombres_cliente.IsEnabled = true;
                     tb_apellidos_cliente.IsEnabled = true;
                     tb_correo_electronico.IsEnabled = true;
@@ -263,11 +108,11 @@ namespace WpfApp5 {
                 }
                 else {
                     oscurecer();
-                    MsgBoxYesNo msg1 = new MsgBoxYesNo(("El R.I.F. obtenido del archivo (" + split2[0] + ") NO COINCIDE con el RIF previamente establecido (" + tbRIF.Text + ") ...\n\n ¿Desea continuar con la actualización de la Información?.\n\n"), true, false, false, "Aceptar...", 0);
+                    MsgBoxYesNo msg1 = new MsgBoxYesNo(("El R.I.F. obtenido del archivo (" + datosFiscales[0] + ") NO COINCIDE con el RIF previamente establecido (" + tbRIF.Text + ") ...\n\n ¿Desea continuar con la actualización de la Información?.\n\n"), true, false, false, "Aceptar...", 0);
                     if (msg1.ShowDialog().Value) {
-                        tbRIF1.Text = split2[0];
-                        tb_razon_social.Text = split2[1];
-                        tb_direccion_cliente.Text = split2[2];
+                        tbRIF1.Text = datosFiscales[0];
+                        tb_razon_social.Text = datosFiscales[1];
+                        tb_direccion_cliente.Text = datosFiscales[2];
                         tb_nombres_cliente.IsEnabled = true;
                         tb_apellidos_cliente.IsEnabled = true;
                         tb_correo_electronico.IsEnabled = true;
@@ -304,33 +149,10 @@ namespace WpfApp5 {
                 }
             }
             else {
-                expandirAvisoErrorActualizacionDatosCliente(split1[1] + " - " + split1[2], 0);
+                expandirAvisoErrorActualizacionDatosCliente(camposRespuesta[1] + " - " + camposRespuesta[2], 0);
             }
             this.Cursor = System.Windows.Input.Cursors.Arrow;
         }
         
-        #line default
-        #line hidden
-        
-        
-        #line 6009 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 6099 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 6344 "..\..\..\MainWindow.xaml"
-        
-        #line default
-        #line hidden
-        
-        
-        #line 7238 "..\..\..\MainWindow.xaml"
     }
 }

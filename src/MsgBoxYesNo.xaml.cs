@@ -199,14 +199,14 @@ namespace WpfApp5
         {
             Storyboard storyboard = new Storyboard();
             storyboard.FillBehavior = FillBehavior.Stop;
-            DoubleAnimation animation2 = new DoubleAnimation();
-            animation2.From = 0;
-            animation2.To = 1;
-            animation2.Duration = TimeSpan.FromSeconds(0.4);
-            animation2.FillBehavior = FillBehavior.HoldEnd;
-            Storyboard.SetTarget(animation2, this);
-            Storyboard.SetTargetProperty(animation2, new PropertyPath(Window.OpacityProperty));
-            storyboard.Children.Add(animation2);
+            DoubleAnimation animation = new DoubleAnimation();
+            animation.From = 0;
+            animation.To = 1;
+            animation.Duration = TimeSpan.FromSeconds(0.4);
+            animation.FillBehavior = FillBehavior.HoldEnd;
+            Storyboard.SetTarget(animation, this);
+            Storyboard.SetTargetProperty(animation, new PropertyPath(Window.OpacityProperty));
+            storyboard.Children.Add(animation);
             // The storyboard's Stop fill removes the animation when it ends, so opacity would fall
             // back to its base value; setting it to 1 here keeps the window visible.
             storyboard.Completed += (ss, ee) =>
@@ -220,14 +220,14 @@ namespace WpfApp5
         {
             Storyboard storyboard = new Storyboard();
             storyboard.FillBehavior = FillBehavior.Stop;
-            DoubleAnimation animation2 = new DoubleAnimation();
-            animation2.From = 1;
-            animation2.To = 0;
-            animation2.Duration = TimeSpan.FromSeconds(0.4);
-            animation2.FillBehavior = FillBehavior.HoldEnd;
-            Storyboard.SetTarget(animation2, this);
-            Storyboard.SetTargetProperty(animation2, new PropertyPath(Window.OpacityProperty));
-            storyboard.Children.Add(animation2);
+            DoubleAnimation animation = new DoubleAnimation();
+            animation.From = 1;
+            animation.To = 0;
+            animation.Duration = TimeSpan.FromSeconds(0.4);
+            animation.FillBehavior = FillBehavior.HoldEnd;
+            Storyboard.SetTarget(animation, this);
+            Storyboard.SetTargetProperty(animation, new PropertyPath(Window.OpacityProperty));
+            storyboard.Children.Add(animation);
             // Setting opacity to 0 before closing stops the window flashing back to full opacity
             // when the Stop fill removes the animation.
             storyboard.Completed += (ss, ee) =>
