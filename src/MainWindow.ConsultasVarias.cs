@@ -39,9 +39,9 @@ namespace WpfApp5
                 // not reach this catch. It shows up in RunWorkerCompleted instead.
                 try
                 {
-                    var b = new tZaltenixEstado();
-                    var pr = new tZaltenixInfo();
-                    var b4 = new List<string>();
+                    var estadoZaltenix = new tZaltenixEstado();
+                    var infoZaltenix = new tZaltenixInfo();
+                    var listaErrores = new List<string>();
                     var listTemp = new List<object>();
                     // Every request list keeps the worker code in slot 1 and its payload in slots
                     // 0, 2, 3, and so on. DoWork and RunWorkerCompleted cast by these exact
@@ -55,76 +55,76 @@ namespace WpfApp5
                             // 1. Because the worker is started from the UI thread,
                             // RunWorkerCompleted runs back on that thread and is allowed to write
                             // to tbLog.
-                            BackgroundWorker bgWorkerPrueba = new BackgroundWorker();
-                            bgWorkerPrueba.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
-                            bgWorkerPrueba.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+                            BackgroundWorker bgWorkerEstado = new BackgroundWorker();
+                            bgWorkerEstado.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bgWorkerEstado.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
                             listTemp.Clear();
-                            listTemp.Add(b);
+                            listTemp.Add(estadoZaltenix);
                             listTemp.Add(1);
-                            bgWorkerPrueba.RunWorkerAsync(listTemp);
+                            bgWorkerEstado.RunWorkerAsync(listTemp);
                             break;
                         case 3://Lectura Conf
-                            var b2 = new List<string>();
-                            BackgroundWorker bgWorkerPrueba6 = new BackgroundWorker();
-                            bgWorkerPrueba6.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
-                            bgWorkerPrueba6.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+                            var listaDiagHard = new List<string>();
+                            BackgroundWorker bgWorkerConfiguracion = new BackgroundWorker();
+                            bgWorkerConfiguracion.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bgWorkerConfiguracion.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
                             listTemp.Clear();
-                            listTemp.Add(pr);
+                            listTemp.Add(infoZaltenix);
                             listTemp.Add(2);
-                            listTemp.Add(b2);
-                            bgWorkerPrueba6.RunWorkerAsync(listTemp);
+                            listTemp.Add(listaDiagHard);
+                            bgWorkerConfiguracion.RunWorkerAsync(listTemp);
                             break;
                         case 2://Lect Errores
-                            BackgroundWorker bgWorkerPrueba3 = new BackgroundWorker();
-                            bgWorkerPrueba3.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
-                            bgWorkerPrueba3.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+                            BackgroundWorker bgWorkerErrores = new BackgroundWorker();
+                            bgWorkerErrores.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bgWorkerErrores.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
                             listTemp.Clear();
-                            listTemp.Add(b4);
+                            listTemp.Add(listaErrores);
                             listTemp.Add(3);
-                            bgWorkerPrueba3.RunWorkerAsync(listTemp);
+                            bgWorkerErrores.RunWorkerAsync(listTemp);
                             break;
                         case 1://Lect Diagnotico
                             // The device call fills this array in place. Only entries 1 to 5 are
                             // printed later, so it needs at least 6 slots.
-                            var ra = new string[20];
-                            BackgroundWorker bgWorkerPrueba4 = new BackgroundWorker();
-                            bgWorkerPrueba4.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
-                            bgWorkerPrueba4.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+                            var diagnostico = new string[20];
+                            BackgroundWorker bgWorkerDiagnostico = new BackgroundWorker();
+                            bgWorkerDiagnostico.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bgWorkerDiagnostico.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
                             listTemp.Clear();
-                            listTemp.Add(ra);
+                            listTemp.Add(diagnostico);
                             listTemp.Add(4);
-                            bgWorkerPrueba4.RunWorkerAsync(listTemp);
+                            bgWorkerDiagnostico.RunWorkerAsync(listTemp);
                             break;
                         case 4://Lect Fecha
-                            var datetime = "";
-                            var datedate = "";
-                            BackgroundWorker bgWorkerPrueba7 = new BackgroundWorker();
-                            bgWorkerPrueba7.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
-                            bgWorkerPrueba7.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+                            var fecha = "";
+                            var hora = "";
+                            BackgroundWorker bgWorkerFecha = new BackgroundWorker();
+                            bgWorkerFecha.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bgWorkerFecha.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
                             listTemp.Clear();
                             // The date strings go in slot 0 and slot 2, around the code in slot 1.
                             // DoWork reads them back from those same slots.
-                            listTemp.Add(datetime);
+                            listTemp.Add(hora);
                             listTemp.Add(5);
-                            listTemp.Add(datedate);
-                            bgWorkerPrueba7.RunWorkerAsync(listTemp);
+                            listTemp.Add(fecha);
+                            bgWorkerFecha.RunWorkerAsync(listTemp);
                             break;
                         case 5:
                             var starttime = "";
                             var endtime = "";
-                            BackgroundWorker bgWorkerPrueba9 = new BackgroundWorker();
-                            bgWorkerPrueba9.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
-                            bgWorkerPrueba9.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
+                            BackgroundWorker bgWorkerHoraUpload = new BackgroundWorker();
+                            bgWorkerHoraUpload.DoWork += new DoWorkEventHandler(bgWorkerlecturaEstado_DoWork);
+                            bgWorkerHoraUpload.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerlecturaEstado_RunWorkerCompleted);
                             listTemp.Clear();
                             listTemp.Add(starttime);
                             listTemp.Add(7);
                             listTemp.Add(endtime);
-                            bgWorkerPrueba9.RunWorkerAsync(listTemp);
+                            bgWorkerHoraUpload.RunWorkerAsync(listTemp);
                             break;
                         case 2000: //Info de Red
                             var infoWifiSolaList = new List<string>();
-                            var infoNetState = "";
-                            var infoRouterApp = "";
+                            var infoClavePagina = "";
+                            var infoUsuarioPagina = "";
                             var infoMac = new List<string>();
                             var infoIP = new List<string>();
                             BackgroundWorker bgWorkerRed = new BackgroundWorker();
@@ -136,8 +136,8 @@ namespace WpfApp5
                             // code, 2 and 3 are the two strings filled by leer_user_pag_WIFI, 4 is
                             // the MAC list and 5 is the IP list.
                             listTemp.Add(2000);
-                            listTemp.Add(infoRouterApp);
-                            listTemp.Add(infoNetState);
+                            listTemp.Add(infoUsuarioPagina);
+                            listTemp.Add(infoClavePagina);
                             listTemp.Add(infoMac);
                             listTemp.Add(infoIP);
                             bgWorkerRed.RunWorkerAsync(listTemp);
@@ -157,9 +157,9 @@ namespace WpfApp5
                 catch (Exception)
                 {
                     oscurecer();
-                    MsgBoxYesNo aj = new MsgBoxYesNo("Error. No ha sido posible completar su solicitud.Intente nuevamente.",
+                    MsgBoxYesNo errorMsg = new MsgBoxYesNo("Error. No ha sido posible completar su solicitud.Intente nuevamente.",
                         true, false, false, Idioma.mensajeAceptar, 2);
-                    if (aj.ShowDialog().Value == true)
+                    if (errorMsg.ShowDialog().Value == true)
                         aclarar();
                     else
                         aclarar();
@@ -171,8 +171,8 @@ namespace WpfApp5
                 // When the port is not connected, no query runs. The user can try to open the
                 // port, but the requested query is not started again from this method on any path.
                 oscurecer();
-                MsgBoxYesNo ak = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, true, false, "Si", 2);
-                if (ak.ShowDialog().Value == true)
+                MsgBoxYesNo conexionMsg = new MsgBoxYesNo(Idioma.mensaje16.Replace("\\n", "\n"), true, true, false, "Si", 2);
+                if (conexionMsg.ShowDialog().Value == true)
                 {
                     if (abrirPuerto())
                     {
@@ -181,8 +181,8 @@ namespace WpfApp5
                     }
                     else
                     {
-                        MsgBoxYesNo al = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
-                        if (al.ShowDialog().Value == true)
+                        MsgBoxYesNo alertaMsg = new MsgBoxYesNo(Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                        if (alertaMsg.ShowDialog().Value == true)
                         {
                             aclarar();
                             this.botonDesconectar_Click(this, null);
@@ -191,8 +191,8 @@ namespace WpfApp5
                 }
                 else
                 {
-                    MsgBoxYesNo al = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
-                    if (al.ShowDialog().Value == true)
+                    MsgBoxYesNo alertaMsg = new MsgBoxYesNo(Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                    if (alertaMsg.ShowDialog().Value == true)
                     {
                         aclarar();
                         this.botonDesconectar_Click(this, null);

@@ -30,32 +30,32 @@ namespace WpfApp5
         private void bgWorkerlecturaEstado_DoWork(object sender, DoWorkEventArgs e)
         {
 
-            var dynamicPassedObject = e.Argument as List<Object>;
+            var argumentos = e.Argument as List<Object>;
             List<Object> retorno = new List<object>();
             // Both arrays start as five null entries. When the firmware is not VersionTORMENEX,
-            // diagnostico goes back as that null array, and Convert.ToBoolean on a null string
+            // configuracionProxy goes back as that null array, and Convert.ToBoolean on a null string
             // gives false.
-            string[] estadoConex = new string[5];
-            string[] diagnostico = new string[5];
+            string[] configuracionIpRed = new string[5];
+            string[] configuracionProxy = new string[5];
             // Index 1 must be a boxed int, because the cast unboxes it; a boxed short or long
             // there throws InvalidCastException. Codes not listed leave e.Result null. The caller
             // only sends the codes handled here.
-            switch ((int)dynamicPassedObject[1])
+            switch ((int)argumentos[1])
             {
                 case 1:
                     //PARA LA LECTURA DEL ESTADO DEL DISPOSITIVO BLUETOOTH
-                    tZaltenixEstado tZaltenixMode = (tZaltenixEstado)dynamicPassedObject[0];
+                    tZaltenixEstado tZaltenixMode = (tZaltenixEstado)argumentos[0];
                     tZaltenix.obtener_estado(ref tZaltenixMode, modeloDP);
                     retorno.Add(tZaltenixMode);
-                    retorno.Add(dynamicPassedObject[1]);
+                    retorno.Add(argumentos[1]);
                     e.Result = retorno;
                     break;
                 case 2:
                     //PARA LA LECTURA DE LOS DATOS DE CONFIGURACION Y ESTADO FINAL DE FW.
 
-                    tZaltenixInfo tZaltenixData = (tZaltenixInfo)dynamicPassedObject[0];
+                    tZaltenixInfo tZaltenixData = (tZaltenixInfo)argumentos[0];
                     // diagHard is passed through unchanged; nothing in this case fills it.
-                    List<string> diagHard = (List<string>)dynamicPassedObject[2];
+                    List<string> diagHard = (List<string>)argumentos[2];
 
                     tZaltenix.obtener_configuracion(ref tZaltenixData);
                     //Lee los datos de conf. para acceso a internet por Proxy Ethernet
@@ -63,63 +63,63 @@ namespace WpfApp5
                     {
                         // The proxy read only happens on VersionTORMENEX firmware. The completed
                         // handler repeats the same check before showing index 3.
-                        diagnostico = tZaltenix.obtener_configuracion_proxy_eth();
+                        configuracionProxy = tZaltenix.obtener_configuracion_proxy_eth();
                     }                    
-                    estadoConex = tZaltenix.obtener_configuracion_ip_red_eth();
+                    configuracionIpRed = tZaltenix.obtener_configuracion_ip_red_eth();
 
                     retorno.Add(tZaltenixData);
-                    retorno.Add(dynamicPassedObject[1]);
+                    retorno.Add(argumentos[1]);
                     retorno.Add(diagHard);
-                    // Index 3 carries the proxy data and index 4 the Ethernet IP data, whatever
-                    // the local names say. The completed handler reads them as estadoConexion and
-                    // echoData in exactly this order, so these two Adds must not be swapped.
-                    retorno.Add(diagnostico);
-                    retorno.Add(estadoConex);
+                    // Index 3 carries the proxy data and index 4 the Ethernet IP data. The completed
+                    // handler reads them as configuracionProxy and configuracionIpRed in exactly
+                    // this order, so these two Adds must not be swapped.
+                    retorno.Add(configuracionProxy);
+                    retorno.Add(configuracionIpRed);
                     e.Result = retorno;
                     break;
                 case 3:
                     //PARA LA LECTURA DE LOS DATOS FINALES
 
-                    List<string> datAdicional = (List<string>)dynamicPassedObject[0];
-                    tZaltenix.obtener_errores(ref datAdicional);
-                    retorno.Add(datAdicional);
-                    retorno.Add(dynamicPassedObject[1]);
+                    List<string> errores = (List<string>)argumentos[0];
+                    tZaltenix.obtener_errores(ref errores);
+                    retorno.Add(errores);
+                    retorno.Add(argumentos[1]);
                     e.Result = retorno;
                     break;
                 case 4:
                     //PARA LA LECTURA DEL DIAGNOSTICO DE HARDWARE
-                    string[] devolver = (string[])dynamicPassedObject[0];
-                    tZaltenix.obtener_diagnostico(ref devolver);
-                    retorno.Add(devolver);
-                    retorno.Add(dynamicPassedObject[1]);
+                    string[] diagnostico = (string[])argumentos[0];
+                    tZaltenix.obtener_diagnostico(ref diagnostico);
+                    retorno.Add(diagnostico);
+                    retorno.Add(argumentos[1]);
                     e.Result = retorno;
                     break;
                 case 5:
                     //PARA LA LECTURA DEL RELOJ
-                    string fecha = (string)dynamicPassedObject[0];
-                    string hora = (string)dynamicPassedObject[2];
-                    tZaltenix.get_fecha(ref fecha, ref hora);
-                    retorno.Add(fecha);
-                    retorno.Add(dynamicPassedObject[1]);
+                    string hora = (string)argumentos[0];
+                    string fecha = (string)argumentos[2];
+                    tZaltenix.get_fecha(ref hora, ref fecha);
                     retorno.Add(hora);
+                    retorno.Add(argumentos[1]);
+                    retorno.Add(fecha);
                     e.Result = retorno;
                     break;
                 case 7:
                     //PARA LA LECTURA DE CONFIG EXTRACCIONES ULTIMO CASO AGREGADO
-                    string hora_inicio = (string)dynamicPassedObject[0];
-                    string hora_fin = (string)dynamicPassedObject[2];
+                    string hora_inicio = (string)argumentos[0];
+                    string hora_fin = (string)argumentos[2];
                     tZaltenix.get_hora_upload(ref hora_inicio, ref hora_fin);
                     retorno.Add(hora_inicio);
-                    retorno.Add(dynamicPassedObject[1]);
+                    retorno.Add(argumentos[1]);
                     retorno.Add(hora_fin);
                     e.Result = retorno;
                     break;
                 case 2000:
-                    List<string> infoWIFI = (List<string>)dynamicPassedObject[0];
-                    List<string> bufinfoMAC = (List<string>)dynamicPassedObject[4];
-                    List<string> bufinfoIP = (List<string>)dynamicPassedObject[5];
-                    string usr_pag = (string)dynamicPassedObject[2];
-                    string pass_pag = (string)dynamicPassedObject[3];
+                    List<string> infoWIFI = (List<string>)argumentos[0];
+                    List<string> bufinfoMAC = (List<string>)argumentos[4];
+                    List<string> bufinfoIP = (List<string>)argumentos[5];
+                    string usr_pag = (string)argumentos[2];
+                    string pass_pag = (string)argumentos[3];
 
                     tZaltenix.obtener_info_wifi_sola(ref infoWIFI);
                     tZaltenix.obtener_info_mac_sola(ref bufinfoMAC);
@@ -129,7 +129,7 @@ namespace WpfApp5
                     tZaltenix.leer_user_pag_WIFI(ref usr_pag, ref pass_pag);
 
                     retorno.Add(infoWIFI);
-                    retorno.Add(dynamicPassedObject[1]);
+                    retorno.Add(argumentos[1]);
                     retorno.Add(usr_pag);
                     retorno.Add(pass_pag);
                     retorno.Add(bufinfoMAC);
@@ -139,11 +139,11 @@ namespace WpfApp5
                     break;
                 case 7000:
                     //PARA LA LECTURA DE LA INFORMACION DE WIFI SOLA
-                    List<string> infoWIFISola = (List<string>)dynamicPassedObject[0];
+                    List<string> infoWIFISola = (List<string>)argumentos[0];
                     tZaltenix.obtener_info_wifi_sola(ref infoWIFISola);
 
                     retorno.Add(infoWIFISola);
-                    retorno.Add(dynamicPassedObject[1]);
+                    retorno.Add(argumentos[1]);
 
                     e.Result = retorno;
                     break;
@@ -163,19 +163,18 @@ namespace WpfApp5
             // again.
             if (e.Error != null)
             {
-                this.MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, "Aceptar...", 2, 0);
+                this.MsgBoxYesNo(Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, "Aceptar...", 2, 0);
                 aclarar();
                 return;
             }
-            var dynamicRunWorkerResult = e.Result as List<Object>;
-            switch ((int)dynamicRunWorkerResult[1])
+            var resultado = e.Result as List<Object>;
+            switch ((int)resultado[1])
             {
                 case 1:
                     //PARA LA LECTURA DEL ESTADO DEL EQUIPO BLUETOOTH
-                    tZaltenixEstado tZaltenixMode = (tZaltenixEstado)dynamicRunWorkerResult[0];
-                    Run foo = new Run("\r\n *** INFORMACION DEL ESTADO ACTUAL DEL DISP. DE TRANSMISIÓN ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
-                    Paragraph foo1 = new Paragraph(foo);
-                    tbLog.Document.Blocks.Add(foo1);
+                    tZaltenixEstado tZaltenixMode = (tZaltenixEstado)resultado[0];
+                    Run tituloEstado = new Run("\r\n *** INFORMACION DEL ESTADO ACTUAL DEL DISP. DE TRANSMISIÓN ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
+                    tbLog.Document.Blocks.Add(new Paragraph(tituloEstado));
                     tbLog.AppendText(" _____________________________________________________________________ ");
                     tbLog.AppendText("\r\n Modo del Disp. de Transmisión: " + tZaltenixMode.ModoZaltenix);
                     tbLog.AppendText("\r\n Fecha del Disp. de Transmisión: " + tZaltenixMode.FechaZaltenix);
@@ -197,19 +196,18 @@ namespace WpfApp5
                             tbLog.AppendText("\r\n Modo: Estación / Cliente");
                         }                           
                     }                        
-                    foo.Foreground = new SolidColorBrush(Colors.DarkRed); foo.FontWeight = FontWeights.Bold;
+                    tituloEstado.Foreground = new SolidColorBrush(Colors.DarkRed); tituloEstado.FontWeight = FontWeights.Bold;
                     break;
                 case 2:
                     //PARA LA LECTURA DE LOS DATOS DE CONFIGURACION DEL FW
 
-                    tZaltenixInfo tZaltenixData = (tZaltenixInfo)dynamicRunWorkerResult[0];
-                    List<string> diagHard = (List<string>)dynamicRunWorkerResult[2];
-                    string[] estadoConexion = (string[])dynamicRunWorkerResult[3];
-                    string[] echoData = (string[])dynamicRunWorkerResult[4];
+                    tZaltenixInfo tZaltenixData = (tZaltenixInfo)resultado[0];
+                    List<string> diagHard = (List<string>)resultado[2];
+                    string[] configuracionProxy = (string[])resultado[3];
+                    string[] configuracionIpRed = (string[])resultado[4];
 
-                    Run foo2 = new Run("\r\n *** DATOS DE CONFIGURACION DEL DISP. DE TRANSMISIÓN ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
-                    Paragraph foo11 = new Paragraph(foo2);
-                    tbLog.Document.Blocks.Add(foo11);
+                    Run tituloConfiguracion = new Run("\r\n *** DATOS DE CONFIGURACION DEL DISP. DE TRANSMISIÓN ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
+                    tbLog.Document.Blocks.Add(new Paragraph(tituloConfiguracion));
                     tbLog.AppendText(" _____________________________________________________________ ");
                     tbLog.AppendText("\r\n Serial Del Disp. de Transmisión: " + tZaltenixData.SerialZaltenix);
                     tbLog.AppendText("\r\n MAC: " + tZaltenixData.MAC);
@@ -228,11 +226,11 @@ namespace WpfApp5
                         // Convert.ToBoolean accepts "True" or "False" in any case and returns
                         // false for null; any other text throws FormatException. The user, IP and
                         // port sit at indices 1, 3 and 4, and index 2 is not displayed.
-                        if (Convert.ToBoolean(estadoConexion[0]))
+                        if (Convert.ToBoolean(configuracionProxy[0]))
                         {
-                            tbLog.AppendText("\r\n Usuario: " + estadoConexion[1]);
-                            tbLog.AppendText("\r\n IP: " + estadoConexion[3]);
-                            tbLog.AppendText("\r\n Puerto: " + estadoConexion[4]);
+                            tbLog.AppendText("\r\n Usuario: " + configuracionProxy[1]);
+                            tbLog.AppendText("\r\n IP: " + configuracionProxy[3]);
+                            tbLog.AppendText("\r\n Puerto: " + configuracionProxy[4]);
                             tbLog.AppendText("\r\n Habilitado: SI");
                         }
                         else
@@ -241,102 +239,98 @@ namespace WpfApp5
                         }
                     }                    
                     //Muestra los datos del estado de la Ethernet
-                    if (Convert.ToBoolean(echoData[0]))
+                    if (Convert.ToBoolean(configuracionIpRed[0]))
                     {
-                        // echoData[0] follows the same Convert.ToBoolean rule. The address, mask
+                        // configuracionIpRed[0] follows the same Convert.ToBoolean rule. The address, mask
                         // and gateway follow at indices 1 to 3.
                         tbLog.AppendText("\r\n------------------------------------------------ ");
                         tbLog.AppendText("\r\n Configuración de los Parámetros de la Red:");
-                        tbLog.AppendText("\r\n Dirección IP: " + echoData[1]);
-                        tbLog.AppendText("\r\n Máscara de Sub-Red: " + echoData[2]);
-                        tbLog.AppendText("\r\n IP de la Puerta de Enlace: " + echoData[3]);
+                        tbLog.AppendText("\r\n Dirección IP: " + configuracionIpRed[1]);
+                        tbLog.AppendText("\r\n Máscara de Sub-Red: " + configuracionIpRed[2]);
+                        tbLog.AppendText("\r\n IP de la Puerta de Enlace: " + configuracionIpRed[3]);
                     }                    
-                    foo2.Foreground = new SolidColorBrush(Colors.DarkRed); foo2.FontWeight = FontWeights.Bold;
+                    tituloConfiguracion.Foreground = new SolidColorBrush(Colors.DarkRed); tituloConfiguracion.FontWeight = FontWeights.Bold;
 
                     break;
                 case 3:
                     //PARA LA LECTURA DE LOS DATOS FINALES
 
-                    List<string> datAdicional = (List<string>)dynamicRunWorkerResult[0];
+                    List<string> errores = (List<string>)resultado[0];
 
-                    Run foo3 = new Run("\r\n *** ULTIMOS ERRORES ***\r\n");
-                    foo3.Foreground = new SolidColorBrush(Colors.DarkBlue); foo3.FontWeight = FontWeights.Normal;
-                    Paragraph foo12 = new Paragraph(foo3);
-                    tbLog.Document.Blocks.Add(foo12);
+                    Run tituloErrores = new Run("\r\n *** ULTIMOS ERRORES ***\r\n");
+                    tituloErrores.Foreground = new SolidColorBrush(Colors.DarkBlue); tituloErrores.FontWeight = FontWeights.Normal;
+                    tbLog.Document.Blocks.Add(new Paragraph(tituloErrores));
 
                     tbLog.AppendText(" ___________________________________ ");
                     // Element 0 is the error count as text and the remaining elements are the
                     // error entries. An empty list is shown as 0 errors, and a present element 0
                     // must be a number in the Int16 range.
-                    tbLog.AppendText("\r\n Número de Errores: " + (datAdicional.Count > 0 ? Convert.ToInt16(datAdicional[0]).ToString() : "0"));
+                    tbLog.AppendText("\r\n Número de Errores: " + (errores.Count > 0 ? Convert.ToInt16(errores[0]).ToString() : "0"));
 
-                    if (datAdicional.Count > 0)
+                    if (errores.Count > 0)
                     {
-                        string[] ultimoErrores = new string[datAdicional.Count];
+                        string[] ultimoErrores = new string[errores.Count];
 
                         // The loop starts at 1 because element 0 is the count, so ultimoErrores[0]
                         // stays null. Entries shorter than four characters still go through
                         // erroresZaltenix but are not printed.
-                        for (int i = 1; i < datAdicional.Count; i++)
+                        for (int i = 1; i < errores.Count; i++)
                         {
-                            ultimoErrores[i] = erroresZaltenix(datAdicional[i]);
-                            if (datAdicional[i].Length >= 4)
+                            ultimoErrores[i] = erroresZaltenix(errores[i]);
+                            if (errores[i].Length >= 4)
                                 tbLog.AppendText("\r\n Error: " + ultimoErrores[i]);
                         }
                     }
 
-                    foo3.Foreground = new SolidColorBrush(Colors.DarkRed); foo3.FontWeight = FontWeights.Bold;
+                    tituloErrores.Foreground = new SolidColorBrush(Colors.DarkRed); tituloErrores.FontWeight = FontWeights.Bold;
                     break;
                 case 4:
                     //PARA LA LECTURA DE LOS DATOS DEL DIAGNOSTICO DEL HARDWARE
-                    string[] devolver = (string[])dynamicRunWorkerResult[0];
+                    string[] diagnostico = (string[])resultado[0];
 
-                    Run foo4 = new Run("\r\n *** DIAGNOSTICO DEL HARDWARE ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
-                    Paragraph foo13 = new Paragraph(foo4);
-                    tbLog.Document.Blocks.Add(foo13);
+                    Run tituloDiagnostico = new Run("\r\n *** DIAGNOSTICO DEL HARDWARE ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
+                    tbLog.Document.Blocks.Add(new Paragraph(tituloDiagnostico));
 
                     tbLog.AppendText(" ____________________________________________ ");
                     // Only indices 1 to 5 are shown. Element 0 and the remaining slots of the
                     // array are not displayed.
-                    tbLog.AppendText("\r\nEstado de la Memoria de Backup: " + devolver[1]);
-                    tbLog.AppendText("\r\nEspacio Disponible en la M.Backup: " + devolver[2]);
-                    tbLog.AppendText("\r\nEstado de la Memoria de Trabajo: " + devolver[3]);
-                    tbLog.AppendText("\r\nModelo de Hardware: " + devolver[4]);
-                    tbLog.AppendText("\r\nEstado de la Interfaz: " + devolver[5]);
+                    tbLog.AppendText("\r\nEstado de la Memoria de Backup: " + diagnostico[1]);
+                    tbLog.AppendText("\r\nEspacio Disponible en la M.Backup: " + diagnostico[2]);
+                    tbLog.AppendText("\r\nEstado de la Memoria de Trabajo: " + diagnostico[3]);
+                    tbLog.AppendText("\r\nModelo de Hardware: " + diagnostico[4]);
+                    tbLog.AppendText("\r\nEstado de la Interfaz: " + diagnostico[5]);
 
-                    foo4.Foreground = new SolidColorBrush(Colors.DarkRed); foo4.FontWeight = FontWeights.Bold;
+                    tituloDiagnostico.Foreground = new SolidColorBrush(Colors.DarkRed); tituloDiagnostico.FontWeight = FontWeights.Bold;
                     break;
                 case 5:
                     //PARA LA LECTURA DE LA FECHA Y HORA GUARDADA EN EL DISPOSITIVO
-                    string fecha = (string)dynamicRunWorkerResult[0];
-                    string hora = (string)dynamicRunWorkerResult[2];
-                    Run foo7 = new Run("\r\n *** FECHA Y HORA DEL DISP. DE TRANSMISIÓN ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
-                    Paragraph foo16 = new Paragraph(foo7);
-                    tbLog.Document.Blocks.Add(foo16);
+                    string hora = (string)resultado[0];
+                    string fecha = (string)resultado[2];
+                    Run tituloFechaHora = new Run("\r\n *** FECHA Y HORA DEL DISP. DE TRANSMISIÓN ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
+                    tbLog.Document.Blocks.Add(new Paragraph(tituloFechaHora));
                     tbLog.AppendText(" _______________________________________________________ ");
                     // The first value from get_fecha is shown as the time and the second as the
-                    // date, so "/" goes into hora and ":" into fecha. Each pair of inserts splits
+                    // date, so "/" goes into fecha and ":" into hora. Each pair of inserts splits
                     // six characters into three groups, e.g. "150324" becomes "15/03/24". Insert
                     // throws ArgumentOutOfRangeException when the string has fewer than 4
                     // characters.
-                    hora = hora.Insert(2, "/");
-                    hora = hora.Insert(5, "/");
-                    fecha = fecha.Insert(2, ":");
-                    fecha = fecha.Insert(5, ":");
+                    fecha = fecha.Insert(2, "/");
+                    fecha = fecha.Insert(5, "/");
+                    hora = hora.Insert(2, ":");
+                    hora = hora.Insert(5, ":");
                     tbLog.AppendText("\r\n");
-                    tbLog.AppendText("\r\nFecha: " + hora);
+                    tbLog.AppendText("\r\nFecha: " + fecha);
                     tbLog.AppendText("\r\n");
-                    tbLog.AppendText("\r\nHora: " + fecha);
+                    tbLog.AppendText("\r\nHora: " + hora);
 
-                    foo7.Foreground = new SolidColorBrush(Colors.DarkRed); foo7.FontWeight = FontWeights.Bold;
+                    tituloFechaHora.Foreground = new SolidColorBrush(Colors.DarkRed); tituloFechaHora.FontWeight = FontWeights.Bold;
                     break;
                 case 7:
                     //PARA LA LECTURA DE LA FECHA Y HORA DEL ENVIO AUTOMATICO
-                    string hora_inicio = (string)dynamicRunWorkerResult[0];
-                    string hora_fin = (string)dynamicRunWorkerResult[2];
-                    Run foo8 = new Run("\r\n *** CONFIGURACIÓN DE EXTRACCIONES ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
-                    Paragraph foo18 = new Paragraph(foo8);
-                    tbLog.Document.Blocks.Add(foo18);
+                    string hora_inicio = (string)resultado[0];
+                    string hora_fin = (string)resultado[2];
+                    Run tituloExtracciones = new Run("\r\n *** CONFIGURACIÓN DE EXTRACCIONES ***\r\n") { Foreground = new SolidColorBrush(Colors.DarkBlue), FontWeight = FontWeights.Normal };
+                    tbLog.Document.Blocks.Add(new Paragraph(tituloExtracciones));
                     tbLog.AppendText(" _______________________________________________ ");
                     // This uses the same grouping as the clock, e.g. "080000" becomes "08:00:00".
                     // A string shorter than 4 characters makes Insert throw.
@@ -349,17 +343,16 @@ namespace WpfApp5
                     tbLog.AppendText("\r\n");
                     tbLog.AppendText("\r\nHora Fin: " + hora_fin);
 
-                    foo8.Foreground = new SolidColorBrush(Colors.DarkRed); foo8.FontWeight = FontWeights.Bold;
+                    tituloExtracciones.Foreground = new SolidColorBrush(Colors.DarkRed); tituloExtracciones.FontWeight = FontWeights.Bold;
                     break;
                 case 2000:
-                    List<string> infoWIFI = (List<string>)dynamicRunWorkerResult[0];                    
-                    List<string> bufinfoMAC = (List<string>)dynamicRunWorkerResult[4];
-                    List<string> bufinfoIP = (List<string>)dynamicRunWorkerResult[5];
+                    List<string> infoWIFI = (List<string>)resultado[0];                    
+                    List<string> bufinfoMAC = (List<string>)resultado[4];
+                    List<string> bufinfoIP = (List<string>)resultado[5];
                     //Escribe en pantalla la info de wifi,mac e ip
-                    Run foo14 = new Run("\r\n    *** INFORMACIÓN DE CONFIGURACIÓN DE LA RED *** \r\n");
-                    foo14.Foreground = new SolidColorBrush(Colors.DarkBlue); foo14.FontWeight = FontWeights.Normal;
-                    Paragraph foo21 = new Paragraph(foo14);
-                    tbLog.Document.Blocks.Add(foo21);
+                    Run tituloRed = new Run("\r\n    *** INFORMACIÓN DE CONFIGURACIÓN DE LA RED *** \r\n");
+                    tituloRed.Foreground = new SolidColorBrush(Colors.DarkBlue); tituloRed.FontWeight = FontWeights.Normal;
+                    tbLog.Document.Blocks.Add(new Paragraph(tituloRed));
 
                     string leerperfil;
                     string leerssid;
@@ -501,26 +494,26 @@ namespace WpfApp5
                         tbLog.AppendText("\r\n Sin Resultados...");
                     }
                     tbLog.AppendText("\r\n\r\n *** Información de Usuario y Contraseña de la Página Web ***");
-                    if (dynamicRunWorkerResult[2] != null && dynamicRunWorkerResult[3] != null)
+                    if (resultado[2] != null && resultado[3] != null)
                     {
-                        tbLog.AppendText("\r\n Usuario: " + dynamicRunWorkerResult[2]);
-                        tbLog.AppendText("\r\n Contraseña: " + dynamicRunWorkerResult[3] + "\r\n");
+                        tbLog.AppendText("\r\n Usuario: " + resultado[2]);
+                        tbLog.AppendText("\r\n Contraseña: " + resultado[3] + "\r\n");
                     }
                     else
                     {
                         tbLog.AppendText("\r\n Sin Resultados...");
                     }
-                    foo14.Foreground = new SolidColorBrush(Colors.DarkRed); foo14.FontWeight = FontWeights.Bold;
+                    tituloRed.Foreground = new SolidColorBrush(Colors.DarkRed); tituloRed.FontWeight = FontWeights.Bold;
                     break;
                 case 7000:
                     //MENSAJE OBTENIDO CUANDO LLAMAMOS LA CF DE CONFIG. PRINCIPAL DEL COM.ANDROID V002
-                    List<string> infoWIFISola = (List<string>)dynamicRunWorkerResult[0];
+                    List<string> infoWIFISola = (List<string>)resultado[0];
                     // A non-empty list is treated as a successful Wi-Fi configuration, and an
                     // empty list shows the failure message.
                     if (infoWIFISola.Count() > 0)
                     {
                         oscurecer();
-                        this.MsgBoxYesNo(Idioma.MensajeConfiguracionRedExitosa.ToString().Replace("\\n", "\n"), true, false, false, "Aceptar...", 3, 0);
+                        this.MsgBoxYesNo(Idioma.MensajeConfiguracionRedExitosa.Replace("\\n", "\n"), true, false, false, "Aceptar...", 3, 0);
                         if (respuestaVentanaInfo)
                         {
                             aclarar();
@@ -532,7 +525,7 @@ namespace WpfApp5
                     }
                     else
                     {
-                        this.MsgBoxYesNo(Idioma.errorConfWifiNoCompletada.ToString().Replace("\\n", "\n") + "Por favor, intente nuevamente.", true, false, false, "Aceptar...", 2, 0);
+                        this.MsgBoxYesNo(Idioma.errorConfWifiNoCompletada.Replace("\\n", "\n") + "Por favor, intente nuevamente.", true, false, false, "Aceptar...", 2, 0);
                         if (respuestaVentanaInfo)
                         {
                             aclarar();

@@ -38,14 +38,14 @@ namespace WpfApp5
         xmlDoc.LoadXml(innerXml);
         xmlDoc.Save(strSavePath);
 
-        XmlDocument reportecierrez = new XmlDocument();
-        reportecierrez.XmlResolver = null;
-        reportecierrez.Load(strSavePath);
-        XmlDataProvider tv = new XmlDataProvider();
-        tv.Document = reportecierrez;
+        XmlDocument documentoResultado = new XmlDocument();
+        documentoResultado.XmlResolver = null;
+        documentoResultado.Load(strSavePath);
+        XmlDataProvider proveedorXml = new XmlDataProvider();
+        proveedorXml.Document = documentoResultado;
 
         Binding b = new Binding();
-        b.Source = tv;
+        b.Source = proveedorXml;
         // Binds the tree's top level to every child node of the document rather than to a named
         // element. The tree therefore follows whatever root the saved XML has.
         b.XPath = "child::node()";
@@ -93,7 +93,7 @@ namespace WpfApp5
       else
       {
         oscurecer();
-        MsgBoxYesNo msgBox = new MsgBoxYesNo(Idioma.mensaje20.ToString().Replace("\\n", "\n"), true, true, false, Idioma.mensajeAceptar);
+        MsgBoxYesNo msgBox = new MsgBoxYesNo(Idioma.mensaje20.Replace("\\n", "\n"), true, true, false, Idioma.mensajeAceptar);
         if (msgBox.ShowDialog().Value)
         {
           aclarar();

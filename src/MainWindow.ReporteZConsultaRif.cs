@@ -58,8 +58,8 @@ namespace WpfApp5
 
                 // The date is written as month/day/year whatever the machine's culture. For
                 // example, 7 March 2021 gives z_mes "03", z_dia "07" and z_año "21".
-                z_mes = z_fechaSeparada[0].ToString().PadLeft(2, cerosCompletar);
-                z_dia = z_fechaSeparada[1].ToString().PadLeft(2, cerosCompletar);
+                z_mes = z_fechaSeparada[0].PadLeft(2, cerosCompletar);
+                z_dia = z_fechaSeparada[1].PadLeft(2, cerosCompletar);
                 z_año = z_fechaSeparada[2].Substring(2, 2);
 
                 // The device takes the date as year, month, day in two digits each, so the
@@ -74,7 +74,7 @@ namespace WpfApp5
 
                     // A failed lookup comes back as a two-digit code, then "\n00\n" and an empty
                     // line. Any other text is treated as a list of reports.
-                    switch (respuestaXmlFecha.ToString())
+                    switch (respuestaXmlFecha)
                     {
                         case "01\n00\n\n"://Valor de retorno -> ZXML01 - Reporte_solicitado_mayor_al_impreso_por_al_equipo
                             cbLecturaFechaXmlResultados.ItemsSource = null;
@@ -125,7 +125,7 @@ namespace WpfApp5
                                     // [1] below throws and the catch shows the generic error.
                                     tempZNumero = tempZNumero[0].Replace("<numz>", "|").Split('|');
 
-                                    _itemsCbEs.Add(new ComboBoxPairs("Reporte Z número " + tempZNumero[1].ToString(), item));
+                                    _itemsCbEs.Add(new ComboBoxPairs("Reporte Z número " + tempZNumero[1], item));
                                 }
                             }
 
@@ -152,7 +152,7 @@ namespace WpfApp5
 
                     // Resource strings store line breaks as a literal backslash-n, so they are
                     // turned into real newlines before display.
-                    MsgBoxYesNo alertaMsg = new MsgBoxYesNo(Idioma.mensaje24.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                    MsgBoxYesNo alertaMsg = new MsgBoxYesNo(Idioma.mensaje24.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
 
                     if (alertaMsg.ShowDialog().Value)
                     {
@@ -234,25 +234,23 @@ namespace WpfApp5
                             case "00":
                                 tbLog3.Text = "Lectura Exitosa. A continuación se muestra el resultado:";
 
-                                string results = respuesta;
-
                                 // Saving to disk is the step that can raise
                                 // UnauthorizedAccessException, which the dedicated catch below
                                 // reports.
-                                string carpetaXmlRespuesta = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/Response.xml";
+                                string rutaXmlRespuesta = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/Response.xml";
 
-                                XmlDocument xmlInvertido = new XmlDocument();
+                                XmlDocument xmlRespuesta = new XmlDocument();
                                 // A null resolver keeps LoadXml and Load from fetching external
                                 // DTDs or entities named in the device's XML.
-                                xmlInvertido.XmlResolver = null;
+                                xmlRespuesta.XmlResolver = null;
 
-                                xmlInvertido.LoadXml(results);
+                                xmlRespuesta.LoadXml(respuesta);
 
-                                xmlInvertido.Save(carpetaXmlRespuesta);
+                                xmlRespuesta.Save(rutaXmlRespuesta);
 
                                 XmlDocument xDoc = new XmlDocument();
                                 xDoc.XmlResolver = null;
-                                xDoc.Load(carpetaXmlRespuesta);
+                                xDoc.Load(rutaXmlRespuesta);
                                 XmlDataProvider xmlProvider = new XmlDataProvider();
                                 xmlProvider.Document = xDoc;
                                 Binding binding = new Binding();
@@ -289,7 +287,7 @@ namespace WpfApp5
                         Mouse.OverrideCursor = Cursors.Arrow;
                         oscurecer();
 
-                        MsgBoxYesNo errorMsg = new MsgBoxYesNo(Idioma.mensaje13.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                        MsgBoxYesNo errorMsg = new MsgBoxYesNo(Idioma.mensaje13.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
 
                         if (errorMsg.ShowDialog().Value)
                         {
@@ -446,7 +444,7 @@ namespace WpfApp5
                 // failures also call block() and disable the fields.
                 oscurecer();
 
-                MsgBoxYesNo errorMsg = new MsgBoxYesNo(Idioma.mensaje28.ToString().Replace("\\n", "\n"), true, false, false, "Si", 0);
+                MsgBoxYesNo errorMsg = new MsgBoxYesNo(Idioma.mensaje28.Replace("\\n", "\n"), true, false, false, "Si", 0);
                 if (errorMsg.ShowDialog().Value)
                 {
                     aclarar();
@@ -586,7 +584,7 @@ namespace WpfApp5
                             }
                             else
                             {
-                                lblMensajeVCodigoSeguridadError.Content = Idioma.Mensaje66.ToString().Replace("\\n", "\n");
+                                lblMensajeVCodigoSeguridadError.Content = Idioma.Mensaje66.Replace("\\n", "\n");
                                 lblMensajeVCodigoSeguridadError.Background = (Brush)new BrushConverter().ConvertFrom("#FF9E0000");
 
                                 block();
@@ -656,7 +654,7 @@ namespace WpfApp5
                     }
                     else if (respuestaLinea.Contains("EL código no coincide con la imagen."))
                     {
-                        lblMensajeVCodigoSeguridadError.Content = Idioma.Mensaje67.ToString().Replace("\\n", "\n");
+                        lblMensajeVCodigoSeguridadError.Content = Idioma.Mensaje67.Replace("\\n", "\n");
 
                         lblMensajeVCodigoSeguridadError.Background = (Brush)new BrushConverter().ConvertFrom("#FF9E0000");
 
@@ -677,7 +675,7 @@ namespace WpfApp5
                         // Every non-matching line sets the not-found message and blocks. A later
                         // matching line clears the message and returns, so the message survives
                         // only when no line matches.
-                        lblMensajeVCodigoSeguridadError.Content = Idioma.Mensaje68.ToString().Replace("\\n", "\n");
+                        lblMensajeVCodigoSeguridadError.Content = Idioma.Mensaje68.Replace("\\n", "\n");
 
                         lblMensajeVCodigoSeguridadError.Background = (Brush)new BrushConverter().ConvertFrom("#FF9E0000");
 
@@ -903,7 +901,7 @@ namespace WpfApp5
             }
             else
             {
-                expandirBordeVApnUserAso(Idioma.mensaje53.ToString().Replace("\\n", "\n"));
+                expandirBordeVApnUserAso(Idioma.mensaje53.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -917,7 +915,7 @@ namespace WpfApp5
             }
             else
             {
-                expandirBordeVApnPassAso(Idioma.mensaje54.ToString().Replace("\\n", "\n"));
+                expandirBordeVApnPassAso(Idioma.mensaje54.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -933,16 +931,16 @@ namespace WpfApp5
         /// </summary>
         private bool bloquearCaracteresEspeciales(object sender, KeyEventArgs e)
         {
-            bool count;
+            bool bloquear;
             if (e.Key == Key.Oem5 || e.Key == Key.OemComma || e.Key == Key.OemPlus || e.Key == Key.Oem7 || e.Key == Key.Oem3 || e.Key == Key.Divide || e.Key == Key.Oem102 || e.Key == Key.Space)
             {
-                count = true;
+                bloquear = true;
             }
             else
             {
-                count = false;
+                bloquear = false;
             }
-            return count;
+            return bloquear;
         }
 
         private void txtRifTecnico_KeyDown(object sender, KeyEventArgs e)
@@ -1156,7 +1154,7 @@ namespace WpfApp5
                     {
                         oscurecer();
 
-                        MsgBoxYesNo valPuertos = new MsgBoxYesNo(Idioma.mensaje29.ToString().Replace("\\n", "\n"), true, true, false, "Si", 0);
+                        MsgBoxYesNo valPuertos = new MsgBoxYesNo(Idioma.mensaje29.Replace("\\n", "\n"), true, true, false, "Si", 0);
 
                         if (valPuertos.ShowDialog().Value)
                         {
@@ -1165,7 +1163,7 @@ namespace WpfApp5
                         }
                         else
                         {
-                            MsgBoxYesNo validacionPuertos = new MsgBoxYesNo(Idioma.mensaje30.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 1);
+                            MsgBoxYesNo validacionPuertos = new MsgBoxYesNo(Idioma.mensaje30.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 1);
 
                             if (validacionPuertos.ShowDialog().Value)
                             {
