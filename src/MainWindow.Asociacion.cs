@@ -115,7 +115,7 @@ namespace WpfApp5
                             // The server sends line breaks as the literal text \r and \n, and they
                             // become real breaks before display. Field 1 is shown as a first line
                             // above field 2.
-                            WpfApp5.MsgBoxYesNo msgBox = new WpfApp5.MsgBoxYesNo(respV[1].ToString() + "\n" + respV[2].ToString().Replace("\\r", "\r").Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
+                            WpfApp5.MsgBoxYesNo msgBox = new WpfApp5.MsgBoxYesNo(respV[1] + "\n" + respV[2].Replace("\\r", "\r").Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
                             if (msgBox.ShowDialog().Value == true)
                             {
                                 aclarar();
@@ -179,7 +179,7 @@ namespace WpfApp5
                 Dispatcher.Invoke(() =>
                 {
                     oscurecer();
-                    WpfApp5.MsgBoxYesNo msgBox = new WpfApp5.MsgBoxYesNo(ex.Message.ToString(), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
+                    WpfApp5.MsgBoxYesNo msgBox = new WpfApp5.MsgBoxYesNo(ex.Message, true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
                     if (msgBox.ShowDialog().Value == true)
                     {
                         aclarar();
@@ -204,7 +204,7 @@ namespace WpfApp5
                 // The last argument is 3 on success paths and 2 on failure paths throughout this
                 // file. The resource text stores line breaks as a literal \n, which is replaced
                 // here.
-                WpfApp5.MsgBoxYesNo msgBox = new WpfApp5.MsgBoxYesNo(Idiomas.Idioma.mensaje26.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 3);
+                WpfApp5.MsgBoxYesNo msgBox = new WpfApp5.MsgBoxYesNo(Idiomas.Idioma.mensaje26.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 3);
                 if (msgBox.ShowDialog().Value == true)
                 {
                     aclarar();
@@ -220,7 +220,7 @@ namespace WpfApp5
             else
             {
                 oscurecer();
-                WpfApp5.MsgBoxYesNo msgBox = new WpfApp5.MsgBoxYesNo(Idiomas.Idioma.mensaje23.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
+                WpfApp5.MsgBoxYesNo msgBox = new WpfApp5.MsgBoxYesNo(Idiomas.Idioma.mensaje23.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
                 if (msgBox.ShowDialog().Value == true)
                 {
                     aclarar();
@@ -316,21 +316,21 @@ namespace WpfApp5
             canvasProcesando.Visibility = Visibility.Visible;
             // The worker receives a list whose single element is the parameter object.
             List<Object> data = new List<Object>();
-            ZaltenixClasses.tZaltenixWifiParameters TIWP = new ZaltenixClasses.tZaltenixWifiParameters();
+            ZaltenixClasses.tZaltenixWifiParameters parametros = new ZaltenixClasses.tZaltenixWifiParameters();
             // The static fields are copied whatever the mode, so in DHCP mode they carry whatever
             // the boxes hold.
-            TIWP.DnsServerIP = tbIPServidorDNS.Text;
-            TIWP.GatewayIP = tbIPPuertaEnlaceConfRedEth.Text;
-            TIWP.IpAddress = tbDireccionConfRedEth.Text;
-            TIWP.SubnetMask = tbMascaraSrConfRedEth.Text;
+            parametros.DnsServerIP = tbIPServidorDNS.Text;
+            parametros.GatewayIP = tbIPPuertaEnlaceConfRedEth.Text;
+            parametros.IpAddress = tbDireccionConfRedEth.Text;
+            parametros.SubnetMask = tbMascaraSrConfRedEth.Text;
             // From the button handler exactly one radio is checked here. If neither were, IPtype
             // would keep its default value.
             if (radioIpEstatica.IsChecked == true)
-                TIWP.IPtype = ZaltenixClasses.IP_TYPE.Static;
+                parametros.IPtype = ZaltenixClasses.IP_TYPE.Static;
             if (radioDHCP.IsChecked == true)
-                TIWP.IPtype = ZaltenixClasses.IP_TYPE.DHCP;
+                parametros.IPtype = ZaltenixClasses.IP_TYPE.DHCP;
 
-            data.Add(TIWP);
+            data.Add(parametros);
 
             bgWorkerConfigurarIP.RunWorkerAsync(data);
         }
@@ -671,14 +671,14 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation reduceBottom = new DoubleAnimation();
-                reduceBottom.From = 0d;
-                reduceBottom.To = 22d;
-                reduceBottom.Duration = TimeSpan.FromSeconds(0.4);
-                reduceBottom.FillBehavior = FillBehavior.HoldEnd;
-                Storyboard.SetTarget(reduceBottom, this.bordeVClaveConfProxyEth);
-                Storyboard.SetTargetProperty(reduceBottom, new PropertyPath("Height"));
-                storyboard.Children.Add(reduceBottom);
+                DoubleAnimation aumentaAltura = new DoubleAnimation();
+                aumentaAltura.From = 0d;
+                aumentaAltura.To = 22d;
+                aumentaAltura.Duration = TimeSpan.FromSeconds(0.4);
+                aumentaAltura.FillBehavior = FillBehavior.HoldEnd;
+                Storyboard.SetTarget(aumentaAltura, this.bordeVClaveConfProxyEth);
+                Storyboard.SetTargetProperty(aumentaAltura, new PropertyPath("Height"));
+                storyboard.Children.Add(aumentaAltura);
                 storyboard.Completed += delegate
                 {
                     this.bordeVClaveConfProxyEth.Height = 22d;
@@ -724,14 +724,14 @@ namespace WpfApp5
             {
                 Storyboard storyboard = new Storyboard();
                 storyboard.FillBehavior = FillBehavior.Stop;
-                DoubleAnimation reduceBottom = new DoubleAnimation();
-                reduceBottom.From = 0d;
-                reduceBottom.To = 22d;
-                reduceBottom.Duration = TimeSpan.FromSeconds(0.4);
-                reduceBottom.FillBehavior = FillBehavior.HoldEnd;
-                Storyboard.SetTarget(reduceBottom, this.bordeVIPConfProxyEth);
-                Storyboard.SetTargetProperty(reduceBottom, new PropertyPath("Height"));
-                storyboard.Children.Add(reduceBottom);
+                DoubleAnimation aumentaAltura = new DoubleAnimation();
+                aumentaAltura.From = 0d;
+                aumentaAltura.To = 22d;
+                aumentaAltura.Duration = TimeSpan.FromSeconds(0.4);
+                aumentaAltura.FillBehavior = FillBehavior.HoldEnd;
+                Storyboard.SetTarget(aumentaAltura, this.bordeVIPConfProxyEth);
+                Storyboard.SetTargetProperty(aumentaAltura, new PropertyPath("Height"));
+                storyboard.Children.Add(aumentaAltura);
                 storyboard.Completed += delegate
                 {
                     this.bordeVIPConfProxyEth.Height = 22d;

@@ -37,7 +37,7 @@ namespace WpfApp5
                     // Restores the normal thin grey border.
                     tbRedPassAso.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                     tbRedPassAso.BorderThickness = new Thickness(1);
-                    contraerBordeVSerialMaquina("bordeVClaveRed");                    
+                    contraerBordeValidacion("bordeVClaveRed");                    
                 }
                 else
                 {
@@ -50,7 +50,7 @@ namespace WpfApp5
             {
                 tbRedPassAso.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                 tbRedPassAso.BorderThickness = new Thickness(1);
-                contraerBordeVSerialMaquina("bordeVClaveRed");
+                contraerBordeValidacion("bordeVClaveRed");
                 tbRedPassAso.IsEnabled = false;
             }
         }
@@ -242,7 +242,7 @@ namespace WpfApp5
         public void Exito()
         {
             borderBordeExito.Visibility = Visibility.Visible;
-            toogleBorde2("borderBordeExito");
+            alternarBorde("borderBordeExito");
             if (Thread.CurrentThread.CurrentUICulture.ToString() == "es-VE")
             {   
                 lblTituloVentanaExito.Content = "CONFIRMACIÓN";

@@ -73,21 +73,21 @@ namespace WpfApp5
         private void btnCerrar2_Click(object sender, RoutedEventArgs e)//boton no en mensaje msgBoxYesNo
         {
             respuestaVentanaInfo = false;
-            toogleBorde2("borderBordeMsgBoxYesNo");
+            alternarBorde("borderBordeMsgBoxYesNo");
             borderBordeMsgBoxYesNo.Visibility = Visibility.Collapsed;
         }
 
 
         private void bgWorkerConfigurarProxy_DoWork(object sender, DoWorkEventArgs e)
         {
-            // The argument must be five strings in this order: address, mask, gateway, DNS server,
+            // The argument must be five strings in this order: user, password, IP, port,
             // then the proxy flag.
             List<object> list = e.Argument as List<object>;
-            string direccionIP = (string)list[0];
-            string mascaraSubRed = (string)list[1];
-            string puertaEnlace = (string)list[2];
-            string servidorDNS = (string)list[3];
-            string DGVelocidadRed = (string)list[4];
+            string usuarioProxy = (string)list[0];
+            string claveProxy = (string)list[1];
+            string ipProxy = (string)list[2];
+            string puertoProxy = (string)list[3];
+            string estadoProxy = (string)list[4];
             // With the port closed nothing is sent and Result is left unset.
             if (tZaltenix.isPortOpen)
             {
@@ -95,12 +95,12 @@ namespace WpfApp5
                 tEstadoAsoc = EDO_ASOC.ESPERA;
                 try
                 {
-                    // "H" enables the proxy and any other value disables it; the address is sent
+                    // "H" enables the proxy and any other value disables it; the user is sent
                     // with a leading "|".
-                    if (DGVelocidadRed == "H")
-                        aux = tZaltenix.configurar_proxy_eth("|" + direccionIP, mascaraSubRed, puertaEnlace, servidorDNS);
+                    if (estadoProxy == "H")
+                        aux = tZaltenix.configurar_proxy_eth("|" + usuarioProxy, claveProxy, ipProxy, puertoProxy);
                     else
-                        aux = tZaltenix.configurar_proxy_eth_deshabilitar("|" + direccionIP, mascaraSubRed, puertaEnlace, servidorDNS);
+                        aux = tZaltenix.configurar_proxy_eth_deshabilitar("|" + usuarioProxy, claveProxy, ipProxy, puertoProxy);
                     e.Result = aux;
                 }
                 catch
@@ -120,7 +120,7 @@ namespace WpfApp5
                 oscurecer();
                 // The resource text holds literal "\n" sequences, which become real line breaks
                 // here.
-                this.MsgBoxYesNo(Idiomas.Idioma.mensaje26.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 3);
+                this.MsgBoxYesNo(Idiomas.Idioma.mensaje26.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 3);
                 // Either answer ends in aclarar, pairing the oscurecer call above.
                 if (respuestaVentanaInfo)
                 {
@@ -134,7 +134,7 @@ namespace WpfApp5
             else
             {
                 oscurecer();
-                this.MsgBoxYesNo(Idiomas.Idioma.mensaje12.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
+                this.MsgBoxYesNo(Idiomas.Idioma.mensaje12.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
                 if (respuestaVentanaInfo)
                 {
                     aclarar();

@@ -96,12 +96,12 @@ namespace WpfApp5
 
 
             // These warnings are collapsed by border name through the overload that takes a name.
-            contraerBordeVSerialMaquina("bordeVNombreRed1");
-            contraerBordeVSerialMaquina("bordeVClaveRed1");
-            contraerBordeVSerialMaquina("bordeVUsuarioPag");
-            contraerBordeVSerialMaquina("bordeVClaveUsuarioPag");
-            contraerBordeVSerialMaquina("bordeVListarWifi");
-            contraerBordeVSerialMaquina("bordeVListarWifi1");
+            contraerBordeValidacion("bordeVNombreRed1");
+            contraerBordeValidacion("bordeVClaveRed1");
+            contraerBordeValidacion("bordeVUsuarioPag");
+            contraerBordeValidacion("bordeVClaveUsuarioPag");
+            contraerBordeValidacion("bordeVListarWifi");
+            contraerBordeValidacion("bordeVListarWifi1");
         }
         #endregion
 
@@ -285,7 +285,7 @@ namespace WpfApp5
                     oscurecer();
                     // Resource strings hold "\n" as two literal characters, so these are replaced
                     // with a real line break before display.
-                    MsgBoxYesNo alerta1 = new MsgBoxYesNo(Idiomas.Idioma.mensaje4.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar,2);
+                    MsgBoxYesNo alerta1 = new MsgBoxYesNo(Idiomas.Idioma.mensaje4.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar,2);
                     if (alerta1.ShowDialog() == true)
                     {
                         aclarar();
@@ -299,7 +299,7 @@ namespace WpfApp5
             if (verificarValidacion == true)
             {
                 //generar el objeto Tecnico con los datos de la asociacion
-                infoTecnico = new Tecnico(txtRifTecnico.Text.ToString(), txtUsuarioTecnico.Text.ToString(), txtPasswordTecnico.Password.ToString());
+                infoTecnico = new Tecnico(txtRifTecnico.Text, txtUsuarioTecnico.Text, txtPasswordTecnico.Password);
                 try
                 {
                     this.Cursor = System.Windows.Input.Cursors.Wait;
@@ -331,28 +331,28 @@ namespace WpfApp5
                         oscurecer();
 
                         //Mostrar muestra de XXX XXX (modelo) que se identifica con el serial
-                        string rel = Mostrar_MarcayModelo();
-                        string relhw = "";
+                        string marcaModelo = Mostrar_MarcayModelo();
+                        string modeloHw = "";
                         // A missing hardware model is shown as "No Identificado" rather than as an
                         // empty label.
                         if (!String.IsNullOrEmpty(tSV.ModeloHw))
                         {
-                            relhw = tSV.ModeloHw;
+                            modeloHw = tSV.ModeloHw;
                         }
                         else
                         {
-                            relhw = "No Identificado";
+                            modeloHw = "No Identificado";
                         }
 
                         // "Desconocido Desconocido" is the value that marks an unidentified
                         // printer, and that case blocks the association.
-                        if (rel != "Desconocido Desconocido")
+                        if (marcaModelo != "Desconocido Desconocido")
                         {
                             MsgBoxYesNo alerta2 = new MsgBoxYesNo("DATOS DEL CLIENTE FINAL VERIFICADOS !!!" + "\n" +
                                 "Usted va a Asociar los siguientes equipos:" + "\n" +
-                                "MÁQUINA FISCAL: " + rel + "\n" +
+                                "MÁQUINA FISCAL: " + marcaModelo + "\n" +
                                 "Serial " + tbSerialPrinter.Text + "\n"+
-                                "DISP. DE TRANSMISIÓN: " + relhw +
+                                "DISP. DE TRANSMISIÓN: " + modeloHw +
                                 "  -- Serial " + tbSerialZaltenix.Text,
                                 true, false, true, "Continuar...", 3);
                             if (alerta2.ShowDialog() == true)
@@ -404,7 +404,7 @@ namespace WpfApp5
                 catch (EndpointNotFoundException)
                 {
                     oscurecer();
-                    MsgBoxYesNo alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensajeErrorConexion.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 2);
+                    MsgBoxYesNo alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensajeErrorConexion.Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 2);
                     if (alerta2.ShowDialog() == true)
                     {
                         aclarar();
@@ -427,7 +427,7 @@ namespace WpfApp5
                 if (tHwZaltenix == MainWindow.HW_Zaltenix.GPRS)
                 {
                     oscurecer();
-                    MsgBoxYesNo alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje6.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 1);
+                    MsgBoxYesNo alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje6.Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 1);
                     if (alerta2.ShowDialog() == true)
                     {
                         aclarar();
@@ -438,7 +438,7 @@ namespace WpfApp5
                     if (tHwZaltenix == MainWindow.HW_Zaltenix.WIFI)
                     {
                         oscurecer();
-                        MsgBoxYesNo alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje7.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 1);
+                        MsgBoxYesNo alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje7.Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 1);
                         alerta2.ShowDialog();
                         if (alerta2.ShowDialog() == true)
                         {
@@ -448,7 +448,7 @@ namespace WpfApp5
                     }else
                     {
                         oscurecer();
-                        MsgBoxYesNo alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje8.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 2);
+                        MsgBoxYesNo alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje8.Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 2);
                         if (alerta2.ShowDialog() == true)
                         {
                             aclarar();
@@ -482,14 +482,14 @@ namespace WpfApp5
                     // shows mensaje12.
                     DateTime fechaConsulta = cbFechaIni.SelectedDate.Value.Date;
                     // The date is written as day/month/year whatever the machine's culture, so
-                    // "ano" takes the day, "mes" the month and "dia" the last two digits of the
+                    // "dia" takes the day, "mes" the month and "ano" the last two digits of the
                     // year.
                     string[] fechaCons = fechaConsulta.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).Split('/');
-                    ano = fechaCons[0];
+                    dia = fechaCons[0];
                     mes = fechaCons[1];
-                    dia = fechaCons[2].Substring(2, 2);
+                    ano = fechaCons[2].Substring(2, 2);
                     // obtener_errores therefore receives year, month and day, two digits each.
-                    fecha = new string[] { dia, mes, ano };
+                    fecha = new string[] { ano, mes, dia };
            
                     // cabeceras is filled through ref. A true result with an empty list means the
                     // read succeeded and found no errors.
@@ -534,7 +534,7 @@ namespace WpfApp5
                         if (lecturaZFecha() == false)
                         {
                             oscurecer();
-                            MsgBoxYesNo alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje11.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 2);
+                            MsgBoxYesNo alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje11.Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 2);
                             if (alerta2.ShowDialog() == true)
                             {
                                 aclarar();
@@ -548,7 +548,7 @@ namespace WpfApp5
             catch (Exception)
             {
                 oscurecer();
-                MsgBoxYesNo alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje12.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 2);
+                MsgBoxYesNo alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje12.Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 2);
                 if (alerta2.ShowDialog() == true)
                 {
                     aclarar();
@@ -615,7 +615,7 @@ namespace WpfApp5
                         if (configurado_url)
                         {
                             oscurecer();
-                            var alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje15.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 3);
+                            var alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje15.Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 3);
                             if (alerta2.ShowDialog() == true)
                             {
                                 aclarar();
@@ -625,7 +625,7 @@ namespace WpfApp5
                         else
                         {
                             oscurecer();
-                            var alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 1);
+                            var alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 1);
                             if (alerta2.ShowDialog() == true)
                             {
                                 aclarar(); 
@@ -687,7 +687,7 @@ namespace WpfApp5
                         if (configurado_url && configurado_gprs != false)
                         {
                             oscurecer();
-                            var alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje15.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 3);
+                            var alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje15.Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 3);
                             if (alerta2.ShowDialog() == true)
                             {
                                 aclarar();
@@ -717,7 +717,7 @@ namespace WpfApp5
                         else
                         {
                             oscurecer();
-                            var alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 1);
+                            var alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 1);
                             if (alerta2.ShowDialog() == true)
                             {
                                 aclarar();
@@ -759,7 +759,7 @@ namespace WpfApp5
                         if (configurado_url)
                         {
                             oscurecer();
-                            var alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje15.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 3);
+                            var alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje15.Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 3);
                             if (alerta2.ShowDialog() == true)
                             {
                                 aclarar();
@@ -769,7 +769,7 @@ namespace WpfApp5
                         else
                         {
                             oscurecer();
-                            var alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 1);
+                            var alerta2 = new MsgBoxYesNo(WpfApp5.Idiomas.Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar, 1);
                             if (alerta2.ShowDialog() == true)
                             {
                                 aclarar();
@@ -881,13 +881,13 @@ namespace WpfApp5
             {
                 oscurecer();
 
-                var sender1 = new MsgBoxYesNo("LOS DATOS DEL CLIENTE FINAL SERÁN VERIFICADOS... " + "\n" +
+                var alerta1 = new MsgBoxYesNo("LOS DATOS DEL CLIENTE FINAL SERÁN VERIFICADOS... " + "\n" +
                     "RIF Ciente Final: " + tbRIF1.Text + "\nRazón Social: " + tb_razon_social.Text +
                     "\nDirección: " + tb_direccion_cliente.Text + "\nEstado: " + cmbEstadosVzla.SelectionBoxItem.ToString() + 
                     "\nNombres y Apellidos: " + tb_nombres_cliente.Text + tb_apellidos_cliente.Text + 
                     "\nCorreo Electrónico: " + tb_correo_electronico.Text + "\nTeléfonos:" + tb_telefonos_cliente.Text,
                     true, false, false, WpfApp5.Idiomas.Idioma.mensajeAceptar,1);
-                if (sender1.ShowDialog() == true)
+                if (alerta1.ShowDialog() == true)
                 {
                     aclarar();
                     try
@@ -914,7 +914,7 @@ namespace WpfApp5
                         DatosTec.Add(txtRifTecnico1.Text); //Datos de asociación por si se va a llamar a asociación desde aquí
                         DatosTec.Add(txtUsuarioTecnico1.Text); //Datos de asociación por si se va a llamar a asociación desde aquí
                         DatosTec.Add(txtPasswordTecnico1.Password); //Datos de asociación por si se va a llamar a asociación desde aquí
-                        DatosTec.Add(cmbEstadosVzla.SelectionBoxItem.ToString().ToString()); //Datos de asociación por si se va a llamar a asociación desde aquí
+                        DatosTec.Add(cmbEstadosVzla.SelectionBoxItem.ToString()); //Datos de asociación por si se va a llamar a asociación desde aquí
                         // Every control value is copied into the list here, on the UI thread,
                         // because the worker runs on another thread and must not read WPF
                         // controls.

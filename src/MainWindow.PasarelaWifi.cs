@@ -26,15 +26,15 @@ namespace WpfApp5
                 tbUsuarioPag.Text = "";
                 tbUsuarioPag.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                 tbUsuarioPag.BorderThickness = new Thickness(1.0);
-                contraerBordeVSerialMaquina("bordeVUsuarioPag");
+                contraerBordeValidacion("bordeVUsuarioPag");
                 tbPassPag.Password = "";
                 tbPassPag.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                 tbPassPag.BorderThickness = new Thickness(1.0);
-                contraerBordeVSerialMaquina("bordeVClaveUsuarioPag");
+                contraerBordeValidacion("bordeVClaveUsuarioPag");
                 if (tZaltenix.reiniciar_conf_user_pag())
                 {
                     oscurecer();
-                    MsgBoxYesNo(Idioma.mensaje15.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3, 0);
+                    MsgBoxYesNo(Idioma.mensaje15.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3, 0);
                     if (respuestaVentanaInfo)
                     {
                         aclarar();
@@ -45,7 +45,7 @@ namespace WpfApp5
                 else
                 {
                     oscurecer();
-                    MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
+                    MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
                     if (respuestaVentanaInfo)
                     {
                         aclarar();
@@ -58,7 +58,7 @@ namespace WpfApp5
             catch (Exception)
             {
                 oscurecer();
-                MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
+                MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
                 if (respuestaVentanaInfo)
                 {
                     aclarar();
@@ -76,7 +76,7 @@ namespace WpfApp5
         /// Height throws. Only an exact 0 counts as collapsed, so a panel caught mid-animation is
         /// animated back to 0.
         /// </summary>
-        private void toogleBorde2(string nombre)
+        private void alternarBorde(string nombre)
         {
             double from = 0;
             double to = 0;
@@ -135,7 +135,7 @@ namespace WpfApp5
             // Convert.ToBoolean cannot read throws here.
             if (Convert.ToBoolean(validarPuertoEstado()[0]) == true)
             {
-                lecturaConsultasVariasDirecto(Convert.ToInt32(2000));
+                lecturaConsultasVariasDirecto(2000);
             }
             else
             {
@@ -201,7 +201,7 @@ namespace WpfApp5
             if (e.Error == null && e.Result is bool && (bool)e.Result)
             {
                 oscurecer();
-                MsgBoxYesNo(Idioma.mensaje26.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3, 0);
+                MsgBoxYesNo(Idioma.mensaje26.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3, 0);
                 if (respuestaVentanaInfo)
                 {
                     aclarar();
@@ -212,7 +212,7 @@ namespace WpfApp5
             else
             {
                 oscurecer();
-                MsgBoxYesNo(Idioma.mensaje12.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
+                MsgBoxYesNo(Idioma.mensaje12.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
                 if (respuestaVentanaInfo)
                 {
                     aclarar();
@@ -240,14 +240,14 @@ namespace WpfApp5
                 }
                 else
                 {
-                    expandirBordeVCodigoAso(Idioma.lblMensajeVCodigoAso2.ToString().Replace("\\n", "\n"));
+                    expandirBordeVCodigoAso(Idioma.lblMensajeVCodigoAso2.Replace("\\n", "\n"));
                     return false;
                 }
 
             }
             else
             {
-                expandirBordeVCodigoAso(Idioma.lblMensajeVCodigoAso1.ToString().Replace("\\n", "\n"));
+                expandirBordeVCodigoAso(Idioma.lblMensajeVCodigoAso1.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -295,7 +295,7 @@ namespace WpfApp5
                 else
                 {
                     oscurecer();
-                    MsgBoxYesNo(Idioma.mensajeCodigoAsociacionErrado.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
+                    MsgBoxYesNo(Idioma.mensajeCodigoAsociacionErrado.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
                     if (respuestaVentanaInfo)
                     {
                         aclarar();
@@ -319,9 +319,9 @@ namespace WpfApp5
             {
                 List <object> argumentos;
                 argumentos = new List<object>();
-                string user = tbUser_BRANEVIO .Text.ToString();
-                string pass = tbPassword_BRANEVIO.Text.ToString();
-                string mac = tbMAC_Dispositivo.Text.ToString();
+                string user = tbUser_BRANEVIO .Text;
+                string pass = tbPassword_BRANEVIO.Text;
+                string mac = tbMAC_Dispositivo.Text;
 
                 // The association worker receives its arguments by position: user, password, MAC.
                 argumentos.Add(user);
@@ -368,7 +368,7 @@ namespace WpfApp5
         {
             // Both buttons on this panel close it and then disconnect. botonDesconectar_Click
             // receives null event args, so it must not read them.
-            toogleBorde2("borderBordeExito");
+            alternarBorde("borderBordeExito");
             borderBordeExito.Visibility = System.Windows.Visibility.Hidden;
             botonDesconectar_Click(this, null);
         }
@@ -376,7 +376,7 @@ namespace WpfApp5
         //Detalle ventana éxito
         private void btnCancelarExito_Click(object sender, RoutedEventArgs e)
         {
-            toogleBorde2("borderBordeExito");
+            alternarBorde("borderBordeExito");
             borderBordeExito.Visibility = System.Windows.Visibility.Hidden;
             botonDesconectar_Click(this, null);
         }
@@ -389,7 +389,7 @@ namespace WpfApp5
             // respuestaVentanaInfo right after this call therefore sees false.
             respuestaVentanaInfo = false;
             borderBordeMsgBoxYesNo.Visibility = Visibility.Visible;
-            toogleBorde2("borderBordeMsgBoxYesNo");
+            alternarBorde("borderBordeMsgBoxYesNo");
 
             if (Thread.CurrentThread.CurrentUICulture.ToString() == "es-VE")
             {
@@ -499,7 +499,7 @@ namespace WpfApp5
         {
             respuestaVentanaInfo = true;
             double altoAso = bordeAsociacion.ActualHeight;
-            toogleBorde2("borderBordeMsgBoxYesNo");
+            alternarBorde("borderBordeMsgBoxYesNo");
 
             borderBordeMsgBoxYesNo.Visibility = Visibility.Hidden;
         }
@@ -507,14 +507,14 @@ namespace WpfApp5
         private void btnNo2_Click(object sender, RoutedEventArgs e)
         {
             respuestaVentanaInfo = false;
-            toogleBorde2("borderBordeMsgBoxYesNo");
+            alternarBorde("borderBordeMsgBoxYesNo");
             borderBordeMsgBoxYesNo.Visibility = Visibility.Hidden;
         }
 
         private void btnCancelar2_Click(object sender, RoutedEventArgs e)
         {
             respuestaVentanaInfo = false;
-            toogleBorde2("borderBordeMsgBoxYesNo");
+            alternarBorde("borderBordeMsgBoxYesNo");
             borderBordeMsgBoxYesNo.Visibility = Visibility.Hidden;
         }
 

@@ -38,10 +38,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeVIPConfProxyEth);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Height"));
                 storyboard.Children.Add(da);        
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeVIPConfProxyEth.Height = 0;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -63,10 +63,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeVPuertoConfProxyEth);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Height"));
                 storyboard.Children.Add(da);
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeVPuertoConfProxyEth.Height = 22;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -86,10 +86,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeVPuertoConfProxyEth);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Height"));
                 storyboard.Children.Add(da);
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeVPuertoConfProxyEth.Height = 0;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -109,10 +109,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeVIPRedConfProxyEth);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Height"));
                 storyboard.Children.Add(da);
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeVIPRedConfProxyEth.Height = 22;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -132,10 +132,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeVIPRedConfProxyEth);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Height"));
                 storyboard.Children.Add(da);
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeVIPRedConfProxyEth.Height = 0;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -155,10 +155,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeVMascaraSubRedConfProxyEth);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Height"));
                 storyboard.Children.Add(da);
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeVMascaraSubRedConfProxyEth.Height = 22;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -178,10 +178,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeVMascaraSubRedConfProxyEth);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Height"));
                 storyboard.Children.Add(da);
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeVMascaraSubRedConfProxyEth.Height = 0;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -201,10 +201,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeVIPPuertaEnlace);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Height"));
                 storyboard.Children.Add(da);
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeVIPPuertaEnlace.Height = 22;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -339,10 +339,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeVIPPuertaEnlace);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Height"));
                 storyboard.Children.Add(da);
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeVIPPuertaEnlace.Height = 0;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -359,30 +359,30 @@ namespace WpfApp5
             if (this.Ambiente == "Produccion")
             {
                 lblTituloVentanaPrincipal_Copy2.Content = "";
-                this.tbServidorItax.Text = this.DireccionHostProd.ToString();
-                this.tbHostFw.Text = this.DireccionHostAFProd.ToString();
-                this.tbWebServiceItax.Text = this.DireccionWSProd.ToString();
-                this.tbServFw.Text = this.DireccionWSFProd.ToString();
+                this.tbServidorItax.Text = this.DireccionHostProd;
+                this.tbHostFw.Text = this.DireccionHostAFProd;
+                this.tbWebServiceItax.Text = this.DireccionWSProd;
+                this.tbServFw.Text = this.DireccionWSFProd;
 
                 // The second set of boxes receives the same four addresses as the first, so the
                 // two stay in step.
-                this.tbServidor.Text = this.DireccionHostProd.ToString();
-                this.tbHostFrw.Text = this.DireccionHostAFProd.ToString();
-                this.tbWebService.Text = this.DireccionWSProd.ToString();
-                this.tbServFrw.Text = this.DireccionWSFProd.ToString();
+                this.tbServidor.Text = this.DireccionHostProd;
+                this.tbHostFrw.Text = this.DireccionHostAFProd;
+                this.tbWebService.Text = this.DireccionWSProd;
+                this.tbServFrw.Text = this.DireccionWSFProd;
             }
             else
             {
                 lblTituloVentanaPrincipal_Copy2.Content = "Test";
-                this.tbServidorItax.Text = this.DireccionHostTest.ToString();
-                this.tbHostFw.Text = this.DireccionHostAFTest.ToString();
-                this.tbWebServiceItax.Text = this.DireccionWSTest.ToString();
-                this.tbServFw.Text = this.DireccionWSFTest.ToString();
+                this.tbServidorItax.Text = this.DireccionHostTest;
+                this.tbHostFw.Text = this.DireccionHostAFTest;
+                this.tbWebServiceItax.Text = this.DireccionWSTest;
+                this.tbServFw.Text = this.DireccionWSFTest;
 
-                this.tbServidor.Text = this.DireccionHostTest.ToString();
-                this.tbHostFrw.Text = this.DireccionHostAFTest.ToString();
-                this.tbWebService.Text = this.DireccionWSTest.ToString();
-                this.tbServFrw.Text = this.DireccionWSFTest.ToString();
+                this.tbServidor.Text = this.DireccionHostTest;
+                this.tbHostFrw.Text = this.DireccionHostAFTest;
+                this.tbWebService.Text = this.DireccionWSTest;
+                this.tbServFrw.Text = this.DireccionWSFTest;
             }
         }
         #endregion region setUrlsAmbienteActivo()
@@ -402,10 +402,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeCargaPorDocumento);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Width"));
                 storyboard.Children.Add(da);
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeCargaPorDocumento.Width = 750;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -426,10 +426,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeCargaPorDocumento);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Width"));
                 storyboard.Children.Add(da);
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeCargaPorDocumento.Width = 0;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -448,10 +448,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeCargaManual);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Width"));
                 storyboard.Children.Add(da);
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeCargaManual.Width = 750;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -470,10 +470,10 @@ namespace WpfApp5
                 Storyboard.SetTarget(da, this.bordeCargaManual);
                 Storyboard.SetTargetProperty(da, new PropertyPath("Width"));
                 storyboard.Children.Add(da);
-                storyboard.Completed += new EventHandler((ss, ee) =>
+                storyboard.Completed += (ss, ee) =>
                 {
                     this.bordeCargaManual.Width = 0;
-                });
+                };
                 storyboard.Begin();
             }
         }
@@ -571,7 +571,7 @@ namespace WpfApp5
 
                     // The whole file is read into memory and grows by about a third as Base64. At
                     // the limit, 2,000,000 bytes becomes 2,666,668 characters.
-                    string datosPDFBase64 = Convert.ToBase64String(System.IO.File.ReadAllBytes(this.txtDirOrigen.Text.Trim().ToString()));
+                    string datosPDFBase64 = Convert.ToBase64String(System.IO.File.ReadAllBytes(this.txtDirOrigen.Text.Trim()));
 
                     // The processing overlay is shown before the worker starts. The service call
                     // then runs off the UI thread.

@@ -32,9 +32,9 @@ namespace WpfApp5
             catch
             {
                 oscurecer();
-                MsgBoxYesNo MBloga = new MsgBoxYesNo("No se pudo abrir el archivo del Manual.\n\n", true, false, false, "Aceptar...", 0);
+                MsgBoxYesNo mensajeErrorManual = new MsgBoxYesNo("No se pudo abrir el archivo del Manual.\n\n", true, false, false, "Aceptar...", 0);
 
-                if (MBloga.ShowDialog() == true)
+                if (mensajeErrorManual.ShowDialog() == true)
                 {
                     aclarar();
                 }
@@ -125,8 +125,8 @@ namespace WpfApp5
             {
                 List<object> resultado_sv_asoc = new List<object>();
 
-                string hora_inicio = timerInicioExtracciones.Text.ToString().Replace(":", "");
-                string hora_fin = timerFinExtracciones.Text.ToString().Replace(":", "");
+                string hora_inicio = timerInicioExtracciones.Text.Replace(":", "");
+                string hora_fin = timerFinExtracciones.Text.Replace(":", "");
                 if (tZaltenix.isPortOpen)
                 {
                     // The association state is set before the device is contacted, and it is not
@@ -143,9 +143,9 @@ namespace WpfApp5
                             if (tZaltenix.conf_hora_upload(hora_inicio, hora_fin))
                             {
                                 oscurecer();
-                                MsgBoxYesNo MBlogo = new MsgBoxYesNo(Idioma.mensaje15.ToString().Replace(@"\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3);
+                                MsgBoxYesNo mensajeConfirmacion = new MsgBoxYesNo(Idioma.mensaje15.Replace(@"\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3);
 
-                                if (MBlogo.ShowDialog() == true)
+                                if (mensajeConfirmacion.ShowDialog() == true)
                                 {
                                     aclarar();
                                 }
@@ -199,7 +199,7 @@ namespace WpfApp5
             {
                 tbRedAso1.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                 tbRedAso1.BorderThickness = new Thickness(1);
-                contraerBordeVSerialMaquina("bordeVNombreRed1");
+                contraerBordeValidacion("bordeVNombreRed1");
             }
             else
             {
@@ -219,14 +219,14 @@ namespace WpfApp5
                     {
                         tbRedPassAso1.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                         tbRedPassAso1.BorderThickness = new Thickness(1);
-                        contraerBordeVSerialMaquina("bordeVClaveRed1");
+                        contraerBordeValidacion("bordeVClaveRed1");
                     }
                     else
                     {
                         tbRedPassAso1.BorderBrush = Brushes.DarkRed;
                         tbRedPassAso1.BorderThickness = new Thickness(2);
                         // This field's message is changed for each length rule.
-                        // contraerBordeVSerialMaquina puts the default text back when the notice
+                        // contraerBordeValidacion puts the default text back when the notice
                         // closes.
                         lblMensajeVClaveRed1.Content = "Clave de Red requerida.(Min:5/Max:13)";
                         expandirBordeValidacion("bordeVClaveRed1");
@@ -239,7 +239,7 @@ namespace WpfApp5
                     {
                         tbRedPassAso1.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                         tbRedPassAso1.BorderThickness = new Thickness(1);
-                        contraerBordeVSerialMaquina("bordeVClaveRed1");
+                        contraerBordeValidacion("bordeVClaveRed1");
                     }
                     else
                     {
@@ -255,7 +255,7 @@ namespace WpfApp5
                     {
                         tbRedPassAso1.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                         tbRedPassAso1.BorderThickness = new Thickness(1);
-                        contraerBordeVSerialMaquina("bordeVClaveRed1");
+                        contraerBordeValidacion("bordeVClaveRed1");
                     }
                     else
                     {
@@ -272,7 +272,7 @@ namespace WpfApp5
                 // password from being sent.
                 tbRedPassAso1.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                 tbRedPassAso1.BorderThickness = new Thickness(1);
-                contraerBordeVSerialMaquina("bordeVClaveRed1");
+                contraerBordeValidacion("bordeVClaveRed1");
                 tbRedPassAso1.Password = "";
                 tbRedPassAso1.IsEnabled = false;
             }
@@ -294,7 +294,7 @@ namespace WpfApp5
             {
                 tbRedAso.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                 tbRedAso.BorderThickness = new Thickness(1);
-                contraerBordeVSerialMaquina("bordeVNombreRed");
+                contraerBordeValidacion("bordeVNombreRed");
             }
             else
             {
@@ -312,7 +312,7 @@ namespace WpfApp5
                 {
                     tbRedPassAso.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                     tbRedPassAso.BorderThickness = new Thickness(1);
-                    contraerBordeVSerialMaquina("bordeVClaveRed");
+                    contraerBordeValidacion("bordeVClaveRed");
                 }
                 else
                 {
@@ -326,7 +326,7 @@ namespace WpfApp5
             {
                 tbRedPassAso.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                 tbRedPassAso.BorderThickness = new Thickness(1);
-                contraerBordeVSerialMaquina("bordeVClaveRed");
+                contraerBordeValidacion("bordeVClaveRed");
                 tbRedPassAso.Password = "";
                 tbRedPassAso.IsEnabled = false;
             }
@@ -352,10 +352,10 @@ namespace WpfApp5
         {
             tbRedAso.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
             tbRedAso.BorderThickness = new Thickness(1);
-            contraerBordeVSerialMaquina("bordeVNombreRed");
+            contraerBordeValidacion("bordeVNombreRed");
             tbRedPassAso.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
             tbRedPassAso.BorderThickness = new Thickness(1);
-            contraerBordeVSerialMaquina("bordeVClaveRed");
+            contraerBordeValidacion("bordeVClaveRed");
 
             tbRedAso.Text = "";
             tbRedPassAso.Password = "";
@@ -490,7 +490,7 @@ namespace WpfApp5
                 if (validacionInterna == false)
                 {
                     oscurecer();
-                    MsgBoxYesNo(Idioma.lblMensajeBordeValidacionesAsociacion1.ToString().Replace(@"\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
+                    MsgBoxYesNo(Idioma.lblMensajeBordeValidacionesAsociacion1.Replace(@"\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
                     if (respuestaVentanaInfo == true)
                     {
                         aclarar();
@@ -507,7 +507,7 @@ namespace WpfApp5
                     if (tZaltenix.configurar_modo_modulo_wifi(radioWifiPuntoAcceso.IsChecked.Value))
                     {
                         oscurecer();
-                        MsgBoxYesNo(Idioma.mensaje15.ToString().Replace(@"\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3, 0);
+                        MsgBoxYesNo(Idioma.mensaje15.Replace(@"\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3, 0);
                         if (respuestaVentanaInfo == true)
                         {
                             aclarar();
@@ -520,7 +520,7 @@ namespace WpfApp5
                     else
                     {
                         oscurecer();
-                        MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.ToString().Replace(@"\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
+                        MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.Replace(@"\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
                         if (respuestaVentanaInfo == true)
                         {
                             aclarar();
@@ -535,7 +535,7 @@ namespace WpfApp5
             catch (Exception)
             {
                 oscurecer();
-                MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.ToString().Replace(@"\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
+                MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.Replace(@"\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2, 0);
                 if (respuestaVentanaInfo == true)
                 {
                     aclarar();

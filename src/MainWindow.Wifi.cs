@@ -26,8 +26,8 @@ namespace WpfApp5
             this.Cursor = Cursors.Wait;
             // The first element of validarPuertoEstado() is converted to bool. true lets the
             // extraction times be sent, and anything else shows the serial-port error.
-            bool statePortErrorProcess = Convert.ToBoolean(validarPuertoEstado()[0]);
-            if (statePortErrorProcess)
+            bool puertoDisponible = Convert.ToBoolean(validarPuertoEstado()[0]);
+            if (puertoDisponible)
             {
                 //Se configura a la máquina los tiempos en los que se puede extraer información.
                 configurar_tiempos_extraccion();
@@ -35,7 +35,7 @@ namespace WpfApp5
             else
             {
                 oscurecer();
-                MsgBoxYesNo mensajeErrorEspecial = new MsgBoxYesNo(Idioma.mensajeErrorConPuertoSerial.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                MsgBoxYesNo mensajeErrorEspecial = new MsgBoxYesNo(Idioma.mensajeErrorConPuertoSerial.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                 bool? resultMessageRespond = mensajeErrorEspecial.ShowDialog();
                 // Accepting the error dialog also closes the configuration border. Any other
                 // result only undims the window and restores the cursor.
@@ -91,7 +91,7 @@ namespace WpfApp5
             }
         }
 
-        private void contraerBordeVSerialMaquina(string nombre)
+        private void contraerBordeValidacion(string nombre)
         {
             var campo = (Border)this.FindName(nombre);
             // validaCamposConfWifi writes range-specific texts into this label, so the default
@@ -139,12 +139,12 @@ namespace WpfApp5
                 // listaRedesWifi1 or listaRedesWifi as the list to clear, fill and sort.
                 if (sender.GetHashCode() == botonActualizaRedesWifi1.GetHashCode())
                 {
-                    contraerBordeVSerialMaquina("bordeVListarWifi1");
+                    contraerBordeValidacion("bordeVListarWifi1");
                     listaRedesWifi1.Items.Clear();
                 }
                 else
                 {
-                    contraerBordeVSerialMaquina("bordeVListarWifi");
+                    contraerBordeValidacion("bordeVListarWifi");
                     listaRedesWifi.Items.Clear();
                 }
 
@@ -246,7 +246,7 @@ namespace WpfApp5
                 {
                     tbNewMac.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                     tbNewMac.BorderThickness = new Thickness(1.0);
-                    contraerBordeVSerialMaquina("bordeVMacWifi");
+                    contraerBordeValidacion("bordeVMacWifi");
                 }
                 else
                 {
@@ -278,13 +278,13 @@ namespace WpfApp5
             {
                 tbUsuarioPag.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                 tbUsuarioPag.BorderThickness = new Thickness(1.0);
-                contraerBordeVSerialMaquina("bordeVUsuarioPag");
+                contraerBordeValidacion("bordeVUsuarioPag");
             } else { tbUsuarioPag.BorderBrush = Brushes.DarkRed; tbUsuarioPag.BorderThickness = new Thickness(2.0); expandirBordeValidacion("bordeVUsuarioPag"); status = false; }
             if (tbPassPag.Password.Length > 0)
             {
                 tbPassPag.BorderBrush = (Brush)new BrushConverter().ConvertFrom("#FFABADB3");
                 tbPassPag.BorderThickness = new Thickness(1.0);
-                contraerBordeVSerialMaquina("bordeVClaveUsuarioPag");
+                contraerBordeValidacion("bordeVClaveUsuarioPag");
             } else { tbPassPag.BorderBrush = Brushes.DarkRed; tbPassPag.BorderThickness = new Thickness(2.0); expandirBordeValidacion("bordeVClaveUsuarioPag"); status = false; }
             return status;
         }
@@ -297,8 +297,8 @@ namespace WpfApp5
                 {
                     this.Cursor = Cursors.Wait;
                     ZaltenixClasses.tZaltenixInfo registro = new ZaltenixClasses.tZaltenixInfo();
-                    registro.RedWifi = tbRedAso1.Text.ToString();
-                    registro.Password = tbRedPassAso1.Password.ToString();
+                    registro.RedWifi = tbRedAso1.Text;
+                    registro.Password = tbRedPassAso1.Password;
                     // The security type is sent as the combo index in text form, for example "3".
                     // The same indexes drive the password limits in validaCamposConfWifi.
                     registro.TipoSeguridad = cbTipoSegAso1.SelectedIndex.ToString();
@@ -312,7 +312,7 @@ namespace WpfApp5
                     {
                         oscurecer();
                         // Both answers to the dialog only undim the window.
-                        MsgBoxYesNo(Idioma.errorConfWifiNoCompletada.ToString().Replace("\\n", "\n"), true, false, false, "Aceptar...", 2);
+                        MsgBoxYesNo(Idioma.errorConfWifiNoCompletada.Replace("\\n", "\n"), true, false, false, "Aceptar...", 2);
                         if (respuestaVentanaInfo)
                         {
                             aclarar();
@@ -328,7 +328,7 @@ namespace WpfApp5
             catch (Exception)
             {
                 oscurecer();
-                MsgBoxYesNo(Idioma.errorConfWifiNoCompletada.ToString().Replace("\\n", "\n"), true, false, false, "Aceptar...", 2);
+                MsgBoxYesNo(Idioma.errorConfWifiNoCompletada.Replace("\\n", "\n"), true, false, false, "Aceptar...", 2);
                 if (respuestaVentanaInfo)
                 {
                     aclarar();
@@ -353,7 +353,7 @@ namespace WpfApp5
                     if (tZaltenix.conf_user_pag_WIFI(tbUsuarioPag.Text, tbPassPag.Password))
                     {
                         oscurecer();
-                        MsgBoxYesNo(Idioma.mensaje15.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3);
+                        MsgBoxYesNo(Idioma.mensaje15.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3);
                         if (respuestaVentanaInfo)
                         {
                             aclarar();
@@ -366,7 +366,7 @@ namespace WpfApp5
                     else
                     {
                         oscurecer();
-                        MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                        MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                         if (respuestaVentanaInfo)
                         {
                             aclarar();
@@ -381,7 +381,7 @@ namespace WpfApp5
             catch (Exception)
             {
                 oscurecer();
-                MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                 if (respuestaVentanaInfo)
                 {
                     aclarar();
@@ -396,15 +396,15 @@ namespace WpfApp5
         private void botonConfigurarMacWifi_Click(object sender, RoutedEventArgs e)
         {
             this.Cursor = Cursors.Wait;
-            Boolean statePortErrorProcess = false;
+            Boolean configuracionExitosa = false;
             try
             {
                 if (validaCamposConfiguracionMacWifi())
                 {
-                    if (statePortErrorProcess)
+                    if (configuracionExitosa)
                     {
                         oscurecer();
-                        MsgBoxYesNo(Idioma.mensaje15.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3);
+                        MsgBoxYesNo(Idioma.mensaje15.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 3);
                         if (respuestaVentanaInfo)
                         {
                             aclarar();
@@ -417,7 +417,7 @@ namespace WpfApp5
                     else
                     {
                         oscurecer();
-                        MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                        MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                         if (respuestaVentanaInfo)
                         {
                             aclarar();
@@ -432,7 +432,7 @@ namespace WpfApp5
             catch (Exception)
             {
                 oscurecer();
-                MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                MsgBoxYesNo(Idioma.errorNoCompletarSolicitud.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                 if (respuestaVentanaInfo)
                 {
                     aclarar();
