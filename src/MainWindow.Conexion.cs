@@ -287,7 +287,7 @@ namespace WpfApp5
                                 oscurecer();
 
                                 MsgBoxYesNo mensaje21 = new MsgBoxYesNo(
-                                    WpfApp5.Idiomas.Idioma.mensajePaisNoValido.ToString().Replace("\\n", "\n"),
+                                    WpfApp5.Idiomas.Idioma.mensajePaisNoValido.Replace("\\n", "\n"),
                                     true,
                                     false,
                                     false,
@@ -311,7 +311,7 @@ namespace WpfApp5
                             oscurecer();
 
                             MsgBoxYesNo mensaje21 = new MsgBoxYesNo(
-                                WpfApp5.Idiomas.Idioma.mensaje16.ToString().Replace("\\n", "\n"),
+                                WpfApp5.Idiomas.Idioma.mensaje16.Replace("\\n", "\n"),
                                 true,
                                 false,
                                 false,
@@ -333,7 +333,7 @@ namespace WpfApp5
                         oscurecer();
 
                         MsgBoxYesNo mensaje22 = new MsgBoxYesNo(
-                            WpfApp5.Idiomas.Idioma.mensaje1.ToString().Replace("\\n", "\n"),
+                            WpfApp5.Idiomas.Idioma.mensaje1.Replace("\\n", "\n"),
                             true,
                             false,
                             false,
@@ -353,7 +353,7 @@ namespace WpfApp5
                 else
                 {
                     MsgBoxYesNo mensaje23 = new MsgBoxYesNo(
-                        WpfApp5.Idiomas.Idioma.mensaje2.ToString().Replace("\\n", "\n"),
+                        WpfApp5.Idiomas.Idioma.mensaje2.Replace("\\n", "\n"),
                         true,
                         false,
                         false,

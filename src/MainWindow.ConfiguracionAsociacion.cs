@@ -367,8 +367,8 @@ namespace WpfApp5
                         oscurecer();
                         // Resource strings store line breaks as a literal backslash-n. The Replace
                         // turns them into real newlines for the dialog.
-                        MsgBoxYesNo tVersionNoSoportada = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, true, false, "Si", 2);
-                        if (tVersionNoSoportada.ShowDialog() == true)
+                        MsgBoxYesNo tSinRespuesta = new MsgBoxYesNo(Idioma.mensaje16.Replace("\\n", "\n"), true, true, false, "Si", 2);
+                        if (tSinRespuesta.ShowDialog() == true)
                         {
                             if (abrirPuerto())
                             {
@@ -379,7 +379,7 @@ namespace WpfApp5
                             }
                             else
                             {
-                                MsgBoxYesNo tAbrirPuertoSi = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                                MsgBoxYesNo tAbrirPuertoSi = new MsgBoxYesNo(Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                                 if (tAbrirPuertoSi.ShowDialog() == true)
                                 {
                                     aclarar();
@@ -393,7 +393,7 @@ namespace WpfApp5
                         }
                         else
                         {
-                            MsgBoxYesNo tAbrirPuertoNo = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                            MsgBoxYesNo tAbrirPuertoNo = new MsgBoxYesNo(Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                             if (tAbrirPuertoNo.ShowDialog() == true)
                             {
                                 aclarar();
@@ -411,8 +411,8 @@ namespace WpfApp5
                 else
                 {
                     oscurecer();
-                    MsgBoxYesNo tVersionNoAsociada = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, true, false, "Si", 2);
-                    if (tVersionNoAsociada.ShowDialog() == true)
+                    MsgBoxYesNo tSinRespuesta = new MsgBoxYesNo(Idioma.mensaje16.Replace("\\n", "\n"), true, true, false, "Si", 2);
+                    if (tSinRespuesta.ShowDialog() == true)
                     {
                         if (abrirPuerto())
                         {
@@ -423,7 +423,7 @@ namespace WpfApp5
                         }
                         else
                         {
-                            MsgBoxYesNo tAbrirPuertoSi = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                            MsgBoxYesNo tAbrirPuertoSi = new MsgBoxYesNo(Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                             if (tAbrirPuertoSi.ShowDialog() == true)
                             {
                                 aclarar();
@@ -434,7 +434,7 @@ namespace WpfApp5
                     }
                     else
                     {
-                        MsgBoxYesNo tAbrirPuertoNo = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                        MsgBoxYesNo tAbrirPuertoNo = new MsgBoxYesNo(Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                         if (tAbrirPuertoNo.ShowDialog() == true)
                         {
                             aclarar();
@@ -495,7 +495,7 @@ namespace WpfApp5
 
                         cfgInfo.HostItax = tbServidorItax.Text;
 
-                        cfgInfo.ID_Fiscal = tIdFiscalFormatoUsuario.ToString();
+                        cfgInfo.ID_Fiscal = tIdFiscalFormatoUsuario;
                         cfgInfo.SerialZaltenix = tbSerialZaltenix.Text;
                         cfgInfo.SerialImpresora = tbSerialPrinter.Text;
                         cfgInfo.ServicioFwUp = tbServFw.Text;
@@ -532,7 +532,7 @@ namespace WpfApp5
 
                             default:
                                 oscurecer();
-                                MsgBoxYesNo tVersionNoSoportada = new MsgBoxYesNo(Idioma.mensaje21.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                                MsgBoxYesNo tVersionNoSoportada = new MsgBoxYesNo(Idioma.mensaje21.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                                 if (tVersionNoSoportada.ShowDialog() == true)
                                 {
                                     aclarar();
@@ -553,7 +553,7 @@ namespace WpfApp5
                             tEstadoAsoc = EDO_ASOC.ESPERA;
 
                             oscurecer();
-                            MsgBoxYesNo tVersionNoSoportadaNo = new MsgBoxYesNo(Idioma.mensaje22.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 0);
+                            MsgBoxYesNo tVersionNoSoportadaNo = new MsgBoxYesNo(Idioma.mensaje22.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 0);
                             if (tVersionNoSoportadaNo.ShowDialog() == true)
                             {
                                 aclarar();
@@ -576,7 +576,7 @@ namespace WpfApp5
 
                             default:
                                 oscurecer();
-                                MsgBoxYesNo tDispNoPermitido = new MsgBoxYesNo(Idioma.mensajeDispNoPermitidoEnVersion.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                                MsgBoxYesNo tDispNoPermitido = new MsgBoxYesNo(Idioma.mensajeDispNoPermitidoEnVersion.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                                 if (tDispNoPermitido.ShowDialog() == true)
                                 {
                                     aclarar();
@@ -599,7 +599,7 @@ namespace WpfApp5
                             try
                             {
                                 oscurecer();
-                                MsgBoxYesNo tTransito = new MsgBoxYesNo(Idioma.mensaje25.ToString().Replace("\\n","\n"), true, true, false, "Si", 0);
+                                MsgBoxYesNo tTransito = new MsgBoxYesNo(Idioma.mensaje25.Replace("\\n","\n"), true, true, false, "Si", 0);
 
                                 if (tTransito.ShowDialog() == true)
                                 {
@@ -661,7 +661,7 @@ namespace WpfApp5
                             catch (EndpointNotFoundException)
                             {
                                 oscurecer();
-                                MsgBoxYesNo tErrorDatos = new MsgBoxYesNo(Idioma.mensajeErrorConexion.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                                MsgBoxYesNo tErrorDatos = new MsgBoxYesNo(Idioma.mensajeErrorConexion.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                                 if (tErrorDatos.ShowDialog() == true)
                                 {
                                     aclarar();
@@ -683,8 +683,8 @@ namespace WpfApp5
                         {
                             tEstadoAsoc = EDO_ASOC.ESPERA;
                             oscurecer();
-                            MsgBoxYesNo tHttpWsError = new MsgBoxYesNo(Idioma.mensaje27.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
-                            if (tHttpWsError.ShowDialog() == true)
+                            MsgBoxYesNo tAsociacionRechazada = new MsgBoxYesNo(Idioma.mensaje27.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                            if (tAsociacionRechazada.ShowDialog() == true)
                             {
                                 aclarar();
                             }
@@ -701,7 +701,7 @@ namespace WpfApp5
                         tEstadoAsoc = EDO_ASOC.ESPERA;
 
                         oscurecer();
-                        MsgBoxYesNo tTimeOut = new MsgBoxYesNo("Falla al intentar conectar con el Servicio.\nNo se pudo procesar su operación.".ToString(), true, false, false, Idioma.mensajeAceptar, 2);
+                        MsgBoxYesNo tTimeOut = new MsgBoxYesNo("Falla al intentar conectar con el Servicio.\nNo se pudo procesar su operación.", true, false, false, Idioma.mensajeAceptar, 2);
                         if (tTimeOut.ShowDialog() == true)
                         {
                             aclarar();
@@ -716,7 +716,7 @@ namespace WpfApp5
                         tEstadoAsoc = EDO_ASOC.ESPERA;
 
                         oscurecer();
-                        MsgBoxYesNo tErrorHttp = new MsgBoxYesNo("Error. No se pudo procesar su solicitud en el Servicio Web. Intente nuevamente.".ToString(), true, false, false, Idioma.mensajeAceptar, 2);
+                        MsgBoxYesNo tErrorHttp = new MsgBoxYesNo("Error. No se pudo procesar su solicitud en el Servicio Web. Intente nuevamente.", true, false, false, Idioma.mensajeAceptar, 2);
                         if (tErrorHttp.ShowDialog() == true)
                         {
                             aclarar();
@@ -730,7 +730,7 @@ namespace WpfApp5
                 else
                 {
                     oscurecer();
-                    MsgBoxYesNo tErrorNoRespuesta = new MsgBoxYesNo(Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                    MsgBoxYesNo tErrorNoRespuesta = new MsgBoxYesNo(Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                     if (tErrorNoRespuesta.ShowDialog() == true)
                     {
                         aclarar();
@@ -748,7 +748,7 @@ namespace WpfApp5
             else
             {
                 oscurecer();
-                MsgBoxYesNo tPuertoNoAbierto = new MsgBoxYesNo(Idioma.mensaje1.ToString().Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
+                MsgBoxYesNo tPuertoNoAbierto = new MsgBoxYesNo(Idioma.mensaje1.Replace("\\n", "\n"), true, false, false, Idioma.mensajeAceptar, 2);
                 if (tPuertoNoAbierto.ShowDialog() == true)
                 {
                     aclarar();

@@ -144,10 +144,10 @@ namespace WpfApp5
             catch (Exception) { }
         }
         /// <summary>
-        /// Always empties the seven client fields, then enables them when cond is true and disables
+        /// Always empties the seven client fields, then enables them when habilitar is true and disables
         /// them otherwise. The default call therefore leaves them blank and locked.
         /// </summary>
-        private void gestionCampos(bool cond = false)
+        private void gestionCampos(bool habilitar = false)
         {
             tbRIF1.Text = "";
             tb_razon_social.Text = "";
@@ -156,7 +156,7 @@ namespace WpfApp5
             tb_apellidos_cliente.Text = "";
             tb_correo_electronico.Text = "";
             tb_telefonos_cliente.Text = "";
-            if (cond)
+            if (habilitar)
             {
                 tbRIF1.IsEnabled = true;
                 tb_razon_social.IsEnabled = true;

@@ -189,10 +189,10 @@ namespace WpfApp5
                                 System.Windows.Media.Animation.Storyboard.SetTarget(myDoubleAnimation, bordeAsociacion);
                                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(myDoubleAnimation, new PropertyPath(Border.WidthProperty));
                                 sb.Children.Add(myDoubleAnimation);
-                                sb.Completed += new EventHandler((ss, ee) =>
+                                sb.Completed += (ss, ee) =>
                                 {
                                     bordeAsociacion.Width = gridPrincipal.ActualWidth;
-                                });
+                                };
                                 sb.Begin();
 
                                 // The other panels slide closed at the same time and over the same
@@ -211,10 +211,10 @@ namespace WpfApp5
                                     System.Windows.Media.Animation.Storyboard.SetTarget(myDoubleAnimation3, bordeLectura);
                                     System.Windows.Media.Animation.Storyboard.SetTargetProperty(myDoubleAnimation3, new PropertyPath(Border.WidthProperty));
                                     sb3.Children.Add(myDoubleAnimation3);
-                                    sb3.Completed += new EventHandler((ss, ee) =>
+                                    sb3.Completed += (ss, ee) =>
                                     {
                                         bordeLectura.Width = 0;
-                                    });
+                                    };
                                     sb3.Begin();
                                 }
                                 if (bordeConfiguracion.Width > 0)
@@ -231,10 +231,10 @@ namespace WpfApp5
                                     System.Windows.Media.Animation.Storyboard.SetTarget(myDoubleAnimation4, bordeConfiguracion);
                                     System.Windows.Media.Animation.Storyboard.SetTargetProperty(myDoubleAnimation4, new PropertyPath(Border.WidthProperty));
                                     sb4.Children.Add(myDoubleAnimation4);
-                                    sb4.Completed += new EventHandler((ss, ee) =>
+                                    sb4.Completed += (ss, ee) =>
                                     {
                                         bordeConfiguracion.Width = 0;
-                                    });
+                                    };
                                     sb4.Begin();
                                 }
                             }
@@ -252,10 +252,10 @@ namespace WpfApp5
                                 System.Windows.Media.Animation.Storyboard.SetTarget(myDoubleAnimation2, bordeAsociacion);
                                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(myDoubleAnimation2, new PropertyPath(Border.WidthProperty));
                                 sb2.Children.Add(myDoubleAnimation2);
-                                sb2.Completed += new EventHandler((ss, ee) =>
+                                sb2.Completed += (ss, ee) =>
                                 {
                                     bordeAsociacion.Width = 0;
-                                });
+                                };
                                 sb2.Begin();
                             }
                         }
@@ -294,7 +294,7 @@ namespace WpfApp5
                     // Each path below ends in botonDesconectar_Click, except a failed reopen whose
                     // second dialog returns false. The handler then returns without touching the
                     // panels.
-                    MsgBoxYesNo msgBox_16 = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, true, false, "Si", 2);
+                    MsgBoxYesNo msgBox_16 = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.Replace("\\n", "\n"), true, true, false, "Si", 2);
                     if (msgBox_16.ShowDialog().Value)
                     {
                         if (abrirPuerto())
@@ -304,7 +304,7 @@ namespace WpfApp5
                         }
                         else
                         {                            
-                            MsgBoxYesNo msgBox_16b = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
+                            MsgBoxYesNo msgBox_16b = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
                             if (msgBox_16b.ShowDialog().Value)
                             {
                                 aclarar();
@@ -314,7 +314,7 @@ namespace WpfApp5
                     }
                     else
                     {
-                        MsgBoxYesNo msgBox_16b = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
+                        MsgBoxYesNo msgBox_16b = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
                         if (msgBox_16b.ShowDialog().Value)
                         {
                             aclarar();
@@ -457,10 +457,10 @@ namespace WpfApp5
                             System.Windows.Media.Animation.Storyboard.SetTarget(myDoubleAnimation, bordeLectura);
                             System.Windows.Media.Animation.Storyboard.SetTargetProperty(myDoubleAnimation, new PropertyPath(Border.WidthProperty));
                             sb.Children.Add(myDoubleAnimation);
-                            sb.Completed += new EventHandler((ss, ee) =>
+                            sb.Completed += (ss, ee) =>
                             {
                                 bordeLectura.Width = gridPrincipal.ActualWidth;
-                            });
+                            };
                             sb.Begin();
 
                             // Only panels with a non-zero width are animated closed; a closed
@@ -479,10 +479,10 @@ namespace WpfApp5
                                 System.Windows.Media.Animation.Storyboard.SetTarget(myDoubleAnimation2, bordeAsociacion);
                                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(myDoubleAnimation2, new PropertyPath(Border.WidthProperty));
                                 sb2.Children.Add(myDoubleAnimation2);
-                                sb2.Completed += new EventHandler((ss, ee) =>
+                                sb2.Completed += (ss, ee) =>
                                 {
                                     bordeAsociacion.Width = 0;
-                                });
+                                };
                                 sb2.Begin();
                             }
                             if (bordeConfiguracion.Width > 0)
@@ -499,10 +499,10 @@ namespace WpfApp5
                                 System.Windows.Media.Animation.Storyboard.SetTarget(myDoubleAnimation3, bordeConfiguracion);
                                 System.Windows.Media.Animation.Storyboard.SetTargetProperty(myDoubleAnimation3, new PropertyPath(Border.WidthProperty));
                                 sb3.Children.Add(myDoubleAnimation3);
-                                sb3.Completed += new EventHandler((ss, ee) =>
+                                sb3.Completed += (ss, ee) =>
                                 {
                                     bordeConfiguracion.Width = 0;
-                                });
+                                };
                                 sb3.Begin();
                             }
                         }
@@ -520,10 +520,10 @@ namespace WpfApp5
                             System.Windows.Media.Animation.Storyboard.SetTarget(myDoubleAnimation2, bordeLectura);
                             System.Windows.Media.Animation.Storyboard.SetTargetProperty(myDoubleAnimation2, new PropertyPath(Border.WidthProperty));
                             sb2.Children.Add(myDoubleAnimation2);
-                            sb2.Completed += new EventHandler((ss, ee) =>
+                            sb2.Completed += (ss, ee) =>
                             {
                                 bordeLectura.Width = 0;
-                            });
+                            };
                             sb2.Begin();
                         }
                     }
@@ -542,7 +542,7 @@ namespace WpfApp5
                             }
                             else
                             {
-                                MsgBoxYesNo msgBox_16b = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
+                                MsgBoxYesNo msgBox_16b = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
                                 if (msgBox_16b.ShowDialog().Value)
                                 {
                                     aclarar();
@@ -560,7 +560,7 @@ namespace WpfApp5
                 {
                                         
                             oscurecer();
-                            MsgBoxYesNo msgBox_16 = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, true, false, "Si", 2);
+                            MsgBoxYesNo msgBox_16 = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.Replace("\\n", "\n"), true, true, false, "Si", 2);
                             if (msgBox_16.ShowDialog().Value)
                             {
                                 if (abrirPuerto())
@@ -570,7 +570,7 @@ namespace WpfApp5
                                 }
                                 else
                                 {
-                                    MsgBoxYesNo msgBox_16b = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
+                                    MsgBoxYesNo msgBox_16b = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
                                     if (msgBox_16b.ShowDialog().Value)
                                     {
                                         aclarar();
@@ -580,7 +580,7 @@ namespace WpfApp5
                             }
                             else
                             {
-                                MsgBoxYesNo msgBox_16b = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
+                                MsgBoxYesNo msgBox_16b = new MsgBoxYesNo(Idiomas.Idioma.mensaje16.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2);
                                 if (msgBox_16b.ShowDialog().Value)
                                 {
                                     aclarar();

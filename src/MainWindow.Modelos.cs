@@ -313,7 +313,7 @@ namespace WpfApp5
 			{
 				// Reached when neither radio button is checked or both are.
 				oscurecer();
-				this.MsgBoxYesNo(Idiomas.Idioma.lblMensajeBordeValidacionesAsociacion1.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2, 0);
+				this.MsgBoxYesNo(Idiomas.Idioma.lblMensajeBordeValidacionesAsociacion1.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2, 0);
 				if (respuestaVentanaInfo)
 				{
 					aclarar();
@@ -352,7 +352,7 @@ namespace WpfApp5
 			else
 			{
 				oscurecer();
-				this.MsgBoxYesNo(Idiomas.Idioma.lblMensajeBordeValidacionesAsociacion1.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2, 0);
+				this.MsgBoxYesNo(Idiomas.Idioma.lblMensajeBordeValidacionesAsociacion1.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 2, 0);
 				if (respuestaVentanaInfo)
 				{
 					aclarar();

@@ -148,14 +148,14 @@ namespace WpfApp5
                         // shows mensaje17, and any other web failure shows mensaje18.
                         if (web_ex.Status == WebExceptionStatus.ProtocolError && ((HttpWebResponse)web_ex.Response).StatusCode == (HttpStatusCode)452)
                         {
-                            expandirBordeVCodigoSeguridadAct(Idiomas.Idioma.mensaje17.ToString().Replace("\\n", "\n"));
+                            expandirBordeVCodigoSeguridadAct(Idiomas.Idioma.mensaje17.Replace("\\n", "\n"));
                             block();
 
                             
                         }
                         else
                         {
-                            expandirBordeVCodigoSeguridadAct(Idiomas.Idioma.mensaje18.ToString().Replace("\\n", "\n"));
+                            expandirBordeVCodigoSeguridadAct(Idiomas.Idioma.mensaje18.Replace("\\n", "\n"));
                             block();
                         }
                         
@@ -170,7 +170,7 @@ namespace WpfApp5
                     }
                 }
                 else
-                    expandirBordeVCodigoSeguridadAct(Idiomas.Idioma.mensaje19.ToString().Replace("\\n", "\n"));
+                    expandirBordeVCodigoSeguridadAct(Idiomas.Idioma.mensaje19.Replace("\\n", "\n"));
             }
         }
         #endregion

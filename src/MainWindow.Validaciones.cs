@@ -57,10 +57,10 @@ namespace WpfApp5
                 // same clean-up and return true.
                 if (tbxCodigoCaptcha.IsEnabled)
                 {
-                    MsgBoxYesNo msgboxyesnoubicacionequipo = new MsgBoxYesNo(Idiomas.Idioma.mensaje31.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 1);
-                    Nullable<bool> okSeleccionEquipoUbicacion = msgboxyesnoubicacionequipo.ShowDialog();
+                    MsgBoxYesNo msgBoxCodigo = new MsgBoxYesNo(Idiomas.Idioma.mensaje31.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 1);
+                    Nullable<bool> okMensajeCodigo = msgBoxCodigo.ShowDialog();
                     // aclarar runs whichever way the dialog is closed.
-                    if (okSeleccionEquipoUbicacion.Value) { aclarar(); }
+                    if (okMensajeCodigo.Value) { aclarar(); }
                     else
                     {
                         aclarar();
@@ -72,9 +72,9 @@ namespace WpfApp5
                 else
                 {
 
-                    MsgBoxYesNo msgboxyesnoubicacionequipo = new MsgBoxYesNo(Idiomas.Idioma.mensaje32.ToString().Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 1);
-                    Nullable<bool> okSeleccionEquipoUbicacion = msgboxyesnoubicacionequipo.ShowDialog();
-                    if (okSeleccionEquipoUbicacion.Value) { aclarar(); }
+                    MsgBoxYesNo msgBoxCodigo = new MsgBoxYesNo(Idiomas.Idioma.mensaje32.Replace("\\n", "\n"), true, false, false, Idiomas.Idioma.mensajeAceptar, 1);
+                    Nullable<bool> okMensajeCodigo = msgBoxCodigo.ShowDialog();
+                    if (okMensajeCodigo.Value) { aclarar(); }
                     else
                     {
                         aclarar();
@@ -106,14 +106,14 @@ namespace WpfApp5
                 }
                 else
                 {
-                    expandirBordeVRifTecnicoAct(Idiomas.Idioma.mensaje33.ToString().Replace("\\n", "\n"));
+                    expandirBordeVRifTecnicoAct(Idiomas.Idioma.mensaje33.Replace("\\n", "\n"));
 
                     return false;
                 }
             }
             else
             {
-                expandirBordeVRifTecnicoAct(Idiomas.Idioma.mensaje34.ToString().Replace("\\n", "\n"));
+                expandirBordeVRifTecnicoAct(Idiomas.Idioma.mensaje34.Replace("\\n", "\n"));
 
                 return false;
             }
@@ -132,7 +132,7 @@ namespace WpfApp5
             }
             else
             {
-                expandirBordeVUsuarioTecnicoAct(Idiomas.Idioma.mensaje35.ToString().Replace("\\n", "\n"));
+                expandirBordeVUsuarioTecnicoAct(Idiomas.Idioma.mensaje35.Replace("\\n", "\n"));
 
                 return false;
             }
@@ -150,7 +150,7 @@ namespace WpfApp5
             else
             {
 
-                expandirBordeVClaveTecnicoAct(Idiomas.Idioma.mensaje36.ToString().Replace("\\n", "\n"));
+                expandirBordeVClaveTecnicoAct(Idiomas.Idioma.mensaje36.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -166,14 +166,14 @@ namespace WpfApp5
                 }
                 else
                 {
-                    expandirBordeVRifClienteAct(Idiomas.Idioma.mensaje37.ToString().Replace("\\n", "\n"));
+                    expandirBordeVRifClienteAct(Idiomas.Idioma.mensaje37.Replace("\\n", "\n"));
                     return false;
                 }
             }
             else
             {
 
-                expandirBordeVRifClienteAct(Idiomas.Idioma.mensaje38.ToString().Replace("\\n", "\n"));
+                expandirBordeVRifClienteAct(Idiomas.Idioma.mensaje38.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -192,14 +192,14 @@ namespace WpfApp5
                 }
                 else
                 {
-                    expandirBordeVNumeroZ(Idiomas.Idioma.mensaje39.ToString().Replace("\\n", "\n"));
+                    expandirBordeVNumeroZ(Idiomas.Idioma.mensaje39.Replace("\\n", "\n"));
                     return false;
                 }
             }
             else
             {
 
-                expandirBordeVNumeroZ(Idiomas.Idioma.mensaje40.ToString().Replace("\\n", "\n"));
+                expandirBordeVNumeroZ(Idiomas.Idioma.mensaje40.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -216,14 +216,14 @@ namespace WpfApp5
                 }
                 else
                 {
-                    expandirBordeVRifCliente(Idiomas.Idioma.mensaje41.ToString().Replace("\\n", "\n"));
+                    expandirBordeVRifCliente(Idiomas.Idioma.mensaje41.Replace("\\n", "\n"));
                     return false;
                 }
             }
             else
             {
 
-                expandirBordeVRifCliente(Idiomas.Idioma.mensaje42.ToString().Replace("\\n", "\n"));
+                expandirBordeVRifCliente(Idiomas.Idioma.mensaje42.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -345,14 +345,14 @@ namespace WpfApp5
                 }
                 else
                 {
-                    expandirBordeVSerialMaquina(Idiomas.Idioma.mensaje43.ToString().Replace("\\n", "\n"));
+                    expandirBordeVSerialMaquina(Idiomas.Idioma.mensaje43.Replace("\\n", "\n"));
                     return false;
                 }
             }
             else
             {
 
-                expandirBordeVSerialMaquina(Idiomas.Idioma.mensaje44.ToString().Replace("\\n", "\n"));
+                expandirBordeVSerialMaquina(Idiomas.Idioma.mensaje44.Replace("\\n", "\n"));
                 return false;
             }
 
@@ -374,14 +374,14 @@ namespace WpfApp5
                 }
                 else
                 {
-                    expandirBordeVSerialZaltenix(Idiomas.Idioma.mensaje45.ToString().Replace("\\n", "\n"));
+                    expandirBordeVSerialZaltenix(Idiomas.Idioma.mensaje45.Replace("\\n", "\n"));
                     return false;
                 }
             }
             else
             {
 
-                expandirBordeVSerialZaltenix(Idiomas.Idioma.mensaje46.ToString().Replace("\\n", "\n"));
+                expandirBordeVSerialZaltenix(Idiomas.Idioma.mensaje46.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -398,7 +398,7 @@ namespace WpfApp5
             else
             {
 
-                expandirBordeVHostEnte(Idiomas.Idioma.mensaje47.ToString().Replace("\\n", "\n"));
+                expandirBordeVHostEnte(Idiomas.Idioma.mensaje47.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -413,7 +413,7 @@ namespace WpfApp5
             else
             {
 
-                expandirBordeVServicioEnte(Idiomas.Idioma.mensaje48.ToString().Replace("\\n", "\n"));
+                expandirBordeVServicioEnte(Idiomas.Idioma.mensaje48.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -427,7 +427,7 @@ namespace WpfApp5
             }
             else
             {
-                expandirBordeVHostActualizacion(Idiomas.Idioma.mensaje49.ToString().Replace("\\n", "\n"));
+                expandirBordeVHostActualizacion(Idiomas.Idioma.mensaje49.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -441,7 +441,7 @@ namespace WpfApp5
             }
             else
             {
-                expandirBordeVServicioActualizacion(Idiomas.Idioma.mensaje50.ToString().Replace("\\n", "\n"));
+                expandirBordeVServicioActualizacion(Idiomas.Idioma.mensaje50.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -459,14 +459,14 @@ namespace WpfApp5
                 }
                 else
                 {
-                    expandirBordeVRifTecnico(Idiomas.Idioma.mensaje51.ToString().Replace("\\n", "\n"));
+                    expandirBordeVRifTecnico(Idiomas.Idioma.mensaje51.Replace("\\n", "\n"));
                     return false;
                 }
             }
             else
             {
 
-                expandirBordeVRifTecnico(Idiomas.Idioma.mensaje52.ToString().Replace("\\n", "\n"));
+                expandirBordeVRifTecnico(Idiomas.Idioma.mensaje52.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -481,7 +481,7 @@ namespace WpfApp5
             else
             {
 
-                expandirBordeVUsuarioTecnico(Idiomas.Idioma.mensaje53.ToString().Replace("\\n", "\n"));
+                expandirBordeVUsuarioTecnico(Idiomas.Idioma.mensaje53.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -496,7 +496,7 @@ namespace WpfApp5
             else
             {
 
-                expandirBordeVClaveTecnico(Idiomas.Idioma.mensaje54.ToString().Replace("\\n", "\n"));
+                expandirBordeVClaveTecnico(Idiomas.Idioma.mensaje54.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -512,14 +512,14 @@ namespace WpfApp5
                 }
                 else
                 {
-                    expandirBordeVCorreoAct(Idiomas.Idioma.mensaje55.ToString().Replace("\\n", "\n"));
+                    expandirBordeVCorreoAct(Idiomas.Idioma.mensaje55.Replace("\\n", "\n"));
                     return false;
                 }
             }
             else
             {
 
-                expandirBordeVCorreoAct(Idiomas.Idioma.mensaje56.ToString().Replace("\\n", "\n"));
+                expandirBordeVCorreoAct(Idiomas.Idioma.mensaje56.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -534,7 +534,7 @@ namespace WpfApp5
             else
             {
 
-                expandirBordeVRazonSocialAct(Idiomas.Idioma.mensaje57.ToString().Replace("\\n", "\n"));
+                expandirBordeVRazonSocialAct(Idiomas.Idioma.mensaje57.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -549,7 +549,7 @@ namespace WpfApp5
             else
             {
 
-                expandirBordeVDireccionAct(Idiomas.Idioma.Mensaje69.ToString().Replace("\\n", "\n"));
+                expandirBordeVDireccionAct(Idiomas.Idioma.Mensaje69.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -580,7 +580,7 @@ namespace WpfApp5
             else
             {
 
-                expandirBordeVNombresAct(Idiomas.Idioma.mensaje58.ToString().Replace("\\n", "\n"));
+                expandirBordeVNombresAct(Idiomas.Idioma.mensaje58.Replace("\\n", "\n"));
                 return false;
             }
 
@@ -596,7 +596,7 @@ namespace WpfApp5
             else
             {
 
-                expandirBordeVApellidosAct(Idiomas.Idioma.mensaje59.ToString().Replace("\\n", "\n"));
+                expandirBordeVApellidosAct(Idiomas.Idioma.mensaje59.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -615,7 +615,7 @@ namespace WpfApp5
                 }
                 else
                 {
-                    expandirBordeVTelefonosAct(Idiomas.Idioma.mensaje60.ToString().Replace("\\n", "\n"));
+                    expandirBordeVTelefonosAct(Idiomas.Idioma.mensaje60.Replace("\\n", "\n"));
                     return false;
                 }
 
@@ -623,7 +623,7 @@ namespace WpfApp5
             else
             {
 
-                expandirBordeVTelefonosAct(Idiomas.Idioma.mensaje61.ToString().Replace("\\n", "\n"));
+                expandirBordeVTelefonosAct(Idiomas.Idioma.mensaje61.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -638,7 +638,7 @@ namespace WpfApp5
             else
             {
 
-                expandirBordeVHostEnteConf(Idiomas.Idioma.mensaje62.ToString().Replace("\\n", "\n"));
+                expandirBordeVHostEnteConf(Idiomas.Idioma.mensaje62.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -652,7 +652,7 @@ namespace WpfApp5
             }
             else
             {
-                expandirBordeVHostActualizacionConf(Idiomas.Idioma.mensaje63.ToString().Replace("\\n", "\n"));
+                expandirBordeVHostActualizacionConf(Idiomas.Idioma.mensaje63.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -666,7 +666,7 @@ namespace WpfApp5
             }
             else
             {
-                expandirBordeVServicioActualizacionConf(Idiomas.Idioma.mensaje64.ToString().Replace("\\n", "\n"));
+                expandirBordeVServicioActualizacionConf(Idiomas.Idioma.mensaje64.Replace("\\n", "\n"));
                 return false;
             }
         }
@@ -681,7 +681,7 @@ namespace WpfApp5
             else
             {
 
-                expandirBordeVServicioEnteConf(Idiomas.Idioma.mensaje65.ToString().Replace("\\n", "\n"));
+                expandirBordeVServicioEnteConf(Idiomas.Idioma.mensaje65.Replace("\\n", "\n"));
                 return false;
             }
         }

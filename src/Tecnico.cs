@@ -18,8 +18,7 @@ namespace WpfApp5
 
         public String[] getTecnico()
         {
-            String[] AuxReturn = { Rif, Usuario, Clave };
-            return AuxReturn;
+            return new String[] { Rif, Usuario, Clave };
         }
     }
 }
