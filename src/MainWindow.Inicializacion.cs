@@ -271,7 +271,7 @@ namespace WpfApp5
             // The combos are refilled before the readings inputs are reset, because the reset
             // selects index 0 of the new lists. A language change therefore also clears the log
             // and the Z number and sets the date back to today.
-            inicializarCombosLecturas1();
+            inicializarCombosLecturas();
             inicializarLecturas();
         }
         private void AplicarEstiloActivo()
@@ -286,7 +286,7 @@ namespace WpfApp5
         /// Clearing first means repeated language changes replace the entries instead of adding
         /// duplicates. It also drops the current selection.
         /// </summary>
-        private void inicializarCombosLecturas1()
+        private void inicializarCombosLecturas()
         {
             cbOpcionesLectura.Items.Clear();
             cbLecturaFecha.Items.Clear();
